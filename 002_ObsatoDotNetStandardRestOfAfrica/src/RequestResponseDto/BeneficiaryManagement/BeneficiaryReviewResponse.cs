@@ -1,0 +1,6 @@
+namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.BeneficiaryManagement
+{
+    public class BeneficiaryReviewResponse : RecipientDetailResponse
+    {
+    }
+}

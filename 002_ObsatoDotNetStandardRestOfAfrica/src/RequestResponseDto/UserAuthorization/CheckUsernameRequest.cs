@@ -1,0 +1,7 @@
+namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.UserAuthorization
+{
+    public class CheckUsernameRequest
+    {
+        public string UserNm { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using Obsato.DotNetStandard.DataTypes;
+using System;
+using Xamarin.Forms;
+
+namespace LorvoVio.Presentation.Converters
+{
+    public class DateTimeToShortDateStringConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            // Any value that is not a DateTime, including null, gives an empty string.
+            var dt = value as DateTime?;
+            if (dt != null)
+            {
+                // Uses the culture-aware short date format rather than a fixed pattern.
+                return CultureAwareFormatter.FormatDateTimeToShortDateString(dt.Value);
+            }
+
+            return string.Empty;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LorvoVio.View.Controls.Styles
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ControlStyles : ResourceDictionary
+    {
+        public ControlStyles()
+        {
+            // Loads the compiled XAML styles; without this call the dictionary stays empty.
+            InitializeComponent();
+        }
+    }
+}

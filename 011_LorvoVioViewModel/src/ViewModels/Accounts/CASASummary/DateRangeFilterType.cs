@@ -1,0 +1,13 @@
+namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
+{
+    public enum DateRangeFilterType
+    {        
+        /// <summary>
+        /// Only Custom takes user-chosen dates; the other members name a fixed span.
+        /// </summary>
+        ThirtyDays,
+        SixtyDays,
+        NinetyDays,
+        Custom
+    }
+}

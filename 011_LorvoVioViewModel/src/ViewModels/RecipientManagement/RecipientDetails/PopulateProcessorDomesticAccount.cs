@@ -1,0 +1,33 @@
+using System;
+using LorvoVio.Presentation.ListTransactionDetails;
+
+namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.RecipientDetails
+{
+    /// <summary>
+    /// In-bank payees show the account number plus optional biller name and branch code rows.
+    /// </summary>
+    internal class PopulateProcessorDomesticAccount : PopulateProcessor
+    {
+        // MARK: Constructors
+        public PopulateProcessorDomesticAccount(RecipientDetailsViewModel viewModel) : base(viewModel)
+        {
+        }
+
+        protected override void InitializeTransactionDetails()
+        {
+            // Reads BeneficiaryInformation before the null check below, so that check guards only
+            // the biller-name row.
+            ViewModel.Account.Account = ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation.AccountNumber;
+
+            // The row is added only when the biller name is non-empty, so blank values leave no
+            // empty row.
+            if (ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation != null && !String.IsNullOrEmpty(ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation.BillerName)) {
+                ViewModel.TransactionDetails.Add(new ListItemTransactionDetailItem(Resources.RecipientDetailsTransactionDetailsBillerNameLabel, ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation.BillerName));
+            }
+
+            if (ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryBankInformation != null && !String.IsNullOrEmpty(ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryBankInformation.BranchCode)) {
+                ViewModel.TransactionDetails.Add(new ListItemTransactionDetailItem(Resources.RecipientDetailsTransactionDetailsBranchCodeLabel, ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryBankInformation.BranchCode));
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorvoVio.Model.CreditCard
+{
+    /// <summary>
+    /// Defines a credit card account object
+    /// </summary>
+    public class CreditCardReplacement : CreditCard
+    {
+    }
+}

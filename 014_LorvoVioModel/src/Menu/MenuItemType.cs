@@ -1,0 +1,14 @@
+namespace LorvoVio.Model.Menu
+{
+    public enum MenuItemType
+    {
+        /// <summary>
+        /// PostLoginLeft is the default value.
+        /// </summary>
+        PostLoginLeft,
+
+        PreLogin,
+
+        PostLoginBottom
+    }
+}

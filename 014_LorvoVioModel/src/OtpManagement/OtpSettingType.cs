@@ -1,0 +1,11 @@
+namespace LorvoVio.Model.OtpManagement
+{
+    public enum OtpSettingType
+    {
+        /// <summary>
+        /// SMS is the default value.
+        /// </summary>
+        SMS,
+        Email
+    }
+}

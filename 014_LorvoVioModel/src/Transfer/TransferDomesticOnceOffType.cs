@@ -1,0 +1,17 @@
+namespace LorvoVio.Model.Transfer
+{
+    /// <summary>
+    /// TransferDomesticOnceOffType is the custom type of the created once off account.
+    /// Either on Obsato or not on Obsato.
+    /// </summary>
+    public enum TransferDomesticOnceOffType
+    {
+        /// <summary>
+        /// OnObsato is the default value.
+        /// </summary>
+        OnObsato,
+
+
+        NotOnObsato
+    }
+}

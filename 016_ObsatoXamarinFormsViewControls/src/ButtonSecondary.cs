@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace Obsato.Xamarin.Forms.View.Controls
+{
+    /// <summary>
+    /// Adds nothing to Button. As a separate type it can be targeted by its own implicit style.
+    /// </summary>
+    public class ButtonSecondary : Button
+    {
+        public ButtonSecondary()
+        {
+        }
+    }
+}
