@@ -9,13 +9,22 @@ namespace LorvoVio.Model.Customisation
         BirthCertificate,
         Zanzibar,
         VoterNumber,
-        IdentityCard
+        IdentityCard,
+        IdentityNumber,
+        NationalIdCard,
+        MerchantIdentity,
+        CompanyRegistrationNumber,
+        BeneficiaryNumber,
+        RefugeeNumber,
+        MozambiqueVoter,
+        SANationalIdentityDocument
     }
 
     public enum AccountIdentificationType
     {
         Account,
-        CreditCard
+        CreditCard,
+        Card
     }
 
     /// <summary>
@@ -27,7 +36,10 @@ namespace LorvoVio.Model.Customisation
         AccountNumber,
         AccountNumberWithDebitCardDetails,
         AccountNumberWithBranch,
-        AccountNumberWithDebitCardDetailsAndBranch
+        AccountNumberWithDebitCardDetailsAndBranch,
+        CardRandomDigits,
+        BranchCodeAndCardRandomDigits,
+        BranchCodeAndCardExpiryDateAndCVV
     }
 
     public enum CountryCustomisationBeneficiaryBranchSearch
@@ -37,6 +49,10 @@ namespace LorvoVio.Model.Customisation
         CityBankBranch,
         SwiftCode,
         SwiftBankBranchCode,
+        NoBranchSearch,
+        BankLookup,
+        BranchLookup,
+        SwiftCodeWithBankAndBranchLookup
     }
 
     /// <summary>
@@ -47,7 +63,12 @@ namespace LorvoVio.Model.Customisation
         Required,
         RequiredWhenSavingBeneficiary,
         FirstAndLastName,
-        LookedUp
+        LookedUp,
+        AccountHolderLookup,
+        Disabled,
+        BillPaymentBiller,
+        FirstAndLastNameWithCustomisableMaximumLength,
+        ProvideAccountOwnerName
     }
 
     /// <summary>
@@ -58,6 +79,8 @@ namespace LorvoVio.Model.Customisation
         Unavailable,
         Optional,
         Required,
+        ReferenceToRecipient,
+        ReferenceToBoth
     }
 
     /// <summary>
@@ -67,13 +90,16 @@ namespace LorvoVio.Model.Customisation
     {
         AddressLines,
         AddressLinesWithCityAndCountry,
-        AddressLinesWithCountry
+        AddressLinesWithCountry,
+        City,
+        Country
     }
 
     public enum CountryCustomisationInternationalTransferClearing
     {
         ClearingNetworkAndCode,
         SortCode,
+        All
     }
 
     /// <summary>
@@ -83,7 +109,9 @@ namespace LorvoVio.Model.Customisation
     {
         Unavailable,
         Selection,
-        SelectionWithRemittanceInformation
+        SelectionWithRemittanceInformation,
+        None,
+        Remittance
     }
 }
 
