@@ -20,6 +20,6 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services
     /// </summary>
     Task<GatewayClientResponse<AtmQRCodeValidateResponse>> Validate(AtmQRCodeValidateRequest request);
 
-    Task<GatewayClientResponse<PaymentExecuteResponse>> Execute(ExecuteRequest request);
+    Task<GatewayClientResponse<PaymentExecuteResponse>> Execute(RequestResponseDto.AtmQRWithdrawals.ExecuteRequest request);
   }
 }

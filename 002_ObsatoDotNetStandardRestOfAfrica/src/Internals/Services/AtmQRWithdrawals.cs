@@ -45,7 +45,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Internals.Services
         /// Nothing here requires Validate to have run first, so any ordering is left to the caller
         /// and the gateway.
         /// </summary>
-        public Task<GatewayClientResponse<PaymentExecuteResponse>> Execute(ExecuteRequest request)
+        public Task<GatewayClientResponse<PaymentExecuteResponse>> Execute(RequestResponseDto.AtmQRWithdrawals.ExecuteRequest request)
         {
             var requestBody = RequestHelper.GetStringDictionary(request);
 

@@ -10,10 +10,10 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Internals.Utilities
     /// </summary>
     public static class RequestHelper
     {
-        public static Dictionary<string, string> GetStringDictionary(object obj)
+        public static Dictionary<string, string> GetStringDictionary(this object obj)
         {
-            // Camel casing applies only to properties without an explicit JsonProperty name. The
-            // attribute names win.
+            // Camel casing applies to every key, explicit JsonProperty names included: "AcctTyp"
+            // is sent as "acctTyp".
             JsonSerializerSettings serializerSettings = new JsonSerializerSettings
             {
                 ContractResolver = new CamelCasePropertyNamesContractResolver()

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using RefAccountOffer = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Account.CreditCardApplicationOffer;
 using MenuList = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Menu.MenuResponse;
-using PurposeAccount = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.PurposeAccount.PurposeAccountInformation;
+using PurposeAccountInformation = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.PurposeAccount.PurposeAccountInformation;
 
 namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Login
 {
@@ -32,6 +32,6 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Lo
 
         public string UserRole { get; set; }
 
-        public PurposeAccount PurposeAcct { get; set; }
+        public PurposeAccountInformation PurposeAcct { get; set; }
     }
 }

@@ -1,0 +1,141 @@
+// Stand-in for the bank's gateway: the bank's state it answers from, loaded from seed.json and
+// changed in memory by the operations.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace GatewayServer
+{
+	/// <summary>
+	/// Everything the bank knows. Operations read and change it under the gateway's lock.
+	/// </summary>
+	public class BankState
+	{
+		public Bank Bank { get; set; }
+
+		/// <summary>
+		/// Requests from an app older than this are answered with frcUp.
+		/// </summary>
+		public string MinimumAppVersion { get; set; }
+
+		public string TermsAndConditions { get; set; }
+
+		/// <summary>
+		/// The menus in the gateway's own names (menuLst of the login response).
+		/// </summary>
+		public JObject Menus { get; set; }
+
+		public List<Customer> Customers { get; set; } = new List<Customer>();
+
+		public Customer FindCustomer(string username)
+		{
+			return Customers.FirstOrDefault(customer => string.Equals(customer.Username, username, StringComparison.OrdinalIgnoreCase));
+		}
+
+		/// <summary>
+		/// Reads the seed.json built into this assembly.
+		/// </summary>
+		public static BankState LoadSeed()
+		{
+			using (var stream = typeof(BankState).Assembly.GetManifestResourceStream("GatewayServer.seed.json"))
+			using (var reader = new StreamReader(stream))
+			{
+				return JsonConvert.DeserializeObject<BankState>(reader.ReadToEnd());
+			}
+		}
+	}
+
+	public class Bank
+	{
+		public string Name { get; set; }
+		public string SwiftCode { get; set; }
+		public string CountryCode { get; set; }
+		public string Currency { get; set; }
+	}
+
+	/// <summary>
+	/// What the bank asks after the password.
+	/// </summary>
+	public enum SecondFactor
+	{
+		None,
+		OneTimePassword,
+		SecurityQuestion,
+		TermsAndConditions
+	}
+
+	public class Customer
+	{
+		public string Username { get; set; }
+		public string Password { get; set; }
+		public string Name { get; set; }
+		public string FullName { get; set; }
+		public string Mobile { get; set; }
+		public SecondFactor SecondFactor { get; set; }
+		public string SecurityQuestion { get; set; }
+		public string SecurityAnswer { get; set; }
+		public bool TermsAccepted { get; set; }
+
+		/// <summary>
+		/// R retail, B business, M merchant; the role (AUS, MAN, MER) applies to business users.
+		/// </summary>
+		public string UserType { get; set; }
+		public string UserRole { get; set; }
+
+		public bool FingerprintRegistered { get; set; }
+		public DateTime? LastLogin { get; set; }
+		public DateTime? LastFailedLogin { get; set; }
+		public List<BankAccount> Accounts { get; set; } = new List<BankAccount>();
+	}
+
+	/// <summary>
+	/// One account of a customer. Type is the gateway's typ: CASA, CCD, TMD or LOAN. Balance is
+	/// the current balance; for a card or loan it is the amount owed.
+	/// </summary>
+	public class BankAccount
+	{
+		public string Type { get; set; }
+		public string Number { get; set; }
+		public string Description { get; set; }
+		public string Currency { get; set; }
+		public decimal Balance { get; set; }
+		public decimal OnHold { get; set; }
+		public decimal OverdraftLimit { get; set; }
+		public string BranchCode { get; set; }
+		public string BranchName { get; set; }
+
+		// Cards
+		public string CardNumber { get; set; }
+		public decimal CreditLimit { get; set; }
+		public decimal CashLimit { get; set; }
+		public decimal MinimumDue { get; set; }
+		public DateTime? PaymentDueDate { get; set; }
+
+		// Term deposits and loans
+		public decimal Principal { get; set; }
+		public string InterestRate { get; set; }
+		public string Tenure { get; set; }
+		public DateTime? DepositDate { get; set; }
+		public DateTime? MaturityDate { get; set; }
+		public string NickName { get; set; }
+		public bool LoanTopup { get; set; }
+
+		public decimal AvailableBalance => Balance - OnHold + OverdraftLimit;
+
+		public List<AccountTransaction> Transactions { get; set; } = new List<AccountTransaction>();
+	}
+
+	/// <summary>
+	/// A posting on an account: a negative amount is a debit.
+	/// </summary>
+	public class AccountTransaction
+	{
+		public DateTime Date { get; set; }
+		public string Description { get; set; }
+		public decimal Amount { get; set; }
+		public string Reference { get; set; }
+	}
+}

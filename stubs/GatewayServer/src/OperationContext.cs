@@ -1,0 +1,113 @@
+// Stand-in for the bank's gateway: what an operation handler gets (the request, its session, the
+// bank's state) and what it gives back (the payHdr values and payData).
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using Newtonsoft.Json.Linq;
+
+namespace GatewayServer
+{
+	/// <summary>
+	/// Answers one operation. It runs under the gateway's lock, so it may read and change the
+	/// state freely.
+	/// </summary>
+	public delegate Reply OperationHandler(OperationContext context);
+
+	public class Reply
+	{
+		public const string Ok = "00000";
+
+		public string Code { get; set; } = Ok;
+		public string Message { get; set; } = "";
+
+		/// <summary>
+		/// resId; left null, it becomes RES + the operation's digits.
+		/// </summary>
+		public string Id { get; set; }
+
+		public JToken Data { get; set; }
+		public bool Info { get; set; }
+		public bool ForceUpgrade { get; set; }
+
+		public static Reply Success(string id, JToken data)
+		{
+			return new Reply { Id = id, Data = data };
+		}
+
+		public static Reply Error(string code, string message)
+		{
+			return new Reply { Code = code, Message = message };
+		}
+
+		public static Reply SessionExpired()
+		{
+			return Error("BMB0199", "Your session has expired. Please log in again.");
+		}
+	}
+
+	public class OperationContext
+	{
+		public BankGateway Gateway { get; set; }
+		public string OperationCode { get; set; }
+		public string Language { get; set; }
+		public Session Session { get; set; }
+
+		/// <summary>
+		/// The request's fields, BMB_* client information included.
+		/// </summary>
+		public IDictionary<string, string> Parameters { get; set; }
+
+		/// <summary>
+		/// Uploaded files by part name (multipart requests only).
+		/// </summary>
+		public IDictionary<string, byte[]> Files { get; set; }
+
+		public BankState State => Gateway.State;
+
+		public Customer Customer => Session.Customer;
+
+		/// <summary>
+		/// A request field, or null when it was not sent.
+		/// </summary>
+		public string this[string key] => Parameters.TryGetValue(key, out var value) ? value : null;
+
+		/// <summary>
+		/// Sends a one-time password to the customer by SMS (printed on the gateway's output) and
+		/// holds the operation: the reply asks the app for the code (RES0107, or the id given),
+		/// and OP0107/OP0101 with the right code runs complete and answers with its reply.
+		/// </summary>
+		public Reply HoldForOneTimePassword(Customer customer, Func<Reply> complete, string responseId = "RES0107", JObject payload = null)
+		{
+			var challenge = new OneTimePasswordChallenge
+			{
+				TransactionReference = NewReference(),
+				Code = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6"),
+				Complete = complete
+			};
+			Session.Challenges[challenge.TransactionReference] = challenge;
+			Session.LatestChallenge = challenge.TransactionReference;
+			Gateway.Print($"SMS to {customer.Mobile}: {challenge.Code} is your one-time password (ref {challenge.TransactionReference})");
+
+			payload = payload ?? new JObject();
+			payload["txnRefNo"] = challenge.TransactionReference;
+			payload["otpPfx"] = "OTP";
+			payload["otpHdrLn1"] = "Enter the one-time password";
+			payload["otpHdrLn2"] = "sent by SMS to " + GatewayFormat.Mask(customer.Mobile);
+			payload["otpFtr"] = "Did not get it? Ask for a new one.";
+			return Reply.Success(responseId, payload);
+		}
+
+		public void RecordActivity(string type, string status, string reference)
+		{
+			Session.Activities.Add(new SessionActivity { Type = type, Time = DateTime.Now, Status = status, Reference = reference });
+		}
+
+		/// <summary>
+		/// A new transaction reference number, e.g. TX250512093015123.
+		/// </summary>
+		public static string NewReference()
+		{
+			return "TX" + DateTime.Now.ToString("yyMMddHHmmss") + RandomNumberGenerator.GetInt32(0, 1000).ToString("D3");
+		}
+	}
+}

@@ -1,0 +1,61 @@
+// Stand-in for the bank's gateway: one app session (cookie BMBSESSION), from the handshake until
+// it ends or stays idle too long.
+using System;
+using System.Collections.Generic;
+
+namespace GatewayServer
+{
+	public class Session
+	{
+		public string Id { get; set; }
+
+		/// <summary>
+		/// The 16-character key derived from the device id sent at the handshake.
+		/// </summary>
+		public string Key { get; set; }
+
+		public string DeviceId { get; set; }
+		public DateTime LastSeen { get; set; }
+
+		/// <summary>
+		/// The signed-in customer, or null before login and after logout.
+		/// </summary>
+		public Customer Customer { get; set; }
+		public DateTime LoginTime { get; set; }
+
+		/// <summary>
+		/// A customer whose password was right and who still owes the second factor.
+		/// </summary>
+		public Customer PendingCustomer { get; set; }
+
+		public List<SessionActivity> Activities { get; } = new List<SessionActivity>();
+
+		/// <summary>
+		/// Operations held until their one-time password comes back, by txnRefNo.
+		/// </summary>
+		public Dictionary<string, OneTimePasswordChallenge> Challenges { get; } = new Dictionary<string, OneTimePasswordChallenge>();
+
+		/// <summary>
+		/// The txnRefNo of the latest challenge, for a confirmation sent without one.
+		/// </summary>
+		public string LatestChallenge { get; set; }
+	}
+
+	public class SessionActivity
+	{
+		public string Type { get; set; }
+		public DateTime Time { get; set; }
+		public string Status { get; set; }
+		public string Reference { get; set; }
+	}
+
+	/// <summary>
+	/// A code sent by SMS and the work that runs once it comes back right.
+	/// </summary>
+	public class OneTimePasswordChallenge
+	{
+		public string TransactionReference { get; set; }
+		public string Code { get; set; }
+		public Func<Reply> Complete { get; set; }
+	}
+}
