@@ -42,6 +42,10 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient
                     responseType = GatewayClientResponseType.ForgotUsernameOneTimePassword;
                     break;
 
+                case "RES0100":
+                    responseType = GatewayClientResponseType.LoginSuccessful;
+                    break;
+
                 case "RES0200":
                     responseType = GatewayClientResponseType.AccountHolderPortfolio;
                     break;

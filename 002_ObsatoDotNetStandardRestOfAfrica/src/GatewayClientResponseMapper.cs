@@ -24,7 +24,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient
             {//payHdr resId / payData type
                 {"RES0516", typeof(TransferOnceOffValidateResponse)},
                 {"RES0517", typeof(TransferOnceOffExecuteResponse)},
-                {"RES0116", typeof(OneTimePasswordResponse)},
+                {"RES0116", typeof(VerifyOneTimePasswordResponse)},
                 {"RES0505", typeof(PesalinkTransactionExecuteResponse)},
                 {"RES0100", typeof(AccountHolderResponse)},
                 {"RES0533", typeof(ExecuteResponse)},

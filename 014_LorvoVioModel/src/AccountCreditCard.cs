@@ -7,6 +7,7 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Account;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using LorvoVio.Model.CreditCard;
+using RewardPoints = LorvoVio.Model.CreditCard.RewardPoints;
 
 using LorvoVio.Model.Internals;
 

@@ -43,21 +43,21 @@ namespace LorvoVio.Model
 
             // The branches are checked in order and each one returns, so every response type sets
             // exactly one outcome; any other type yields false.
-            if(response.GatewayClientResponseType == GatewayClientResponseType.NeedsTermsAndConditions)
+            if(response.GatewayClientResponseType == GatewayClientResponseType.TermsAndConditionsApproval)
             {
                 SecondFactorAuthentication = SecondFactorAuthenticationType.None;
                 IsShowTermsAndConditions = true;
 
                 return true;
             }
-            if(response.GatewayClientResponseType == GatewayClientResponseType.NeedsSecurityQuestionAnswer)
+            if(response.GatewayClientResponseType == GatewayClientResponseType.SpecialQuestionAnswer)
             {
                 SecondFactorAuthentication = SecondFactorAuthenticationType.SecurityQuestion;
                 SecurityQuestion = response.Content.SqaQues;
 
                 return true;
             }
-            if (response.GatewayClientResponseType == GatewayClientResponseType.NeedsOneTimePasswordConfirmation)
+            if (response.GatewayClientResponseType == GatewayClientResponseType.NonTransactionalOneTimePassword)
             {
                 // The account holder is stored before the OTP step, so the state model holds a
                 // holder even before the one-time password is confirmed.
@@ -245,7 +245,7 @@ namespace LorvoVio.Model
             accountHolder.PopulateFromResponse(response.Content);
             // Needing terms approval is carried on the holder rather than thrown, so callers
             // decide whether to show the terms.
-            accountHolder.NeedsTermsApproval = response.GatewayClientResponseType == GatewayClientResponseType.NeedsTermsAndConditions;
+            accountHolder.NeedsTermsApproval = response.GatewayClientResponseType == GatewayClientResponseType.TermsAndConditionsApproval;
             StateModel.AccountHolder = accountHolder;
 
             return accountHolder;

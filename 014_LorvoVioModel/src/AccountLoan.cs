@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using LorvoVio.Model.Internals;
 using Obsato.DotNetStandard.DataTypes;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Account;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;

@@ -30,7 +30,8 @@ namespace LorvoVio.Model
                 {
                     // Gateway entries with an unrecognised type are logged and skipped, so the
                     // list can be shorter than the input. Null or empty input gives an empty list.
-                    var account = CreateAccount(accountFromGateway.Typ);
+                    // The gateway client reads such an entry as null.
+                    var account = CreateAccount(accountFromGateway?.Typ);
 
                     if(account != null)
                     {
@@ -38,7 +39,7 @@ namespace LorvoVio.Model
                         accountList.Add(account);
                     }else
                     {
-                        StateModel.Logger.LogGatewayDataError(accountResponseProperty, false, "AccountHolder.CreateAccount does not support an account with typ '"+accountFromGateway.Typ+"'.");
+                        StateModel.Logger.LogGatewayDataError(accountResponseProperty, false, "AccountHolder.CreateAccount does not support an account with typ '"+accountFromGateway?.Typ+"'.");
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using LorvoVio.Model.Internals;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using System.Collections.Generic;

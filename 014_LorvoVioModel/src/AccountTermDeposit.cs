@@ -1,5 +1,6 @@
 using LorvoVio.Model.Internals;
 using Obsato.DotNetStandard.DataTypes;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using System;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;

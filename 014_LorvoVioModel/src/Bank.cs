@@ -106,7 +106,7 @@ namespace LorvoVio.Model
             return banks;
         }
 
-        public async Task<List<BankBranch>> ListForBankInCity(string city, string bank)
+        public async Task<List<BankBranch>> ListForBankInCity(string city, string bank = null)
         {
             var _request =
                 new InquiryCityBankBranchListRequest

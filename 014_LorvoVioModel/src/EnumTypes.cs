@@ -47,7 +47,13 @@ namespace LorvoVio.Model
         Business,
 
 
-        Merchant
+        Merchant,
+
+
+        /// <summary>
+        /// Another name for Retail, used when a personal customer registers.
+        /// </summary>
+        Personal = Retail
     }
 
     public enum AccountPortfolioUserRole
@@ -96,7 +102,28 @@ namespace LorvoVio.Model
         PayCreditCard_Existing,
 
 
-        BillPayment_OnceOff_Government
+        BillPayment_OnceOff_Government,
+
+
+        ForMeOnly,
+
+
+        ForThirdParty,
+
+
+        BillPayment,
+
+
+        Selected,
+
+
+        New,
+
+
+        /// <summary>
+        /// Another name for Undefined: no recipient chosen yet.
+        /// </summary>
+        None = Undefined
     }
 
     /// <summary>
@@ -248,7 +275,16 @@ namespace LorvoVio.Model
         [Description("PSTP")]
         PayToPhone,
         [Description("PSTA")]
-        PayToAccount
+        PayToAccount,
+
+        [Description("CARDLESS_CREDIT")]
+        CardlessCredit,
+
+        [Description("CARDLESS_CASHOUT")]
+        CardlessCashout,
+
+        [Description("RECHARGE")]
+        Recharge
     }
 
     public enum TransactionLimitIdentifier
@@ -313,6 +349,14 @@ namespace LorvoVio.Model
 
 
         [Description("Active")]
-        Active
+        Active,
+
+
+        [Description("Paid")]
+        Paid,
+
+
+        [Description("PartiallyPaid")]
+        PartiallyPaid
     }
 }

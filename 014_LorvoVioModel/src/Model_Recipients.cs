@@ -1,9 +1,11 @@
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.BeneficiaryManagement;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Inquiry;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Payment;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.ProxyPay;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.TransactionHistory;
+using BeneficiaryList = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.TransactionHistory.BeneficiaryList;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using LorvoVio.Model.Internals;
 using System.Collections.Generic;
@@ -197,7 +199,7 @@ namespace LorvoVio.Model
 		/// City falls back to empty, and the clearing fields are always empty because this payload
 		/// does not carry them.
 		/// </summary>
-		internal void PopulateFromResponse(BankBranch beneficiaryBank)
+		internal void PopulateFromResponse(Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.BankBranch beneficiaryBank)
 		{
 			this.Name = beneficiaryBank.BnkNam;
 			this.SWIFTCode = beneficiaryBank.SwftCde;

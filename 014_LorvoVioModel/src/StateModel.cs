@@ -154,13 +154,13 @@ namespace LorvoVio.Model
 		private static async Task MonitorUserInteractionStop(EventArgs eventArgs)
 		{
 			// Fires when the user cancels a transaction due to session timeout
-			await EventStopInteractionCheck?.Invoke(null);
+			await (EventStopInteractionCheck?.Invoke(null) ?? Task.CompletedTask);
 		}
 
 		private static async Task MonitorUserInteractionStart(EventArgs eventArgs)
 		{
 			// Fires when the user has committed to making a transaction despite the session timeout warning
-			await EventStartInteractionCheck?.Invoke(null);
+			await (EventStartInteractionCheck?.Invoke(null) ?? Task.CompletedTask);
 		}
 
         private static EventArgsOneTimePassword.FlowCategory MapGatewayFlowCategoryToModelFlowCategory(Obsato.DotNetStandard.RestOfAfrica.GatewayClient.EventArgsOneTimePassword.FlowCategory flowCategory)

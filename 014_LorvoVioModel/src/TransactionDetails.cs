@@ -37,5 +37,11 @@ namespace LorvoVio.Model
         {
             return new TransactionDetails(response.TxnRefNo, response.TxnMsg);
         }
+
+        public static TransactionDetails PopulateFromResponse
+            (PaymentExecuteResponse response)
+        {
+            return new TransactionDetails(response.TxnRefNo, response.TxnMsg);
+        }
     }
 }

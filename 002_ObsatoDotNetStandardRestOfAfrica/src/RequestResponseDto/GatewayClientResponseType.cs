@@ -14,6 +14,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto
     AccountHolderPortfolio,
     TermsAndConditionsApproval,
     NonTransactionalOneTimePassword,
-    SpecialQuestionAnswer
+    SpecialQuestionAnswer,
+    LoginSuccessful
   }
 }

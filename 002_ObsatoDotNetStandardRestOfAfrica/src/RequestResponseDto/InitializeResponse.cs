@@ -13,5 +13,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto
         public AccountLongForm[] SrcLst { get; set; }
 
         public BeneficiaryList[] PayLst { get; set; }
+
+        public CurrencyCodeValue[] CurrLst { get; set; }
     }
 }

@@ -17,10 +17,11 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services
 		Task<GatewayClientResponse<CheckUsernameResponse>> CheckUsername(CheckUsernameRequest request);
 		Task<GatewayClientResponse<SetPasswordResponse>> SetPassword(SetPasswordRequest request);
 		/// <summary>
-		/// Returns the parent namespace OneTimePasswordResponse; SubmitOneTimePassword returns the
-		/// UserAuthorization one of the same name, so namespaces are written out.
+		/// Returns VerifyOneTimePasswordResponse, a parent namespace OneTimePasswordResponse;
+		/// SubmitOneTimePassword returns the UserAuthorization one of that name, so namespaces are
+		/// written out.
 		/// </summary>
-		Task<GatewayClientResponse<RequestResponseDto.OneTimePasswordResponse>> VerifyOneTimePasswordDetails(VerifyOneTimePasswordRequest request, UserAuthorizationType userAuthorizationType);
+		Task<GatewayClientResponse<VerifyOneTimePasswordResponse>> VerifyOneTimePasswordDetails(VerifyOneTimePasswordRequest request, UserAuthorizationType userAuthorizationType);
 		Task<GatewayClientResponse<RequestResponseDto.UserAuthorization.OneTimePasswordResponse>> SubmitOneTimePassword(OneTimePasswordRequest request, UserAuthorizationType userAuthorizationType);
 		/// <summary>
 		/// Forgot-username submission takes no UserAuthorizationType and has a response type of its
@@ -28,7 +29,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services
 		/// </summary>
 		Task<GatewayClientResponse<OneTimePasswordForgotUsernameResponse>> SubmitOneTimePasswordForgotUsername(OneTimePasswordRequest request);
 		/// <summary>
-		/// Returns the same parent namespace type as VerifyOneTimePasswordDetails.
+		/// Returns the parent namespace OneTimePasswordResponse, the base of VerifyOneTimePasswordDetails' type.
 		/// </summary>
 		Task<GatewayClientResponse<RequestResponseDto.OneTimePasswordResponse>> ResendOneTimePassword(ResendOneTimePasswordRequest request, UserAuthorizationType userAuthorizationType);
 		Task<GatewayClientResponse<SetSecurityQuestionsAnswersResponse>> SetSecurityQuestionsAnswers(SetSecurityQuestionsAnswersRequest request);

@@ -1,6 +1,6 @@
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.DebitCard;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
-using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.StateGatewayClient;
+using static Obsato.DotNetStandard.RestOfAfrica.GatewayClient.StateGatewayClient;
 using LorvoVio.Model.Internals;
 using System;
 using System.Collections.Generic;

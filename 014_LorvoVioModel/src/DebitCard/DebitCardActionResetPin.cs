@@ -1,6 +1,6 @@
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.DebitCard;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
-using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.StateGatewayClient;
+using static Obsato.DotNetStandard.RestOfAfrica.GatewayClient.StateGatewayClient;
 using System.Threading.Tasks;
 
 namespace LorvoVio.Model.DebitCard

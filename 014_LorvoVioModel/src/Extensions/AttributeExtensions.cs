@@ -30,7 +30,7 @@ namespace LorvoVio.Model.Extensions
         /// matches exactly. Null or no match returns defaultValue. A Description hides the field
         /// name from matching.
         /// </summary>
-        public static T GetValueFromDescription<T>(string description, T defaultValue) where T : Enum
+        public static T GetValueFromDescription<T>(this string description, T defaultValue) where T : Enum
         {
             var type = typeof(T);
 

@@ -27,5 +27,10 @@ namespace LorvoVio.Model.Internals
         /// The parameter key must also mach what is configured in featuremap.json -> featureLine -> featureUnit -> featureKey
         /// </summary>
         public static string FeatureProxyPayAccount = "PMT_FT_PROXY_PAY";
+
+        /// <summary>
+        /// Transaction type key of QR payments in the transaction history.
+        /// </summary>
+        public static string QRPaymentTransactionType = "QRPAYMENT";
     }
 }

@@ -1,7 +1,6 @@
 using Obsato.DotNetStandard.DataTypes;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using LorvoVio.Model.Customisation;
-using LorvoVio.Model.Customisation.Internal;
 using Newtonsoft.Json;
 using System;
 
@@ -16,7 +15,7 @@ namespace LorvoVio.Model.Internals
         /// Always uses two decimals, "." as the separator and no grouping, independent of the
         /// current culture. For example 1234.5 becomes "1234.50".
         /// </summary>
-        public static string FromMoney(Money amount)
+        public static string FromMoney(this Money amount)
         {
             var numberFormat = new System.Globalization.NumberFormatInfo()
             {
@@ -109,7 +108,7 @@ namespace LorvoVio.Model.Internals
         /// Unknown, NIB and Issuer are all sent as a plain account number. Any other value returns
         /// null.
         /// </summary>
-        public static string FromAccountNumberCategory(AccountNumberCategory category)
+        public static string FromAccountNumberCategory(this AccountNumberCategory category)
         {
             string gatewayCategory = null;
 
@@ -190,7 +189,7 @@ namespace LorvoVio.Model.Internals
 
             switch (deliveryFilterType)
             {
-                case CreditCardApplication.DeliveryFilterType.DirectDeliveryToCustomer:
+                case CreditCardApplication.DeliveryFilterType.DeliverByCourier:
                     gatewayDeliveryFilterType = "D";
                     break;
                 case CreditCardApplication.DeliveryFilterType.CollectFromBranch:

@@ -27,7 +27,7 @@ namespace LorvoVio.Model.Internals
         /// Parsing is exact with the current culture, so the "/" and ":" in the format resolve to
         /// that culture's separators. On failure the default is returned after logging.
         /// </summary>
-        public static DateTime? DateTime(string propertyName, string gatewayPropertyValue, DateTime? defaultValue, string format = "dd/MM/yyyy HH:mm:ss")
+        public static DateTime? DateTime(string propertyName, string gatewayPropertyValue, DateTime? defaultValue = null, string format = "dd/MM/yyyy HH:mm:ss")
         {
             System.DateTime parsedDateTime;
 

@@ -3,12 +3,12 @@ using System;
 
 namespace LorvoVio.Model.Internals
 {
-    public class StreamExtensions
+    public static class StreamExtensions
     {
         /// <summary>
         /// Copies from the stream's current position to its end. The input stream is not disposed.
         /// </summary>
-        public static byte[] GetBytes(Stream inputStream)
+        public static byte[] GetBytes(this Stream inputStream)
         {
             using (MemoryStream ms = new MemoryStream())
             {

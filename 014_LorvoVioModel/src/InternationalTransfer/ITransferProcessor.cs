@@ -1,13 +1,10 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Transfer;
-using LorvoVio.Model.ViewModel;
 using Obsato.DotNetStandard.DataTypes;
 using Obsato.DotNetStandard.Instrumentation;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Account;
-using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Country;
-using Obsato.DotNetStandard.Utilities;
 using LorvoVio.Model.Customisation;
 using LorvoVio.Model.Internals;
 using Newtonsoft.Json.Linq;
@@ -40,14 +37,16 @@ namespace LorvoVio.Model.InternationalTransfer
 
         /// <summary>
         /// Checks the payment amount, the selected option keys and the reference texts before
-        /// execution.
+        /// execution. A negotiated rate and its reference replace the quoted rate.
         /// </summary>
         Task Validate(Money amount,
          string selectedChargeKey,
          string selectedPaymentReasonKey,
          string selectedPaymentDetailsKey,
          string remittance,
-         string reference);
+         string reference,
+         double? negotiatedRate = null,
+         string negotiatedRateReference = null);
 
 
         /// <summary>
@@ -64,6 +63,9 @@ namespace LorvoVio.Model.InternationalTransfer
         International,
 
 
-        RealTimeGrossSettlement
+        RealTimeGrossSettlement,
+
+
+        DomTransferNonResExchangeControl
     }
 }

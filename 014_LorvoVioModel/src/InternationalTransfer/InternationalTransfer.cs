@@ -128,10 +128,10 @@ namespace LorvoVio.Model.InternationalTransfer
         /// Amount is stored before validation, so it keeps the new value even when validation
         /// fails.
         /// </summary>
-        public async Task Validate(Money amount, string chargeDescriptionKey, string paymentReasonKey, string paymentDetailsKey, string remittance, string reference)
+        public async Task Validate(Money amount, string chargeDescriptionKey, string paymentReasonKey, string paymentDetailsKey, string remittance, string reference, double? negotiatedRate = null, string negotiatedRateReference = null)
         {
             Amount = amount;
-            await _transferProcessor.Validate(amount, chargeDescriptionKey, paymentReasonKey, paymentDetailsKey, remittance, reference);
+            await _transferProcessor.Validate(amount, chargeDescriptionKey, paymentReasonKey, paymentDetailsKey, remittance, reference, negotiatedRate, negotiatedRateReference);
         }
 
         /// <summary>

@@ -161,7 +161,7 @@ namespace LorvoVio.Model.InternationalTransfer
         /// The selected keys are expected to come from the lists loaded by
         /// SelectRecipientAndFromAccount.
         /// </summary>
-        public async Task Validate(Money amount, string selectedChargeKey, string selectedPaymentReasonKey, string selectedPaymentDetailsKey, string remittance, string reference)
+        public async Task Validate(Money amount, string selectedChargeKey, string selectedPaymentReasonKey, string selectedPaymentDetailsKey, string remittance, string reference, double? negotiatedRate = null, string negotiatedRateReference = null)
         {
             // The currency is sent both as its own field and inside the converted amount.
             var request = new ValidateRequest
@@ -173,6 +173,8 @@ namespace LorvoVio.Model.InternationalTransfer
                 PayDtls = selectedPaymentDetailsKey,
                 Rem1 = remittance,
                 TxnNot = reference,
+                FxRt = negotiatedRate?.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                FxRef = negotiatedRateReference
             };
             var response = await StateGatewayClient.DependencyContainer.Resolve<IInternationalTransfer>().Validate(request);
 
@@ -245,7 +247,7 @@ namespace LorvoVio.Model.InternationalTransfer
             PopulateTransactionLimit(response.Content.TxnLmt);
         }
 
-        public async Task Validate(Money amount, string selectedChargeKey, string selectedPaymentReasonKey, string selectedPaymentDetailsKey, string remittance, string reference)
+        public async Task Validate(Money amount, string selectedChargeKey, string selectedPaymentReasonKey, string selectedPaymentDetailsKey, string remittance, string reference, double? negotiatedRate = null, string negotiatedRateReference = null)
         {
             var request = new ValidateRequest
             {
@@ -255,7 +257,9 @@ namespace LorvoVio.Model.InternationalTransfer
                 PayRson = selectedPaymentReasonKey,
                 PayDtls = selectedPaymentDetailsKey,
                 Rem1 = remittance,
-                TxnNot = reference
+                TxnNot = reference,
+                FxRt = negotiatedRate?.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                FxRef = negotiatedRateReference
             };
 
             var response = await StateGatewayClient.DependencyContainer.Resolve<IRealTimeGrossSettlementTransfer>().Validate(request);
@@ -321,7 +325,7 @@ namespace LorvoVio.Model.InternationalTransfer
             throw new NotSupportedException();
         }
 
-        public Task Validate(Money amount, string selectedChargeKey, string selectedPaymentReasonKey, string selectedPaymentDetailsKey, string remittance, string reference)
+        public Task Validate(Money amount, string selectedChargeKey, string selectedPaymentReasonKey, string selectedPaymentDetailsKey, string remittance, string reference, double? negotiatedRate = null, string negotiatedRateReference = null)
         {
             // This is invalid for once off transfers.
             throw new NotSupportedException();

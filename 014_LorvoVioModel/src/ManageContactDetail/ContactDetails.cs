@@ -60,7 +60,7 @@ namespace LorvoVio.Model.ManageContactDetail
                 {
                     if (payee.RefVal != null)
                     {
-                        MaskedEmail = payee.RefVal;
+                        MaskedEmail = payee.RefVal.ToString();
                     }
 
                     EmailRegexFormat = payee.Format;
@@ -69,7 +69,7 @@ namespace LorvoVio.Model.ManageContactDetail
                 {
                     if (payee.RefVal != null)
                     {
-                        MaskedMobileNumber = payee.RefVal;
+                        MaskedMobileNumber = payee.RefVal.ToString();
                     }
 
                     MobileRegexFormat = payee.Format;

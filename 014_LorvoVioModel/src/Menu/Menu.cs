@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using LorvoVio.Model.Misc;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Menu;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;

@@ -9,6 +9,12 @@ namespace LorvoVio.Model.Menu
 
         PreLogin,
 
-        PostLoginBottom
+        PostLoginBottom,
+
+        /// <summary>
+        /// Another name for PostLoginBottom: the gateway's bottom bar features, shown as tab bar
+        /// shortcuts.
+        /// </summary>
+        FeatureOff = PostLoginBottom
     }
 }

@@ -297,7 +297,7 @@ namespace LorvoVio.Model.Payment
 
             var response = await StateGatewayClient.DependencyContainer.Resolve<IPayment>().Execute(request);
 
-            if (response.GatewayClientResponseType == Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.GatewayClientResponseType.OneTimePasswordRequest)
+            if (response.GatewayClientResponseType == Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.GatewayClientResponseType.PaymentOneTimePassword)
             {
                 this.OneTimePassword = new OneTimePassword();
                 this.OneTimePassword.PopulateFromResponse(response.Content);

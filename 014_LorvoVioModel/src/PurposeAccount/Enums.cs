@@ -13,19 +13,19 @@ namespace LorvoVio.Model.PurposeAccount
         Birthday = 1,
 
 
-        Wedding = 2,
+        Wedding_Dowry = 2,
 
 
         Celebration = 3,
 
 
-        TravelAndVacation = 4,
+        Travel_Vacation = 4,
 
 
-        VehicleAndTransport = 5,
+        Vehicle_Transport = 5,
 
 
-        Events = 6,
+        Event = 6,
 
 
         Medical = 7,
@@ -34,10 +34,10 @@ namespace LorvoVio.Model.PurposeAccount
         Hobby = 8,
 
 
-        PropertyAndAccommodation = 9,
+        Property_Accommodation = 9,
 
 
-        StartABusiness = 10,
+        Start_Business = 10,
 
 
         Sport = 11,
@@ -49,25 +49,25 @@ namespace LorvoVio.Model.PurposeAccount
         Pets = 13,
 
 
-        ElectronicsAndGadgets = 14,
+        Electronics_Gadgets = 14,
 
 
-        HealthAndBeauty = 15,
+        Health_Beauty = 15,
 
 
         Gifts = 16,
 
 
-        Savings = 17,
+        Saving = 17,
 
 
-        SchoolOrStudies = 18,
+        School_Studies = 18,
 
 
-        ClothingAndAccessories = 19,
+        Clothing_Accessories = 19,
 
 
-        AgricultureAndLiveStock = 20,
+        Agriculture_LiveStock = 20,
 
 
         Renovations = 21,
@@ -79,7 +79,7 @@ namespace LorvoVio.Model.PurposeAccount
         Furniture = 23,
 
 
-        ToolsAndEquipment = 24,
+        Tools_Equipment = 24,
 
 
         Expecting = 25
@@ -131,6 +131,22 @@ namespace LorvoVio.Model.PurposeAccount
         /// Values are explicit, so stored numbers stay stable.
         /// </summary>
         [Description("CLOSED")]
-        Closed = 6
+        Closed = 6,
+
+
+        [Description("CLOSING")]
+        Closing = 7,
+
+
+        [Description("GOAL REACHED")]
+        GoalReached = 8,
+
+
+        [Description("SUSPEND")]
+        Suspend = 9,
+
+
+        [Description("PENDING DEBIT")]
+        PendingDebit = 10
     }
 }

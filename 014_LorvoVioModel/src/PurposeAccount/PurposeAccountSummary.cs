@@ -6,7 +6,7 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Purpos
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using LorvoVio.Model.Internals;
 using static LorvoVio.Model.Internals.GatewayDataConversionsToModel;
-using ExtensionHelpers = LorvoVio.Model.Internals.ExtensionHelpers;
+using ExtensionHelpers = LorvoVio.Model.ExtensionHelpers;
 
 namespace LorvoVio.Model.PurposeAccount
 {

@@ -76,7 +76,7 @@ namespace LorvoVio.Model.QRPay
         public string CustomerId { get; set; }
         public string DefaultFlag { get; set; }
 
-        public void populateFromResponse(Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay.DefaultQRAccount account)
+        public void populateFromResponse(Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.DefaultAccount account)
         {
             this.AccountNumber = account.AccountNumber;
             this.BranchCode = account.BranchCode;

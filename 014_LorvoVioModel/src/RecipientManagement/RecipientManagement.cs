@@ -12,7 +12,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using BillPaymentResponse = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.BeneficiaryManagement.BillPayment;
 using GtwcClearingNetwork = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.ClearingNetwork;
-using FundTransferResponse = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.BeneficiaryManagement.FundTransfer;
+using FundTransferResponse = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.FundTransfer;
 using Payment = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Payment;
 
 namespace LorvoVio.Model.RecipientManagement

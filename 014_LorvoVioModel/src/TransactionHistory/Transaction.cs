@@ -13,6 +13,7 @@ namespace LorvoVio.Model.TransactionHistory
         public string RecipientNumber { get; private set; }
         public string Date { get; private set; }
         public TransactionStatusType Status { get; private set; }
+        public string TransactionType { get; private set; }
 
         public void PopulateFromResponse(Client.RequestResponseDto.TransactionHistory.TransactionList response)
         {
@@ -21,6 +22,7 @@ namespace LorvoVio.Model.TransactionHistory
                 Number = response.TxNum;
                 RecipientNumber = response.BenNm;
                 Date = response.TxDt;
+                TransactionType = response.TxType;
                 // Status is matched case-insensitively on each enum value's description; if
                 // nothing matches it keeps the enum's default value.
                 foreach (TransactionStatusType transactionStatusType in Enum.GetValues(typeof(TransactionStatusType)))

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Client = Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 
@@ -13,6 +14,8 @@ namespace LorvoVio.Model.TransactionHistory
         public BankBranch RecipientBank { get; private set; }
         public List<BankBranch> IntermediaryBankDetailsList { get; private set; }
         public TransactionApprovalPlan ApprovalPlan { get; private set; }
+        public ModeOfInitiation ModeOfInitiation { get; private set; }
+        public string MobileNumber { get; private set; }
 
         internal void PopulateFromResponse(Client.RequestResponseDto.TransactionHistory.TransactionHistoryDetailsResponse response)
         {
@@ -24,6 +27,9 @@ namespace LorvoVio.Model.TransactionHistory
                 // block is present.
                 PaymentDetails = new TransactionPaymentDetails();
                 PaymentDetails.PopulateFromResponse(response);
+                // A channel the app does not know, or none, gives None.
+                ModeOfInitiation = Enum.TryParse(response.ModeOfInitiation, true, out ModeOfInitiation mode) ? mode : ModeOfInitiation.None;
+                MobileNumber = response.RecipientMobileNumber;
 
                 if (response.FtJsonMod != null)
                 {

@@ -24,11 +24,17 @@ namespace LorvoVio.Model.TransactionHistory
         public List<TransactionType> TransactionTypes { get; private set; }
         public List<Transaction> Transactions { get; private set; }
 
+        /// <summary>
+        /// The id of the transaction type the gateway selected for the history.
+        /// </summary>
+        public string SelectedType { get; private set; }
+
         public async Task GetTransactionHistory(string beneficiaryId, string transactionTypeId)
         {
             Client.RequestResponseDto.GatewayClientResponse<Client.RequestResponseDto.TransactionHistory.TransactionHistoryResponse>
                 transactionHistoryResponse = await Client.StateGatewayClient.DependencyContainer.Resolve<Client.Services.ITransactionHistory>()
                     .GetTransactionHistory(new Client.RequestResponseDto.TransactionHistory.TransactionHistoryRequest { Ben = beneficiaryId, TxTyp = transactionTypeId });
+            SelectedType = transactionHistoryResponse.Content.TypSel;
 
             // A missing list gives a null source; the extension then yields whatever it produces
             // for null, not necessarily an empty list. The response and its content are assumed

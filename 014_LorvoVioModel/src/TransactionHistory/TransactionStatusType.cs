@@ -43,6 +43,34 @@ namespace LorvoVio.Model.TransactionHistory
 
 
         [Description("MANUAL_RECONCILIATION_REQUIRED")]
-        ManualReconciliationRequired
+        ManualReconciliationRequired,
+
+
+        [Description("PROCESSED")]
+        Processed,
+
+
+        [Description("MANUALLY_AUTHORIZED")]
+        ManuallyAuthorized,
+
+
+        [Description("VOIDED")]
+        Voided,
+
+
+        [Description("PENDING")]
+        Pending,
+
+
+        [Description("PENDING_CANCELLATION")]
+        PendingCancellation,
+
+
+        [Description("NOT_SUCCESSFUL")]
+        NotSuccessful,
+
+
+        [Description("PARTIAL_SUCCESS")]
+        PartialSuccess
     }
 }

@@ -19,6 +19,13 @@ namespace LorvoVio.Model.TransactionLimitManagement
         public string NotificationMessage { get; set; }
 
         /// <summary>
+        /// True when any loaded limit is currently set above the most it may be set to.
+        /// </summary>
+        public bool IsCurrentLimitGreaterThanMaximumLimit => TransactionLimits != null && TransactionLimits
+            .Where(transactionLimit => transactionLimit.Limits != null).SelectMany(transactionLimit => transactionLimit.Limits)
+            .Any(limit => limit.Current != null && limit.Maximum != null && limit.Current.Amount > limit.Maximum.Amount);
+
+        /// <summary>
         /// Leaves every property untouched when the response, its content or its transaction list
         /// is null or empty, so earlier values survive a failed or empty load.
         /// </summary>

@@ -7,11 +7,11 @@ namespace LorvoVio.Model.Transfer
     public enum TransferDomesticOnceOffType
     {
         /// <summary>
-        /// OnObsato is the default value.
+        /// OnUs is the default value.
         /// </summary>
-        OnObsato,
+        OnUs,
 
 
-        NotOnObsato
+        NotOnUs
     }
 }

@@ -7,7 +7,8 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.UserAu
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using LorvoVio.Model.Customisation;
 using LorvoVio.Model.Internals;
-using SecurityQuestion = LorvoVio.Model.SecurityQuestion;
+using SecurityQuestion = LorvoVio.Model.UserAuthorization.SecurityQuestion;
+using GatewayUserAuthorizationType = Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.UserAuthorization.UserAuthorizationType;
 
 namespace LorvoVio.Model.UserAuthorization
 {
@@ -44,7 +45,7 @@ namespace LorvoVio.Model.UserAuthorization
 
             var response = await StateGatewayClient.DependencyContainer
                 .Resolve<IUserAuthorization>()
-                .VerifyAccountDetails(verifyAccountDetailsRequest, UserAuthorizationType);
+                .VerifyAccountDetails(verifyAccountDetailsRequest, (GatewayUserAuthorizationType)UserAuthorizationType);
         }
 
         /// <summary>
@@ -58,7 +59,7 @@ namespace LorvoVio.Model.UserAuthorization
 
             var response = await StateGatewayClient.DependencyContainer
                 .Resolve<IUserAuthorization>()
-                .VerifyAccountDetails(verifyAccountDetailsRequest, UserAuthorizationType);
+                .VerifyAccountDetails(verifyAccountDetailsRequest, (GatewayUserAuthorizationType)UserAuthorizationType);
         }
 
         public void SetAccountHolderDetails(AccountHolderIdentificationType idType, string idNum, DateTime dateOfBirth)
@@ -78,13 +79,13 @@ namespace LorvoVio.Model.UserAuthorization
 
             GatewayClientResponse<VerifyOneTimePasswordResponse> response = await StateGatewayClient.DependencyContainer
                 .Resolve<IUserAuthorization>()
-                .VerifyOneTimePasswordDetails(request, UserAuthorizationType);
+                .VerifyOneTimePasswordDetails(request, (GatewayUserAuthorizationType)UserAuthorizationType);
 
-            // Failure and Information responses also build a OneTimePassword, so
-            // RequireOneTimePassword turns true for every response type except those three.
-            if (response.GatewayClientResponseType == GatewayClientResponseType.Success || 
-                response.GatewayClientResponseType == GatewayClientResponseType.Failure ||
-                response.GatewayClientResponseType == GatewayClientResponseType.Information)
+            // The passcode answers of the three flows build a OneTimePassword, so
+            // RequireOneTimePassword turns true only for those three response types.
+            if (response.GatewayClientResponseType == GatewayClientResponseType.RegistrationOneTimePassword || 
+                response.GatewayClientResponseType == GatewayClientResponseType.ForgotPasswordOneTimePassword ||
+                response.GatewayClientResponseType == GatewayClientResponseType.ForgotUsernameOneTimePassword)
             {
                 OneTimePassword = new OneTimePassword();
                 OneTimePassword.PopulateFromResponse(response.Content);
@@ -97,7 +98,7 @@ namespace LorvoVio.Model.UserAuthorization
 
             var response = await StateGatewayClient.DependencyContainer
                 .Resolve<IUserAuthorization>()
-                .SubmitOneTimePassword(request, UserAuthorizationType);
+                .SubmitOneTimePassword(request, (GatewayUserAuthorizationType)UserAuthorizationType);
         }
 
         public async Task ConfirmOneTimePasswordForgotUsername(string oneTimePassword)
@@ -121,7 +122,7 @@ namespace LorvoVio.Model.UserAuthorization
 
             var response = await StateGatewayClient.DependencyContainer
                 .Resolve<IUserAuthorization>()
-                .ResendOneTimePassword(request, UserAuthorizationType);
+                .ResendOneTimePassword(request, (GatewayUserAuthorizationType)UserAuthorizationType);
 
             // Unlike VerifyOneTimePassword, this replaces OneTimePassword whatever the response
             // type, and the old passcode is not cleared first.
@@ -135,7 +136,7 @@ namespace LorvoVio.Model.UserAuthorization
             // is still null or empty.
             if (Branches.IsNullOrEmpty())
             {
-                GatewayClientResponse<ObsatoBranchListResponse> response = await StateModel.DependencyInjectionContainer
+                GatewayClientResponse<BankBranchListResponse> response = await StateModel.DependencyInjectionContainer
                     .Resolve<IInquiry>()
                     .ObsatoBranchList();
 

@@ -84,13 +84,13 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Internals.Services
             return RequestManager.SendRequest<RequestResponseDto.OneTimePasswordResponse>(UserAuthorizationTypeOpcode.VerficationOneTimePasswordOpCode(userAuthorizationType), requestDictionary, RequestResponseCryptoKeyMethod.Key, RequestResponseCryptoKeyMethod.Key, Environment.Url);
         }
 
-        public Task<GatewayClientResponse<RequestResponseDto.OneTimePasswordResponse>> VerifyOneTimePasswordDetails(VerifyOneTimePasswordRequest request, UserAuthorizationType userAuthorizationType)
+        public Task<GatewayClientResponse<VerifyOneTimePasswordResponse>> VerifyOneTimePasswordDetails(VerifyOneTimePasswordRequest request, UserAuthorizationType userAuthorizationType)
         {
             var requestDictionary = RequestHelper.GetStringDictionary(request);
 
             GatewayClientInformation.IncludeInformation(requestDictionary);
 
-            return RequestManager.SendRequest<RequestResponseDto.OneTimePasswordResponse>(UserAuthorizationTypeOpcode.VerficationOneTimePasswordOpCode(userAuthorizationType), requestDictionary, RequestResponseCryptoKeyMethod.Key, RequestResponseCryptoKeyMethod.Key, Environment.Url);
+            return RequestManager.SendRequest<VerifyOneTimePasswordResponse>(UserAuthorizationTypeOpcode.VerficationOneTimePasswordOpCode(userAuthorizationType), requestDictionary, RequestResponseCryptoKeyMethod.Key, RequestResponseCryptoKeyMethod.Key, Environment.Url);
         }
 
         public Task<GatewayClientResponse<SetSecurityQuestionsAnswersResponse>> SetSecurityQuestionsAnswers(SetSecurityQuestionsAnswersRequest request)

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using GatewayServer;
+using LorvoVio.Model;
+using Obsato.DotNetStandard.Instrumentation;
+using Obsato.DotNetStandard.IoC.MvvmCross;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
+using Obsato.Xamarin.Platform;
+using Xamarin.Library.Analytics.AppDynamics;
+using Xunit;
+
+// StateModel, StateGatewayClient and the MvvmCross container are static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LorvoVio.Model.Tests
+{
+	[CollectionDefinition(Name)]
+	public class ModelCollection : ICollectionFixture<ModelFixture>
+	{
+		public const string Name = "Model";
+	}
+
+	/// <summary>
+	/// The model as StateModel.Initialise joins it once, with the device's values played by
+	/// doubles, and the gateway stand-in on a free loopback port in place of the configured one.
+	/// </summary>
+	public class ModelFixture : IDisposable
+	{
+		private readonly BankGateway _gateway = new BankGateway(output: new StringWriter());
+
+		public ModelFixture()
+		{
+			var url = $"http://127.0.0.1:{FreePort()}/";
+			_gateway.Start(url);
+
+			var container = new DependencyInjectionContainer();
+			container.RegisterSingleton<ISecureStorage>(new SecureStorage());
+			container.RegisterSingleton<IPreferences>(new Preferences());
+			container.RegisterSingleton<IDeviceInfo>(new DeviceInfo());
+			container.RegisterSingleton<IApplicationInformation>(new ApplicationInformation());
+			container.RegisterSingleton<ISessionManager>(new SessionManager());
+			StateModel.Initialise(container, Logger, new AppDynamicsAnalytics());
+
+			// EnvironmentConfig.json names the stand-in's fixed port; tests use their own.
+			container.Resolve<GatewayEnvironment>().Url = url + "gateway";
+			container.Resolve<GeoLocationEnvironment>().Url = url + "geolocation";
+		}
+
+		public RecordingLogger Logger { get; } = new RecordingLogger();
+
+		public void Dispose()
+		{
+			_gateway.Stop();
+		}
+
+		/// <summary>
+		/// A new gateway session (the handshake), then a login with a new menu, as the app does.
+		/// </summary>
+		public static async Task<bool> LoginAsync(string username, string password)
+		{
+			await StateModel.Application.EstablishGatewaySessionAsync();
+			StateModel.StartSession();
+			return await StateModel.Authentication.LoginAsync(username, password);
+		}
+
+		private static int FreePort()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		public class RecordingLogger : ILogger
+		{
+			public List<string> GatewayDataErrors { get; } = new List<string>();
+			public string CommandContext { get; set; }
+			public string HttpRequestContext { get; set; }
+
+			public void LogException(long durationInMS, Exception exception)
+			{
+			}
+
+			public void LogGatewayDataError(string responseProperty, bool terminating, string message)
+			{
+				GatewayDataErrors.Add(responseProperty);
+			}
+		}
+
+		private class SecureStorage : ISecureStorage
+		{
+			private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+			public Task<string> Get(string key) => Task.FromResult(_values.TryGetValue(key, out var value) ? value : null);
+			public Task Set(string key, string value)
+			{
+				_values[key] = value;
+				return Task.CompletedTask;
+			}
+		}
+
+		private class Preferences : IPreferences
+		{
+			private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+			public string Get(string key, string defaultValue) => _values.TryGetValue(key, out var value) ? value : defaultValue;
+			public void Set(string key, string value) => _values[key] = value;
+			public void Set(string key, bool value) => _values[key] = value.ToString();
+		}
+
+		private class DeviceInfo : IDeviceInfo
+		{
+			public string OperatingSystem => "Android";
+			public string OperatingSystemVersion => "14";
+			public string Manufacturer => "Test";
+			public string ProxyHost => null;
+			public string ProxyPort => null;
+			public string HardwareDeviceId => "35-model-tests-hardware-id";
+			public bool IsEmulator => false;
+		}
+
+		private class ApplicationInformation : IApplicationInformation
+		{
+			public string VersionString => "1.0.0";
+		}
+
+		private class SessionManager : ISessionManager
+		{
+			public int GatewaySessionDuration { get; set; }
+			public event EventHandler EventOnGatewaySessionExpired;
+			public void InactivitySessionExtend()
+			{
+			}
+		}
+	}
+}
