@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Obsato.Xamarin.Forms.View.Controls
 {
-    [XamlFilePath("BottomSheet/BottomSheetWithSearch.xaml")]
     public partial class BottomSheetWithSearch : PopupPage
     {
         /// <summary>

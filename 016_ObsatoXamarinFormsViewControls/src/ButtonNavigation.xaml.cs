@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Obsato.Xamarin.Forms.View.Controls
 {
-    [XamlFilePath("ButtonNavigation.xaml")]
     public partial class ButtonNavigation : ContentView
     {
         /// <summary>

@@ -9,7 +9,6 @@ using Color = Xamarin.Forms.Color;
 
 namespace Obsato.Xamarin.Forms.View.Controls
 {
-    [XamlFilePath("CheckBox.xaml")]
     public partial class CheckBox : ContentView
     {
         /// <summary>
@@ -29,6 +28,26 @@ namespace Obsato.Xamarin.Forms.View.Controls
             if (bindable is CheckBox control)
             {
                 control.Label.Text = newValue?.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Text with spans of their own look (e.g. a link) for the inner Label, in place of Text.
+        /// </summary>
+        public static readonly BindableProperty FormattedTextProperty =
+            BindableProperty.Create(nameof(FormattedText), typeof(FormattedString), typeof(CheckBox), null, propertyChanged: OnFormattedTextChanged);
+
+        public FormattedString FormattedText
+        {
+            get => (FormattedString)GetValue(FormattedTextProperty);
+            set => SetValue(FormattedTextProperty, value);
+        }
+
+        private static void OnFormattedTextChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            if (bindable is CheckBox control)
+            {
+                control.Label.FormattedText = (FormattedString)newValue;
             }
         }
 

@@ -1,0 +1,10 @@
+namespace Obsato.Xamarin.Forms.View.Controls
+{
+    /// <summary>
+    /// Adds nothing to the Xamarin.Forms ListView. As a separate type it can be targeted by its own
+    /// implicit style and renderer.
+    /// </summary>
+    public class ListView : global::Xamarin.Forms.ListView
+    {
+    }
+}
