@@ -27,6 +27,14 @@ namespace Rg.Plugins.Popup.Pages
         public Thickness SystemPadding { get; }
 
         /// <summary>
+        /// Back closes the popup (Popup.SendBackPressed) unless the page handles it itself.
+        /// </summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return false;
+        }
+
+        /// <summary>
         /// Called by the stack once the page has left the screen.
         /// </summary>
         protected virtual void OnDisappearingAnimationEnd()

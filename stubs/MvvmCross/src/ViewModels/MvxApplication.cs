@@ -26,13 +26,19 @@ namespace MvvmCross.ViewModels
     /// <summary>Shows the first screen; the host calls it once setup has run.</summary>
     public interface IMvxAppStart
     {
+        /// <summary>Set once the first screen has been asked for.</summary>
+        bool IsStarted { get; }
+
         Task StartAsync(object hint = null);
     }
 
     public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : IMvxViewModel
     {
+        public bool IsStarted { get; private set; }
+
         public Task StartAsync(object hint = null)
         {
+            IsStarted = true;
             return Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<TViewModel>();
         }
     }
