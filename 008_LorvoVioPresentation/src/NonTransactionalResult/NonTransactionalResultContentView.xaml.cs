@@ -8,7 +8,6 @@ using Switch = Xamarin.Forms.Switch;
 
 namespace LorvoVio.Presentation.NonTransactionalResult
 {
-    [XamlFilePath("NonTransactionalResult/NonTransactionalResultContentView.xaml")]
     public partial class NonTransactionalResultContentView : ContentView
     {
 

@@ -1,18 +1,16 @@
 using System.Security.Principal;
 using LorvoVio.Presentation.Attributes;
-using LorvoVio.Presentation.Helpers;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Rg.Plugins.Popup;
 using Rg.Plugins.Popup.Exceptions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using LorvoVio.ViewModels.Settings.AutomaticLogOutControl;
 using MvvmCross;
 
 namespace LorvoVio.Presentation.ProcessingActivity
 {
-    [PresentationStyle(nameof(PrimaryNavigationBar))]
+    [PresentationStyle(PresentationStyleAttribute.PrimaryNavigationBar)]
     public partial class ProcessingPage : Rg.Plugins.Popup.Pages.PopupPage
 	{
 		/// <summary>

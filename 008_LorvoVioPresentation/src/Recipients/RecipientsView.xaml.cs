@@ -1,4 +1,3 @@
-using LorvoVio.ViewModels.Recipients;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,12 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Windows.Input;
 using View = Xamarin.Forms.View;
-using Obsato.Xamarin.Forms.Theme.MetroTheme;
-
-using static LorvoVio.Presentation.Recipients.RecipientsPage;
-using static LorvoVio.ViewModels.Recipients.RecipientsListViewModel;
-using static LorvoVio.Presentation.PresentationBase;
-using LorvoVio.Presentation.Utils;
 
 namespace LorvoVio.Presentation.Recipients
 {

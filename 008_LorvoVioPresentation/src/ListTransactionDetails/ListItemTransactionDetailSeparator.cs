@@ -1,0 +1,9 @@
+namespace LorvoVio.Presentation.ListTransactionDetails
+{
+    /// <summary>
+    /// A line between two parts of the list.
+    /// </summary>
+    public class ListItemTransactionDetailSeparator : ListItemTransactionDetail
+    {
+    }
+}
