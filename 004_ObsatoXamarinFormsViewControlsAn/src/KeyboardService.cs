@@ -15,9 +15,9 @@ namespace Obsato.Xamarin.Forms.View.Controls.Android
         {
             // Relies on the activity that Xamarin.Essentials tracks, so Essentials must be
             // initialized before this is called.
-            var im = InputMethodManager.FromContext(Platform.CurrentActivity);
+            var im = InputMethodManager.FromContext(global::Xamarin.Essentials.Platform.CurrentActivity);
             // Hides the keyboard for the whole window, whichever view holds focus.
-            im.HideSoftInputFromWindow(Platform.CurrentActivity.Window.DecorView.WindowToken, HideSoftInputFlags.NotAlways);
+            im.HideSoftInputFromWindow(global::Xamarin.Essentials.Platform.CurrentActivity.Window.DecorView.WindowToken, HideSoftInputFlags.NotAlways);
         }
     }
 }

@@ -1,5 +1,5 @@
-using Obsato.Xamarin.Forms.View.Controls;
-using Obsato.Xamarin.Forms.View.Controls.Android.CustomRenderers;
+using SearchBar = Obsato.Xamarin.Forms.View.Controls.SearchBar;
+using SearchBarRenderer = Obsato.Xamarin.Forms.View.Controls.Android.CustomRenderers.SearchBarRenderer;
 
 using Android.Content;
 using Android.Graphics;

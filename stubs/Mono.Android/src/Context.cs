@@ -2,6 +2,7 @@
 // resources, the system that starts its activities).
 using System;
 using Android.App;
+using Android.Content.PM;
 using Android.Content.Res;
 
 namespace Android.Content
@@ -16,6 +17,10 @@ namespace Android.Content
         public virtual string PackageName => ApplicationContext.PackageName;
 
         public virtual Resources Resources => _resources ??= new Resources();
+
+        public virtual ContentResolver ContentResolver => new ContentResolver();
+
+        public virtual PackageManager PackageManager => new PackageManager();
 
         /// <summary>
         /// Asks the system to start an activity of the type. As on Android, it is created later,

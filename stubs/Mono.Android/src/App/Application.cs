@@ -17,7 +17,11 @@ namespace Android.App
         {
             _packageName = packageName;
             ActivityHost = host;
+            Context = this;
         }
+
+        /// <summary>The running app's context, for code that has none at hand.</summary>
+        public static Context Context { get; private set; }
 
         public override Context ApplicationContext => this;
 
