@@ -7,6 +7,11 @@ namespace LorvoVio.Core
     {
         Unpaid,
         Partial,
-        Paid
+        Paid,
+
+        /// <summary>
+        /// A header with no status, for a bill the biller gives no invoice for.
+        /// </summary>
+        None
     }
 }

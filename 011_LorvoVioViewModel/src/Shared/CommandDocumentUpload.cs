@@ -5,7 +5,7 @@ using Obsato.DotNetStandard.ViewModel.Input;
 using Obsato.Xamarin.Platform;
 using LorvoVio.Model;
 using LorvoVio.Model.Internals;
-using LorvoVio.Model.StateModel;
+using static LorvoVio.Model.StateModel;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.Presentation.Interfaces;
 using LorvoVio.ViewModel.Resources;

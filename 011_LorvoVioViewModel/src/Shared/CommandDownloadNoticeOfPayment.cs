@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Obsato.Xamarin.Platform.Launcher;
 using LorvoVio.Model.Payment;
-using LorvoVio.Model.StateModel;
+using static LorvoVio.Model.StateModel;
 using LorvoVio.Presentation.Executables;
 
 namespace LorvoVio.ViewModel.Shared

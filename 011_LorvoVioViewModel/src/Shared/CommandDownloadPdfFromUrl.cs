@@ -3,7 +3,7 @@ using System.IO;
 using System.Threading.Tasks;
 using Obsato.Xamarin.Platform.Launcher;
 using LorvoVio.Model;
-using LorvoVio.Model.StateModel;
+using static LorvoVio.Model.StateModel;
 using LorvoVio.Presentation.Executables;
 
 namespace LorvoVio.ViewModel.Shared

@@ -4,7 +4,6 @@ using Obsato.DotNetStandard.DataTypes;
 using LorvoVio.Model;
 using LorvoVio.Model.Menu;
 using LorvoVio.ViewModel.BiometricAuthentication;
-using LorvoVio.ViewModel.Operations.Authentication;
 using LorvoVio.ViewModel.Shared;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.ViewModel.ViewModels.Shared.Menu;

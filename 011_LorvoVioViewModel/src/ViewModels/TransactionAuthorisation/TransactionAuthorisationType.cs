@@ -6,6 +6,6 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionAuthorisation
         /// These two values name the decisions that can be taken on a transaction awaiting
         /// authorisation.
         /// </summary>
-        Approval, Rejection
+        Approval, Rejection, BillPayment
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using Obsato.DotNetStandard.DataTypes;
 using LorvoVio.Model;
 using LorvoVio.Model.TransactionHistory;
+using TransactionDetails = LorvoVio.Model.TransactionHistory.TransactionDetails;
 using LorvoVio.Presentation;
 using LorvoVio.Presentation.ContentViewTransactionReview;
 using LorvoVio.Presentation.Executables;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using LorvoVio.Model;
 using LorvoVio.Presentation;
-using LorvoVio.Presentation.ContentViewResponsive;
 using LorvoVio.Presentation.ContentViewTransactionReview;
 using LorvoVio.Presentation.ListTransactionDetails;
 using LorvoVio.ViewModel.Shared;

@@ -35,7 +35,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionHistoryMerchant
             var transaction = (parameter as ListItemTransaction).Tag as Transaction;
             // The details are looked up by number and status under the QR payment type; no
             // transaction ID is passed.
-            var transactionDetail = await transactionHistory.GetTransactionDetails(transactionID: null, type: "QRPAYMENT", transactionNumber: transaction.Number, status: transaction.Status);
+            var transactionDetail = await transactionHistory.GetTransactionDetails(beneficiaryId: null, transactionTypeId: "QRPAYMENT", referenceNumber: transaction.Number, status: transaction.Status);
             await _navigationViewService.Navigate<TransactionHistoryDetailsViewModel, ParameterTransactionDetails>(new ParameterTransactionDetails(transactionDetail));
         }
     }

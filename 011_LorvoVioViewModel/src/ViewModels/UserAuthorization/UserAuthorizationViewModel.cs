@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Obsato.DotNetStandard.IoC;
 using LorvoVio.Model;
-using LorvoVio.Presentation.Localisation;
 using LorvoVio.ViewModel.ViewModels.UserAuthorization.Verification;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;

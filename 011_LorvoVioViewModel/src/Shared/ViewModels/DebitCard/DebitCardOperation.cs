@@ -14,6 +14,11 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.DebitCard
         Replace,
         ResetPin,
         CardLimit,
-        Activate
+        Activate,
+        Order,
+        Suspend,
+        Unsuspend,
+        AddToDigitalWallet,
+        RemoveFromDigitalWallet
     }
 }

@@ -7,6 +7,13 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
         /// </summary>
         Minimum ,
         Maximum,
-        Range
+        Range,
+
+        /// <summary>
+        /// Other names of the same filters: from an amount, up to an amount, and between two.
+        /// </summary>
+        AmountFrom = Minimum,
+        AmountTo = Maximum,
+        AmountFromTo = Range
     }
 }

@@ -8,6 +8,11 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
         ThirtyDays,
         SixtyDays,
         NinetyDays,
-        Custom
+        Custom,
+
+        /// <summary>
+        /// Another name of Custom: the dates the customer chose.
+        /// </summary>
+        DateRange = Custom
     }
 }

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using LorvoVio.Presentation.ContentViewTransactionReview;
 using LorvoVio.Presentation.Executables;
-using LorvoVio.Resources;
 
 namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.NewRecipientReview
 {

@@ -1,9 +1,7 @@
 using System.Threading.Tasks;
-using LorvoVio.Model.Authentication;
 using LorvoVio.Model.Transfer;
 using LorvoVio.Presentation.ContentViewTransactionReview;
 using LorvoVio.Presentation.Executables;
-using LorvoVio.ViewModel.ViewModels.VouchersPurchase.FinalConfirmation;
 using LorvoVio.Model.RecipientManagement;
 
 namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.RecipientDetails

@@ -3,12 +3,10 @@ using LorvoVio.Model.RecipientManagement;
 using LorvoVio.Presentation.ContentViewTransactionReview;
 using Obsato.Xamarin.Platform;
 using LorvoVio.Presentation.ListTransactionDetails;
-using LorvoVio.Resources;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using LorvoVio.Model.RecipientManagement.Account;
 
 namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.RecipientDetails
 {

@@ -4,7 +4,6 @@ using Microsoft.Extensions.Logging;
 using MvvmCross.Navigation;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.Model;
-using LorvoVio.ViewModel.Extensions;
 using LorvoVio.ViewModel.Shared.ViewModels.SharedAccountSelector;
 using LorvoVio.ViewModel.ViewModels.RegistrationPesalink.Success;
 

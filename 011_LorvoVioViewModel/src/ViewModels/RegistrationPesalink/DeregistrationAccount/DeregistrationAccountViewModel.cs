@@ -8,8 +8,6 @@ using MvvmCross.ViewModels;
 using LorvoVio.Presentation;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.Presentation.ListTransactionDetails;
-using LorvoVio.Presentation.Page.ContentView;
-using LorvoVio.Presentation.Page.Operations.InitializeLeaveAppType;
 using LorvoVio.ViewModel.Shared.ViewModels.SharedAccountSelector;
 
 namespace LorvoVio.ViewModel.ViewModels.RegistrationPesalink.DeregistrationAccount

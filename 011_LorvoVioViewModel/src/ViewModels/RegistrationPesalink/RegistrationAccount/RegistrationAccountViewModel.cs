@@ -4,8 +4,6 @@ using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Microsoft.Extensions.Logging;
 using LorvoVio.Presentation;
-using LorvoVio.Presentation.Page.ContentView;
-using LorvoVio.ViewModel.Extensions;
 using LorvoVio.ViewModel.Shared.ViewModels.SharedAccountSelector;
 
 namespace LorvoVio.ViewModel.ViewModels.RegistrationPesalink.RegistrationAccount

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Obsato.DotNetStandard.DataTypes;
+using LorvoVio.Core;
 using LorvoVio.Model;
 using LorvoVio.Presentation;
 using LorvoVio.Presentation.InputForm;

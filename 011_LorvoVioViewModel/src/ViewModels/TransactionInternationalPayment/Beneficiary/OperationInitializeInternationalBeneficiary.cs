@@ -1,5 +1,4 @@
 using LorvoVio.Model;
-using LorvoVio.Model.Foreign.Recipients;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.ViewModel.Shared.Recipient;
 using System.Threading.Tasks;

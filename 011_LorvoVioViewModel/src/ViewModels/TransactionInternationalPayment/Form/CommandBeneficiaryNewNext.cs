@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Obsato.DotNetStandard.DataTypes;
 using LorvoVio.Model;
 using LorvoVio.Model.InternationalTransfer;
-using LorvoVio.Model.Shared.Models;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.InternationalPayment;
 using LorvoVio.ViewModel.Shared.ViewModels.SharedAccountSelector;

@@ -7,8 +7,6 @@ using LorvoVio.Presentation.ContentViewTransactionReview;
 using LorvoVio.Presentation.ListTransactionDetails;
 using LorvoVio.ViewModels;
 using LorvoVio.ViewModel.Customisation;
-using LorvoVio.ViewModel.Customisation.Components.Configurations.Review;
-using LorvoVio.ViewModel.ViewModels.TransactionPayment.Form;
 using Microsoft.Extensions.Logging;
 using MvvmCross;
 using MvvmCross.Logging;
@@ -40,7 +38,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInternationalPayment.Review
         {
             // Edit details just closes this screen, returning to the form with its fields as they
             // were left.
-            EditPaymentDetailsCommand = new Shared.CommandClose(this, navigationService);
+            EditPaymentDetailsCommand = new ViewModel.Shared.CommandClose(this, navigationService);
             MakePaymentCommand = new CommandMakePayment(this, navigationService);
         }
 

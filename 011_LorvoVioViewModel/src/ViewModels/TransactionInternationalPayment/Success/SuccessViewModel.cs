@@ -3,6 +3,7 @@ using Obsato.DotNetStandard.DataTypes;
 using LorvoVio.Model;
 using LorvoVio.Model.InternationalTransfer;
 using LorvoVio.Presentation;
+using LorvoVio.Presentation.ContentViewTransactionReview;
 using LorvoVio.ViewModel.Resources;
 using LorvoVio.ViewModel.Shared;
 using MvvmCross.Navigation;
@@ -47,7 +48,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInternationalPayment.Success
             TransactionID = parameter.InternationalTransfer.TransactionDetails.ReferenceNumber;
             TransactionMessage = parameter.InternationalTransfer.TransactionDetails.TransactionMessage;
             Amount = parameter.InternationalTransfer.Amount;
-            Recipient = new ContentViewTransactionReview.TransactionDetailRecipient
+            Recipient = new TransactionDetailRecipient
             {
                 Label = TransactionsViewModelResources.RecipientLabel,
                 Description = parameter.InternationalTransfer.TransactionValidated.RecipientName,
@@ -55,7 +56,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInternationalPayment.Success
                 DetailsLine2 = parameter.InternationalTransfer.TransactionValidated.RecipientAccountNumber
             };
 
-            Account = new ContentViewTransactionReview.TransactionDetailAccount
+            Account = new TransactionDetailAccount
             {
                 Label = TransactionsViewModelResources.AccountLabel,
                 Account = parameter.InternationalTransfer.SelectedFromAccount.Description,

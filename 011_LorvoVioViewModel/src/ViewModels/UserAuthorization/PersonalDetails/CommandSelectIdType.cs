@@ -36,7 +36,7 @@ namespace LorvoVio.ViewModel.ViewModels.UserAuthorization.PersonalDetails
             }
             var parameterSharedItemSelector = new ParameterSharedItemSelector { Items = idTypes };
 
-            var itemSelectorResult = await _navigationService.Navigate<Shared.ViewModels.SharedItemSelector.SharedItemSelectorViewModel, ParameterSharedItemSelector, ListItem>(parameterSharedItemSelector);
+            var itemSelectorResult = await _navigationService.Navigate<ViewModel.Shared.ViewModels.SharedItemSelector.SharedItemSelectorViewModel, ParameterSharedItemSelector, ListItem>(parameterSharedItemSelector);
             // A null result means the selector was dismissed without a choice, so the current
             // selection stays.
             if (itemSelectorResult != null)

@@ -44,6 +44,7 @@ namespace LorvoVio.ViewModel.ViewModels.UserAuthorization.Verification {
                 : Resources.VerificationCardNumberCharactersExactFourText;
 
             ViewModel.CardNumber = new FormField();
+            ViewModel.CardNumber.AddValidation(new FormFieldValidationRequired(Resources.VerificationCardNumberRequiredText));
             ViewModel.CardNumber.AddValidation(
                 new FormFieldValidationCharactersExact(cardDigitCount, errorMessage));
             ViewModel.Form.AddField(ViewModel.CardNumber);

@@ -1,8 +1,5 @@
 using System.Threading.Tasks;
-using LorvoVio.Model.V4.Recipients;
-using LorvoVio.ViewModel.Utilities;
 using LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.BillPayment;
-using LorvoVio.ViewModel.V4.Shared.ViewModels.Shared;
 
 
 namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.BillPayment

@@ -314,7 +314,7 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.DomesticTransfer
             // Cleared first so a stale name never stays shown while the lookup runs, or if it
             // fails.
             _viewModel.Name.Value = null;
-            _viewModel.Name.Value = await Recipient.LookupAccountHolder(_viewModel.AccountNumber.GetValueAsString());
+            _viewModel.Name.Value = await Model.Recipient.LookupAccountHolder(_viewModel.AccountNumber.GetValueAsString());
         }
 
         private void OnAccountNumberChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

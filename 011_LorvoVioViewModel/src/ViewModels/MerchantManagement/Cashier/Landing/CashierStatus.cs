@@ -9,6 +9,10 @@ namespace LorvoVio.ViewModel.ViewModels.MerchantManagement.Cashier.Landing
         Active,
         Inactive,
         Locked,
-        Pend_Auth
+        Pend_Auth,
+        ACTIVE,
+        INACTIVE,
+        BLOCKED,
+        FORCELOGOUT
     }
 }

@@ -5,8 +5,6 @@ using Obsato.DotNetStandard.ViewModel.Input;
 using LorvoVio.Model;
 using LorvoVio.Model.Customisation;
 using LorvoVio.ViewModel.Shared.ViewModels.SharedItemSelector;
-using LorvoVio.ViewModel.ViewModels.NewPayeeType;
-using LorvoVio.ViewModel.ViewModels.NewRecipientAccount;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 

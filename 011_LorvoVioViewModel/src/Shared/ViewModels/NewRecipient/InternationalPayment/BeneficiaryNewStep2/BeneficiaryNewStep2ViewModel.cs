@@ -1,7 +1,5 @@
-using LorvoVio.Extensions;
 using LorvoVio.Model;
 using LorvoVio.Model.Customisation;
-using LorvoVio.Model.StateModel;
 using LorvoVio.Presentation.Executables;
 using Obsato.DotNetStandard.ViewModel.Input;
 using Microsoft.Extensions.Logging;
@@ -11,6 +9,8 @@ using System.Windows.Input;
 
 namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.InternationalPayment.BeneficiaryNewStep2
 {
+    using static LorvoVio.Model.StateModel;
+
     /// <summary>
     /// Second step: account number, and clearing network and code shown according to country
     /// settings and transfer type.

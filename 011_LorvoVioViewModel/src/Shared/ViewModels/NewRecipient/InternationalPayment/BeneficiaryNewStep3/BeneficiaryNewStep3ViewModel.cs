@@ -1,6 +1,4 @@
-using LorvoVio.Extensions;
 using LorvoVio.Model;
-using LorvoVio.Model.StateModel;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.ViewModel.Shared.ContentView.BranchLookup;
 using LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.InternationalPayment.BeneficiaryNewStep2;
@@ -18,6 +16,8 @@ using LorvoVio.Model.Customisation;
 
 namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.InternationalPayment.BeneficiaryNewStep3
 {
+    using static LorvoVio.Model.StateModel;
+
     /// <summary>
     /// Third step: beneficiary bank SWIFT code, optional intermediary bank, and whether to save the
     /// recipient.

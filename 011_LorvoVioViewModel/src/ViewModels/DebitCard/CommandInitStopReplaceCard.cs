@@ -1,0 +1,29 @@
+using System.Threading.Tasks;
+using LorvoVio.Presentation.Executables;
+using MvvmCross;
+using MvvmCross.Navigation;
+
+namespace LorvoVio.ViewModel.ViewModels.DebitCard
+{
+    /// <summary>
+    /// Opens the card management screen, where the customer stops the card and orders its replacement.
+    /// </summary>
+    public class CommandInitStopReplaceCard : CommandBaseAsynchronous
+    {
+        public CommandInitStopReplaceCard() : base("")
+        {
+        }
+
+        /// <summary>
+        /// Runs with the card's ParameterDebitCard, whose menu item the card screen has already
+        /// set.
+        /// </summary>
+        public override async Task ExecuteImplementationAsync(object parameter)
+        {
+            if (parameter is ParameterDebitCard parameterDebitCard)
+            {
+                await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<DebitCardManagementViewModel, ParameterDebitCard>(parameterDebitCard);
+            }
+        }
+    }
+}
