@@ -4,6 +4,7 @@ using Obsato.DotNetStandard.ViewModel.Input;
 using Obsato.Xamarin.Forms.View.Controls;
 using Obsato.Xamarin.Forms.View.Controls.Converters;
 using Xamarin.Forms;
+using LorvoVio.Tests.Shared;
 using Xunit;
 
 namespace LorvoVio.Controls.Tests

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Input;
 using Obsato.Xamarin.Forms.View.Controls;
 using Xamarin.Forms;
+using LorvoVio.Tests.Shared;
 using Xunit;
 using Tab = Obsato.Xamarin.Forms.View.Controls.Tab;
 

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using GatewayServer;
@@ -17,6 +15,7 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Transf
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using Obsato.Xamarin.Platform;
 using Xamarin.Library.Analytics.AppDynamics;
+using LorvoVio.Tests.Shared;
 using Xunit;
 
 // StateGatewayClient and the MvvmCross container are static: one test at a time.
@@ -33,7 +32,7 @@ namespace LorvoVio.Gateway.Tests
 		private const string DeviceId = "c0a8f1e2-5b7d-4e19-9a3c-device-under-test";
 
 		private readonly StringWriter _gatewayOutput = new StringWriter();
-		private readonly string _url = $"http://127.0.0.1:{FreePort()}/";
+		private readonly string _url = $"http://127.0.0.1:{Loopback.FreePort()}/";
 		private BankGateway _gateway;
 		private readonly ApplicationInformation _application = new ApplicationInformation { VersionString = "1.0.0" };
 
@@ -43,7 +42,7 @@ namespace LorvoVio.Gateway.Tests
 			_gateway.Start(_url);
 
 			var container = new DependencyInjectionContainer();
-			container.RegisterSingleton<IDeviceInfo>(new DeviceInfo());
+			container.RegisterSingleton<IDeviceInfo>(new DeviceInfo { HardwareDeviceId = DeviceId });
 			container.RegisterSingleton<IApplicationInformation>(_application);
 			container.RegisterSingleton<ISessionManager>(new SessionManager());
 			StateGatewayClient.Initialize("BARCKENX", container, DeviceId,
@@ -173,38 +172,8 @@ namespace LorvoVio.Gateway.Tests
 			return Regex.Matches(_gatewayOutput.ToString(), @"SMS to \S+: (\d{6}) is your one-time password").Last().Groups[1].Value;
 		}
 
-		private static int FreePort()
-		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
 
-		private class DeviceInfo : IDeviceInfo
-		{
-			public string OperatingSystem => "Android";
-			public string OperatingSystemVersion => "14";
-			public string Manufacturer => "Test";
-			public string ProxyHost => null;
-			public string ProxyPort => null;
-			public string HardwareDeviceId => DeviceId;
-			public bool IsEmulator => false;
-		}
 
-		private class ApplicationInformation : IApplicationInformation
-		{
-			public string VersionString { get; set; }
-		}
 
-		private class SessionManager : ISessionManager
-		{
-			public int GatewaySessionDuration { get; set; }
-			public event EventHandler EventOnGatewaySessionExpired;
-			public void InactivitySessionExtend()
-			{
-			}
-		}
 	}
 }

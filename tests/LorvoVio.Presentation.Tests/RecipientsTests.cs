@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LorvoVio.Presentation.Recipients;
 using Xamarin.Forms;
+using LorvoVio.Tests.Shared;
 using Xunit;
 
 namespace LorvoVio.Presentation.Tests

@@ -1,13 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using GatewayServer;
 using MvvmCross;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
 using Obsato.Xamarin.Platform;
+using LorvoVio.Tests.Shared;
 using Xunit;
 
 // MvvmCross' container, StateModel and StateViewModel are static: one test at a time.
@@ -30,7 +28,7 @@ namespace LorvoVio.ViewModel.Tests
 	{
 		public AppFixture()
 		{
-			var url = $"http://127.0.0.1:{FreePort()}/";
+			var url = $"http://127.0.0.1:{Loopback.FreePort()}/";
 			Gateway.Start(url);
 
 			var ioc = Mvx.IoCProvider;
@@ -53,57 +51,10 @@ namespace LorvoVio.ViewModel.Tests
 			Gateway.Stop();
 		}
 
-		private static int FreePort()
-		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
 
-		private class SecureStorage : ISecureStorage
-		{
-			private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
-			public Task<string> Get(string key) => Task.FromResult(_values.TryGetValue(key, out var value) ? value : null);
-			public Task Set(string key, string value)
-			{
-				_values[key] = value;
-				return Task.CompletedTask;
-			}
-		}
 
-		private class Preferences : IPreferences
-		{
-			private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
-			public string Get(string key, string defaultValue) => _values.TryGetValue(key, out var value) ? value : defaultValue;
-			public void Set(string key, string value) => _values[key] = value;
-			public void Set(string key, bool value) => _values[key] = value.ToString();
-		}
 
-		private class DeviceInfo : IDeviceInfo
-		{
-			public string OperatingSystem => "Android";
-			public string OperatingSystemVersion => "14";
-			public string Manufacturer => "Test";
-			public string ProxyHost => null;
-			public string ProxyPort => null;
-			public string HardwareDeviceId => "35-view-model-tests-id";
-			public bool IsEmulator => false;
-		}
 
-		private class ApplicationInformation : IApplicationInformation
-		{
-			public string VersionString => "1.0.0";
-		}
 
-		private class SessionManager : ISessionManager
-		{
-			public int GatewaySessionDuration { get; set; }
-			public event EventHandler EventOnGatewaySessionExpired;
-			public void InactivitySessionExtend()
-			{
-			}
-		}
 	}
 }

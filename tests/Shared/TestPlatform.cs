@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
-namespace LorvoVio.Controls.Tests
+namespace LorvoVio.Tests.Shared
 {
     /// <summary>
     /// The least of a Xamarin.Forms platform the controls need off a device: the test thread is
