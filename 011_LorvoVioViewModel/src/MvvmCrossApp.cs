@@ -6,6 +6,7 @@ using LorvoVio.Model;
 using LorvoVio.Presentation;
 using LorvoVio.Presentation.ProcessingActivity;
 using LorvoVio.ViewModel.Customisation;
+using LorvoVio.ViewModel.ViewModels.Welcome;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.ViewModels;
@@ -53,11 +54,11 @@ namespace LorvoVio.ViewModel
         }
 
         /// <summary>
-        /// Names the screen the app opens on: RegisterAppStart of the start view model, which
-        /// comes with that screen.
+        /// Names the screen the app opens on.
         /// </summary>
         private void RegisterFirstScreen()
         {
+            RegisterAppStart<WelcomeViewModel>();
         }
     }
 }

@@ -106,6 +106,13 @@ namespace AndroidHost
             Line(string.IsNullOrWhiteSpace(leaf.Title) ? $"# ({leaf.GetType().Name})" : $"# {Clean(leaf.Title)} ({leaf.GetType().Name})");
 
             var toolbar = new List<string>();
+            var navigation = chain.OfType<NavigationPage>().LastOrDefault();
+            if (navigation != null && navigation.Navigation.NavigationStack.Count > 1 && NavigationPage.GetHasBackButton(navigation.CurrentPage))
+            {
+                // The toolbar's up arrow pops the page without asking the pages (unlike the back key).
+                toolbar.Add("[<]");
+                Add(new Target("up", true, "<", "Up") { Tap = () => navigation.PopAsync() });
+            }
             if (flyout != null)
             {
                 toolbar.Add(DrawerToggle(flyout));

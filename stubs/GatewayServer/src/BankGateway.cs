@@ -35,6 +35,7 @@ namespace GatewayServer
 
 			// Each area of operations registers its handlers here.
 			LogonOperations.Register(this);
+			MenuOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -21,6 +21,7 @@ namespace MvvmCross.Core
         public virtual void Initialize()
         {
             var ioc = Mvx.IoCProvider;
+            InitializeFirstChance(ioc);
             ioc.RegisterSingleton<ILoggerFactory>(CreateLogFactory());
             ioc.RegisterSingleton<ILoggerProvider>(CreateLogProvider());
             ioc.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService(ioc));
@@ -32,6 +33,11 @@ namespace MvvmCross.Core
 
             InitializeViewLookup(new Dictionary<Type, Type>(), ioc);
             ioc.RegisterSingleton<IMvxViewPresenter>(CreateViewPresenter());
+        }
+
+        /// <summary>Registers what must be there before the app is created (the platform's services).</summary>
+        protected virtual void InitializeFirstChance(IMvxIoCProvider iocProvider)
+        {
         }
 
         protected abstract ILoggerFactory CreateLogFactory();
