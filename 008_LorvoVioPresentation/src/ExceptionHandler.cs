@@ -21,7 +21,7 @@ namespace LorvoVio.Presentation
             _alert = alert;
         }
 
-        public async Task HandleException(Exception exception)
+        public virtual async Task HandleException(Exception exception)
         {
             _analytics.LogException(exception);
 

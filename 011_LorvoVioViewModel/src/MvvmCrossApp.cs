@@ -43,7 +43,7 @@ namespace LorvoVio.ViewModel
             var analytics = new AnalyticsAppDynamics();
             analytics.Initialize();
             ioc.RegisterSingleton<IHandleAnalytics>(analytics);
-            ioc.LazyConstructAndRegisterSingleton<IExceptionHandler, ExceptionHandler>();
+            ioc.LazyConstructAndRegisterSingleton<IExceptionHandler, SessionExpiryExceptionHandler>();
 
             // The model registers the gateway's services in the same container; the view-model
             // state passes on the model's notifications, so it starts after the model.

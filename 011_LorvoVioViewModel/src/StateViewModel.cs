@@ -1,6 +1,11 @@
 using System;
+using System.Threading.Tasks;
+using Obsato.Xamarin.Platform;
 using LorvoVio.Model;
 using LorvoVio.Presentation;
+using LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword;
+using MvvmCross;
+using MvvmCross.Navigation;
 
 namespace LorvoVio.ViewModel
 {
@@ -24,6 +29,8 @@ namespace LorvoVio.ViewModel
             // Removed first so a second initialisation does not pass each notification on twice.
             StateModel.Event -= OnModelEvent;
             StateModel.Event += OnModelEvent;
+            StateModel.EventAsync -= OnModelEventAsync;
+            StateModel.EventAsync += OnModelEventAsync;
         }
 
         /// <summary>
@@ -34,6 +41,35 @@ namespace LorvoVio.ViewModel
             if (arguments is EventArgsNotification notification)
             {
                 ViewModelInfoNotification?.Invoke(null, new InfoNotificationEventArgs(InfoNotificationType.InfoDisplayAlert, notification.Message));
+            }
+        }
+
+        /// <summary>
+        /// An operation the gateway holds for a one-time password waits here until the code's
+        /// screen closes with the result. A screen removed without one (when the session ends)
+        /// cancels the operation.
+        /// </summary>
+        private static async Task OnModelEventAsync(EventArgs arguments)
+        {
+            if (arguments is EventArgsOneTimePassword oneTimePassword)
+            {
+                // The waiting command's busy overlay would cover the screen; it is put back for
+                // the rest of the command, which hides it once more.
+                var activityIndicator = Mvx.IoCProvider.Resolve<IActivityIndicator>();
+                var indicatorWasShowing = activityIndicator.IsShowing;
+                if (indicatorWasShowing)
+                {
+                    await activityIndicator.HideAsync();
+                }
+
+                var result = await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<OneTimePasswordViewModel, ParameterOneTimePassword, AuthorizationResult>(
+                    new ParameterOneTimePassword(oneTimePassword.Authorization, OneTimePasswordTransactionType.Transactional));
+                oneTimePassword.Result = result ?? new AuthorizationResult(new OperationCanceledException());
+
+                if (indicatorWasShowing)
+                {
+                    await activityIndicator.ShowAsync();
+                }
             }
         }
     }

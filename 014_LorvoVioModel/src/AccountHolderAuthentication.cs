@@ -92,8 +92,9 @@ namespace LorvoVio.Model
 
         public async Task AcceptTermsAndConditionsAsync()
         {
-            await StateGatewayClient.DependencyContainer.Resolve<ILogon>()
-                .AcceptTermsAndConditions();
+            // The acceptance completes the login, so its answer carries the account holder.
+            GetAccountHolder(await StateGatewayClient.DependencyContainer.Resolve<ILogon>()
+                .AcceptTermsAndConditions());
         }
 
         public async Task<string> GetTermsAndConditionsDeclaration()

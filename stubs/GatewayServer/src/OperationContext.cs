@@ -74,27 +74,43 @@ namespace GatewayServer
 		/// <summary>
 		/// Sends a one-time password to the customer by SMS (printed on the gateway's output) and
 		/// holds the operation: the reply asks the app for the code (RES0107, or the id given),
-		/// and OP0107/OP0101 with the right code runs complete and answers with its reply.
+		/// and OP0107/OP0101 with the right code runs complete and answers with its reply, whose
+		/// resId is by default that of the held operation.
 		/// </summary>
 		public Reply HoldForOneTimePassword(Customer customer, Func<Reply> complete, string responseId = "RES0107", JObject payload = null)
 		{
+			var heldOperationCode = OperationCode;
 			var challenge = new OneTimePasswordChallenge
 			{
 				TransactionReference = NewReference(),
-				Code = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6"),
-				Complete = complete
+				Customer = customer,
+				Complete = () =>
+				{
+					var reply = complete();
+					reply.Id = reply.Id ?? "RES" + heldOperationCode.Substring(2);
+					return reply;
+				}
 			};
 			Session.Challenges[challenge.TransactionReference] = challenge;
 			Session.LatestChallenge = challenge.TransactionReference;
-			Gateway.Print($"SMS to {customer.Mobile}: {challenge.Code} is your one-time password (ref {challenge.TransactionReference})");
+			return Reply.Success(responseId, SendOneTimePassword(challenge, payload ?? new JObject()));
+		}
 
-			payload = payload ?? new JObject();
+		/// <summary>
+		/// Sends the challenge a new code by SMS (printed on the gateway's output) and writes the
+		/// code's reference and texts into the payload (a OneTimePasswordResponse).
+		/// </summary>
+		public JObject SendOneTimePassword(OneTimePasswordChallenge challenge, JObject payload)
+		{
+			challenge.Code = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6");
+			Gateway.Print($"SMS to {challenge.Customer.Mobile}: {challenge.Code} is your one-time password (ref {challenge.TransactionReference})");
+
 			payload["txnRefNo"] = challenge.TransactionReference;
 			payload["otpPfx"] = "OTP";
 			payload["otpHdrLn1"] = "Enter the one-time password";
-			payload["otpHdrLn2"] = "sent by SMS to " + GatewayFormat.Mask(customer.Mobile);
+			payload["otpHdrLn2"] = "sent by SMS to " + GatewayFormat.Mask(challenge.Customer.Mobile);
 			payload["otpFtr"] = "Did not get it? Ask for a new one.";
-			return Reply.Success(responseId, payload);
+			return payload;
 		}
 
 		public void RecordActivity(string type, string status, string reference)

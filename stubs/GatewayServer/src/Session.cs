@@ -56,6 +56,11 @@ namespace GatewayServer
 	{
 		public string TransactionReference { get; set; }
 		public string Code { get; set; }
+
+		/// <summary>
+		/// The customer the code is sent to.
+		/// </summary>
+		public Customer Customer { get; set; }
 		public Func<Reply> Complete { get; set; }
 	}
 }

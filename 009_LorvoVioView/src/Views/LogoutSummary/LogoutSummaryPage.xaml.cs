@@ -8,7 +8,7 @@ using Xamarin.Forms.Xaml;
 
 namespace LorvoVio.View.Views.LogoutSummary
 {
-    [PresentationStyle(nameof(NavigationPageType.PrimaryNavigationBarNoBackButton))]
+    [PresentationStyle(nameof(PresentationStyle.PrimaryNavigationBarNoBackButton))]
     [MvxContentPagePresentation(WrapInNavigationPage = true, NoHistory = true)]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LogoutSummaryPage : MvxContentPage<ViewModel.ViewModels.LogoutSummary.LogoutSummaryViewModel>

@@ -1,5 +1,5 @@
 // Stand-in for the bank's gateway: the operations of a session (handshake, keep-alive, login with
-// its second factor, logout) and the generic one-time password check OP0107.
+// its second factor, logout) and the generic one-time password check OP0107 and resend OP0103.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -17,6 +17,7 @@ namespace GatewayServer.Operations
 			gateway.Handle("OP0102", VerifySecurityAnswer, requiresLogin: false);
 			gateway.Handle("OP0106", AcceptTermsAndConditions, requiresLogin: false);
 			gateway.Handle("OP0107", ConfirmOneTimePassword, requiresLogin: false);
+			gateway.Handle("OP0103", ResendOneTimePassword, requiresLogin: false);
 			gateway.Handle("OP0104", Logout);
 		}
 
@@ -83,6 +84,21 @@ namespace GatewayServer.Operations
 
 			context.Session.Challenges.Remove(reference);
 			return challenge.Complete();
+		}
+
+		/// <summary>
+		/// OP0103: a new code for the session's latest challenge, which keeps its reference and
+		/// the operation it holds; the earlier code no longer counts.
+		/// </summary>
+		private static Reply ResendOneTimePassword(OperationContext context)
+		{
+			var reference = context.Session.LatestChallenge;
+			if (reference == null || !context.Session.Challenges.TryGetValue(reference, out var challenge))
+			{
+				return Reply.Error("ATH00106", "There is no one-time password request to confirm. Please start again.");
+			}
+
+			return Reply.Success(null, context.SendOneTimePassword(challenge, new JObject()));
 		}
 
 		private static Reply VerifySecurityAnswer(OperationContext context)
