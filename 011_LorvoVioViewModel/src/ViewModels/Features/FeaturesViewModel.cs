@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using LorvoVio.Model;
 using LorvoVio.Model.Menu;
@@ -65,10 +64,7 @@ namespace LorvoVio.ViewModel.ViewModels.Features
 
         private void OnMenuRefreshed(object sender, EventArgs e)
         {
-            MenuList = _menu.GetMenu()
-                .Where(item => item.Type == MenuItemType.PostLoginLeft)
-                .Select((item, index) => new ShortcutListItem(item.Label, new CommandMenuNavigation(_navigationService, item), item, item.Icon, index))
-                .ToList();
+            MenuList = CommandMenuNavigation.ListItems(_menu, MenuItemType.PostLoginLeft, _navigationService);
         }
     }
 }

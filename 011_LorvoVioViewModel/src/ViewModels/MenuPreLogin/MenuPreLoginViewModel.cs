@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Obsato.Xamarin.Platform;
 using LorvoVio.Model;
@@ -59,10 +58,7 @@ namespace LorvoVio.ViewModel.ViewModels.MenuPreLogin
 
         private void OnMenuRefreshed(object sender, EventArgs e)
         {
-            MenuList = _menu.GetMenu()
-                .Where(item => item.Type == MenuItemType.PreLogin)
-                .Select((item, index) => new ShortcutListItem(item.Label, new CommandMenuNavigation(_navigationService, item), item, item.Icon, index))
-                .ToList();
+            MenuList = CommandMenuNavigation.ListItems(_menu, MenuItemType.PreLogin, _navigationService);
         }
     }
 }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using LorvoVio.Presentation.Executables;
+using LorvoVio.Model.Menu;
+using LorvoVio.ViewModel.Shared;
 using MvvmCross.Navigation;
 using MenuItem = LorvoVio.Model.Menu.MenuItem;
 
@@ -25,6 +28,17 @@ namespace LorvoVio.ViewModel.ViewModels.Shared.Menu
         {
             _navigationService = navigationService;
             _viewModelType = FindViewModel(menuItem.Key);
+        }
+
+        /// <summary>
+        /// The menu's items of one kind as list items, each opening its screen when tapped.
+        /// </summary>
+        public static List<ShortcutListItem> ListItems(Model.Menu.Menu menu, MenuItemType type, IMvxNavigationService navigationService)
+        {
+            return menu.GetMenu()
+                .Where(item => item.Type == type)
+                .Select((item, index) => new ShortcutListItem(item.Label, new CommandMenuNavigation(navigationService, item), item, item.Icon, index))
+                .ToList();
         }
 
         /// <summary>
