@@ -1,7 +1,8 @@
 // Part of the device stand-in: reads the screen as text, the way a user sees it, and finds what
 // can be tapped or typed into. In order: the title and toolbar of the page in view (the top modal,
-// or the main page down through navigation, tabbed and flyout pages), its elements, then the
-// popups (Rg.Plugins.Popup) and Android dialogs over it. Only the top layer takes input.
+// or the main page down through navigation, tabbed and flyout pages), its elements (a map as its
+// centre and pins), then the popups (Rg.Plugins.Popup) and Android dialogs over it. Only the top
+// layer takes input.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +13,7 @@ using Android.App;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Maps;
 using FormsApplication = Xamarin.Forms.Application;
 
 namespace AndroidHost
@@ -291,6 +293,9 @@ namespace AndroidHost
                         Line("(busy)");
                     }
                     break;
+                case Map map:
+                    ReadMap(map, context);
+                    break;
                 case WebView web:
                     Line($"<web: {(web.Source as UrlWebViewSource)?.Url ?? "page"}>");
                     break;
@@ -427,7 +432,9 @@ namespace AndroidHost
         private void ReadPicker(Picker picker, Context context)
         {
             var selected = picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : string.Empty;
-            Input(picker, $"[{Clean(selected)}] v", context, picker.Title, text =>
+            // Nothing selected shows the title, as an empty input shows its placeholder.
+            var shown = selected.Length == 0 && !string.IsNullOrWhiteSpace(picker.Title) ? $"[] v ({Clean(picker.Title)})" : $"[{Clean(selected)}] v";
+            Input(picker, shown, context, picker.Title, text =>
             {
                 var index = picker.Items.Select(Clean).ToList().FindIndex(i => string.Equals(i, Clean(text), StringComparison.OrdinalIgnoreCase));
                 if (index < 0)
@@ -488,6 +495,21 @@ namespace AndroidHost
             else
             {
                 Line($"<image: {name}>");
+            }
+        }
+
+        /// <summary>
+        /// The map as the phone draws it: the place in its middle, and each pin by its label;
+        /// tapping "pin &lt;label&gt;" taps the pin's info window.
+        /// </summary>
+        private void ReadMap(Map map, Context context)
+        {
+            var center = map.VisibleRegion?.Center;
+            Line(center == null ? "<map>" : FormattableString.Invariant($"<map around {center.Value.Latitude:0.####}, {center.Value.Longitude:0.####}>"));
+            foreach (var pin in map.Pins)
+            {
+                Line($"[pin {Clean(pin.Label)}]");
+                Add(new Target("pin", context.Enabled, "pin " + pin.Label) { Tap = pin.SendInfoWindowClick });
             }
         }
 

@@ -36,6 +36,7 @@ namespace GatewayServer
 			// Each area of operations registers its handlers here.
 			LogonOperations.Register(this);
 			MenuOperations.Register(this);
+			PointOfInterestOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -30,6 +30,11 @@ namespace GatewayServer
 
 		public List<Customer> Customers { get; set; } = new List<Customer>();
 
+		/// <summary>
+		/// The bank's branches and ATMs.
+		/// </summary>
+		public List<PointOfInterest> PointsOfInterest { get; set; } = new List<PointOfInterest>();
+
 		public Customer FindCustomer(string username)
 		{
 			return Customers.FirstOrDefault(customer => string.Equals(customer.Username, username, StringComparison.OrdinalIgnoreCase));
@@ -137,5 +142,22 @@ namespace GatewayServer
 		public string Description { get; set; }
 		public decimal Amount { get; set; }
 		public string Reference { get; set; }
+	}
+
+	/// <summary>
+	/// A branch or an ATM (Type BRANCH or ATM) where it stands, in degrees; opening hours by
+	/// days, such as "Monday - Friday": "08:30 - 16:00".
+	/// </summary>
+	public class PointOfInterest
+	{
+		public int Id { get; set; }
+		public string Type { get; set; }
+		public string Name { get; set; }
+		public string Address { get; set; }
+		public string Phone { get; set; }
+		public double Latitude { get; set; }
+		public double Longitude { get; set; }
+		public List<string> Services { get; set; } = new List<string>();
+		public Dictionary<string, string> OpeningHours { get; set; } = new Dictionary<string, string>();
 	}
 }

@@ -1,6 +1,8 @@
-// Part of the Xamarin.Essentials replacement: opening a file in the app the phone uses for its
-// type. The device stand-in has no other apps; an opened file is handed to its viewer, the
-// "opened" folder in the app's data folder. A file that does not exist opens nothing.
+// Part of the Xamarin.Essentials replacement: opening a file, or an address (tel:, mailto:, geo:),
+// in the app the phone uses for it. The device stand-in has no other apps; an opened file is
+// handed to its viewer, the "opened" folder in the app's data folder, and an opened address is
+// written as a line of the file "links" there. A file that does not exist opens nothing.
+using System;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -16,6 +18,12 @@ namespace Xamarin.Essentials
                 File.Copy(request.File.FullPath, Path.Combine(viewer, request.File.FileName), true);
             }
 
+            return Task.CompletedTask;
+        }
+
+        public static Task OpenAsync(Uri uri)
+        {
+            File.AppendAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(DeviceSettings.DataFolder, "opened")).FullName, "links"), uri + Environment.NewLine);
             return Task.CompletedTask;
         }
     }

@@ -12,7 +12,6 @@ namespace LorvoVio.View.Views.Information
     /// Contact us page
     /// </summary>
     [PresentationStyleAttribute(nameof(PresentationStyle.PrimaryNavigationBar))]
-    [XamlFilePath("Views/Information/ContactUsPage.xaml")]
     public partial class ContactUsPage : MvxContentPage<ContactUsViewModel>
     {
         /// <summary>

@@ -31,8 +31,8 @@ namespace LorvoVio.ViewModel.ViewModels.Login
 
         /// <summary>
         /// The commands below open screens of their own jobs (forgot username and password,
-        /// registration, the terms and the privacy policy); each is null until its screen is
-        /// written, and the page leaves a null one out or inert.
+        /// registration, the terms); each is null until its screen is written, and the page
+        /// leaves a null one out or inert.
         /// </summary>
         public ICommand ForgotUsernameCommand { get; }
 
@@ -42,6 +42,9 @@ namespace LorvoVio.ViewModel.ViewModels.Login
 
         public ICommand ShowTermsAndConditionsCommand { get; }
 
+        /// <summary>
+        /// Opens the privacy policy.
+        /// </summary>
         public ICommand PrivacyPolicyCommand { get; }
 
         public LoginViewModel(IMvxNavigationService navigationService)
@@ -56,6 +59,7 @@ namespace LorvoVio.ViewModel.ViewModels.Login
             Form.AddField(Password);
 
             LoginCommand = new CommandLogin(this, navigationService);
+            PrivacyPolicyCommand = new CommandPrivacyPolicy(navigationService);
         }
     }
 }
