@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using LorvoVio.ViewModel.ViewModels.Features;
+using LorvoVio.ViewModel.ViewModels.Messages;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
@@ -41,6 +42,7 @@ namespace LorvoVio.ViewModel.ViewModels
         private async Task ShowTabsAsync()
         {
             await _navigationService.Navigate<FeaturesViewModel>();
+            await _navigationService.Navigate<MessagesViewModel>();
         }
     }
 }

@@ -27,6 +27,13 @@ namespace LorvoVio.Model.TransactionAuthorisation
         public string InitiatedBy { get; private set; }
         public bool CanApprove { get; private set; }
 
+        /// <summary>
+        /// A cashier profile waiting for approval carries no amount; its page shows the profile
+        /// (its type) in the amount's place.
+        /// </summary>
+        public bool ShouldCashierProfile => Amount == null;
+        public string ProfileText => TransactionType;
+
         public static TransactionAuthorisation FromResponse(Client.RequestResponseDto.TransactionAuthorisation.TransactionAuthorisationDetailResponse response)
         {
             var transactionAuthorisation = new TransactionAuthorisation();

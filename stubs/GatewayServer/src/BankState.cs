@@ -94,6 +94,12 @@ namespace GatewayServer
 		public DateTime? LastLogin { get; set; }
 		public DateTime? LastFailedLogin { get; set; }
 		public List<BankAccount> Accounts { get; set; } = new List<BankAccount>();
+
+		/// <summary>
+		/// Payments from the customer's accounts that other users made, for the customer to
+		/// approve or reject (Operations/TransactionAuthorisationOperations).
+		/// </summary>
+		public List<Operations.PendingTransaction> PendingTransactions { get; set; } = new List<Operations.PendingTransaction>();
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using LorvoVio.Presentation.Attributes;
 using LorvoVio.View.Converters;
-using LorvoVio.View.Properties;
 using LorvoVio.ViewModel.ViewModels.Messages;
 
 using MvvmCross.Forms.Presenters.Attributes;
