@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LorvoVio.ViewModel.Shared.ViewModels.SharedAccountSelector;
 
 namespace LorvoVio.ViewModel.ViewModels.Accounts
 {
@@ -9,6 +8,11 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
     public class AccountTypeGroup : List<ListItemAccount>
     {
         public string Header { get; }
+
+        /// <summary>
+        /// The first group's heading carries the balance visibility toggle.
+        /// </summary>
+        public bool IsFirstGroup { get; set; }
 
         public AccountTypeGroup(string header)
         {

@@ -1,0 +1,32 @@
+using System.Threading.Tasks;
+using LorvoVio.Model;
+using LorvoVio.Presentation.Executables;
+using LorvoVio.ViewModel.ViewModels.Accounts.TermDepositSummary;
+using MvvmCross.Navigation;
+
+namespace LorvoVio.ViewModel.ViewModels.Accounts
+{
+    /// <summary>
+    /// A tapped card opens the summary of its kind of account, one line per kind; a kind whose
+    /// summary is not listed here opens nothing.
+    /// </summary>
+    public class CommandListItemAccount : CommandBaseAsynchronous
+    {
+        private readonly IMvxNavigationService _navigationService;
+
+        public CommandListItemAccount(IMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+
+        public override async Task ExecuteImplementationAsync(object parameter)
+        {
+            switch ((parameter as ListItemAccount)?.Account)
+            {
+                case AccountTermDeposit accountTermDeposit:
+                    await _navigationService.Navigate<TermDepositSummaryViewModel, AccountTermDeposit>(accountTermDeposit);
+                    break;
+            }
+        }
+    }
+}
