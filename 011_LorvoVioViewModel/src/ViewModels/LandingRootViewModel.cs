@@ -1,6 +1,9 @@
 using System.Threading.Tasks;
+using LorvoVio.ViewModel.ViewModels.Accounts;
+using LorvoVio.ViewModel.ViewModels.Explore.Landing;
 using LorvoVio.ViewModel.ViewModels.Features;
 using LorvoVio.ViewModel.ViewModels.Messages;
+using LorvoVio.ViewModel.ViewModels.TransactionShortcuts;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
@@ -41,8 +44,11 @@ namespace LorvoVio.ViewModel.ViewModels
         /// </summary>
         private async Task ShowTabsAsync()
         {
-            await _navigationService.Navigate<FeaturesViewModel>();
+            await _navigationService.Navigate<AccountsViewModel>();
+            await _navigationService.Navigate<TransactionsViewModel>();
             await _navigationService.Navigate<MessagesViewModel>();
+            await _navigationService.Navigate<ExploreViewModel>();
+            await _navigationService.Navigate<FeaturesViewModel>();
         }
     }
 }

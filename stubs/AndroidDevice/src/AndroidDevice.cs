@@ -100,6 +100,10 @@ namespace AndroidHost
         {
             EnsureRunning();
             _main.WaitForIdle(IdleTimeout);
+            // List items first shown by a read are laid out then; the second read sees them as
+            // their layout left them.
+            _main.Invoke(() => ScreenReader.Read());
+            _main.WaitForIdle(IdleTimeout);
             return _main.Invoke(() => ScreenReader.Read().Text);
         }
 

@@ -254,8 +254,11 @@ namespace AndroidHost
 
             switch (element)
             {
-                case Label label:
+                case Label label when label.Opacity > 0:
                     ReadLabel(label, context);
+                    break;
+                case Label _:
+                    // Fully transparent, it shows no text.
                     break;
                 case Button button:
                     ReadButton(button, button.Text ?? ImageName(button.ImageSource), context);
@@ -297,7 +300,9 @@ namespace AndroidHost
                     ReadMap(map, context);
                     break;
                 case WebView web:
-                    Line($"<web: {(web.Source as UrlWebViewSource)?.Url ?? "page"}>");
+                    // A page given as HTML shows its text.
+                    var html = (web.Source as HtmlWebViewSource)?.Html;
+                    Line($"<web: {(web.Source as UrlWebViewSource)?.Url ?? (html == null ? "page" : Clean(System.Text.RegularExpressions.Regex.Replace(html, "<[^>]*>", " ")))}>");
                     break;
                 case ListView list:
                     ReadListView(list, context);
@@ -591,6 +596,12 @@ namespace AndroidHost
         private void ReadItemsView(ItemsView items, Context context)
         {
             var structured = items as StructuredItemsView;
+            // As Android's adapter does, the header, footer and empty view that are views become
+            // the list's children, so they bind to what the list binds to.
+            foreach (var view in new[] { structured?.Header, structured?.Footer, items.EmptyView }.OfType<View>().Where(v => v.Parent == null))
+            {
+                view.Parent = items;
+            }
             ReadHeaderOrFooter(structured?.Header, context);
             var views = ItemViews.GetOrCreateValue(items);
             var shown = new HashSet<object>();
@@ -654,6 +665,11 @@ namespace AndroidHost
                 view = template?.SelectDataTemplate(item, items).CreateContent() as View ?? new Label { Text = item.ToString() };
                 view.BindingContext = item;
                 view.Parent = items;
+                // As the list's adapter does, the item gets its renderer and is laid out across the
+                // screen's width.
+                Xamarin.Forms.Platform.Android.Platform.CreateRendererWithContext(view, Android.App.Application.Context);
+                var width = Device.Info.ScaledScreenSize.Width;
+                view.Layout(new Rectangle(0, 0, width, view.Measure(width, double.PositiveInfinity).Request.Height));
                 views[item] = view;
             }
             return view;

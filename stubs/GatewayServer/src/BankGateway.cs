@@ -37,6 +37,7 @@ namespace GatewayServer
 			LogonOperations.Register(this);
 			MenuOperations.Register(this);
 			PointOfInterestOperations.Register(this);
+			AccountOperations.Register(this);
 			TransactionAuthorisationOperations.Register(this);
 		}
 

@@ -13,15 +13,35 @@ using FormsApplication = Xamarin.Forms.Application;
 
 namespace Xamarin.Forms.Platform.Android
 {
-    internal sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
+    public sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
     {
+        /// <summary>
+        /// What a renderer made for an element outside the pages' own tree (a list's item) does
+        /// for Forms: the element, its children and those added later have a platform, so they lay
+        /// out.
+        /// </summary>
+        public static void CreateRendererWithContext(VisualElement element, global::Android.Content.Context context)
+        {
+            foreach (var visual in new[] { element }.Concat(element.Descendants()).OfType<VisualElement>())
+            {
+                visual.IsPlatformEnabled = true;
+            }
+            element.DescendantAdded += (sender, e) =>
+            {
+                if (e.Element is VisualElement visual)
+                {
+                    visual.IsPlatformEnabled = true;
+                }
+            };
+        }
+
         private readonly Activity _activity;
         private readonly FormsApplication _application;
         private readonly HashSet<FlyoutPage> _flyoutPages = new HashSet<FlyoutPage>();
         private List<Page> _shown = new List<Page>();
         private bool _closed;
 
-        public Platform(Activity activity, FormsApplication application)
+        internal Platform(Activity activity, FormsApplication application)
         {
             _activity = activity;
             _application = application;

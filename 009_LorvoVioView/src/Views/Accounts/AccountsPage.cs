@@ -6,6 +6,9 @@ using Xamarin.Forms.Internals;
 namespace LorvoVio.View.Views.Accounts {
     public partial class AccountsPage : MvvmCross.Forms.Views.MvxContentPage<LorvoVio.ViewModel.ViewModels.Accounts.AccountsViewModel> {
         private sealed partial class cb {
+            // The page and its ancestors, nearest first, that resources and names are looked up in.
+            internal object[] parentValues;
+
             internal object LoadDataTemplate() {
                 CardAccount cardAccount = new CardAccount();
                 StackLayout container = new StackLayout();

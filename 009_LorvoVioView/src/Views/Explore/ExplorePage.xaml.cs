@@ -1,4 +1,3 @@
-using LorvoVio.Model.Enums;
 using LorvoVio.Presentation.Attributes;
 using LorvoVio.View.Resources;
 using LorvoVio.ViewModel.ViewModels.Explore.Landing;

@@ -128,7 +128,9 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
             AccountsBalancesVisible = await ApplicationSettings.GetAtGlanceAccountBalancesVisible();
             new OperationInitializeTabBarItems(this).Execute();
             await LoadAccountsAsync(true);
-            await new OperationInitializeFingerprintEnableConfirmation(_navigationService, _alert, this).ExecuteAsync();
+            // Not awaited: the offer waits for the customer's answer, while the landing's other
+            // tabs are shown as soon as this one has its accounts.
+            _ = new OperationInitializeFingerprintEnableConfirmation(_navigationService, _alert, this).ExecuteAsync();
         }
 
         /// <summary>
