@@ -28,9 +28,10 @@ namespace LorvoVio.Device.Tests
 
 			device.Type("Your answer", "Simba");
 			device.Tap("Verify");
-			var landing = device.Screen();
-			Assert.Contains("tabs: [More]*", landing);
-			Assert.Contains("Chloe Njeri Kamau", landing);
+			Assert.Contains("tabs: [Accounts]* [Transact] [Messages] [Explore] [More]", device.Screen());
+			device.Tap("No");
+			device.Tap("More");
+			Assert.Contains("Chloe Njeri Kamau", device.Screen());
 
 			device.Tap("Log out");
 			var summary = device.Screen();
@@ -71,6 +72,8 @@ namespace LorvoVio.Device.Tests
 		{
 			using var device = _fixture.Launch();
 			LogIn(device, "amina", "Amina#2024");
+			device.Tap("No");
+			device.Tap("More");
 
 			_fixture.Gateway.SessionIdleTime = TimeSpan.Zero;
 			try
@@ -86,7 +89,7 @@ namespace LorvoVio.Device.Tests
 			device.Tap("OK");
 			Assert.Contains("(LoginPage)", device.Screen());
 			LogIn(device, "amina", "Amina#2024");
-			Assert.Contains("tabs: [More]*", device.Screen());
+			Assert.Contains("tabs: [Accounts]*", device.Screen());
 		}
 
 		private static void LogIn(AndroidDevice device, string username, string password)

@@ -36,12 +36,12 @@ namespace LorvoVio.Device.Tests
 		public string Url { get; }
 
 		/// <summary>
-		/// Launches the app on a new phone; the welcome screen sends nothing, so the gateway is
-		/// repointed before the first request.
+		/// Launches the app on a new phone, or again on the phone whose data folder is given; the
+		/// welcome screen sends nothing, so the gateway is repointed before the first request.
 		/// </summary>
-		public AndroidDevice Launch()
+		public AndroidDevice Launch(string dataFolder = null)
 		{
-			var device = new AndroidDevice();
+			var device = new AndroidDevice(dataFolder);
 			device.Launch();
 			device.Run(() =>
 			{
