@@ -54,8 +54,8 @@ namespace LorvoVio.Device.Tests
 
 					device.Tap("Messages");
 					var messages = device.Screen();
-					Assert.Matches(@"11 May 2025\s+- \[Kamau Hardware · Invoice 2041\][^-]+\[KES 18,500\.00\]", messages);
-					Assert.Contains("[Kenya Power · May electricity]", messages);
+					Assert.Matches(@"- \[Kamau Hardware - Invoice 2041\]\s+\[09:45\]\s+\[KES 18,500\.00\]", messages);
+					Assert.Contains("[Kenya Power - May electricity]", messages);
 
 					device.Tap("Explore");
 					device.Tap("explore_goals");

@@ -33,6 +33,7 @@ namespace LorvoVio.Device.Tests
 			{
 				device.Tap("Accept and continue");
 			}
+			device.Tap("No");
 			device.Tap("Messages");
 			Assert.Contains("[Kisumu Water Company - Water May]", device.Screen());
 
