@@ -17,6 +17,7 @@ namespace LorvoVio.Presentation
         TransactionRGTS,
         TransactionsAccountToAccount,
         UserAuthorizationForgotPassword,
+        UserAuthorizationForgotUsername,
         UserAuthorizationRegistration
     }
 }

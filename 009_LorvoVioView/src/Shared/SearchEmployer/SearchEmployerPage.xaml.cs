@@ -8,7 +8,6 @@ namespace LorvoVio.View.Shared.SearchEmployer
     /// <summary>
     /// Page for employers.
     /// </summary>
-    [XamlFilePath("Shared/SearchEmployer/SearchEmployerPage.xaml")]
     public partial class SearchEmployerPage : MvxContentPage<SearchEmployerViewModel>
     {
         /// <summary>

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 namespace LorvoVio.View.Views.UserAuthorization
 {
     [PresentationStyle("PrimaryNavigationBar")]
-    [XamlFilePath("Views/UserAuthorization/CreatePasswordPage.xaml")]
     public partial class CreatePasswordPage : MvxContentPage<CreatePasswordViewModel>
     {
         public CreatePasswordPage()

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LorvoVio.View.Views.UserAuthorization
 {
-    [XamlFilePath("Views/UserAuthorization/SuccessPage.xaml")]
     public partial class SuccessPage : MvxContentPage<SuccessViewModel>
     {
         public SuccessPage()

@@ -1,7 +1,9 @@
 using System.Windows.Input;
 using Obsato.DotNetStandard.ViewModel.Input;
 using LorvoVio.Model;
+using LorvoVio.Model.UserAuthorization;
 using LorvoVio.ViewModel.Resources;
+using LorvoVio.ViewModel.ViewModels.UserAuthorization;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
@@ -31,7 +33,7 @@ namespace LorvoVio.ViewModel.ViewModels.Login
 
         /// <summary>
         /// The commands below open screens of their own jobs (forgot username and password,
-        /// registration, the terms); each is null until its screen is written, and the page
+        /// registration, the terms); one whose screen is not written yet is null, and the page
         /// leaves a null one out or inert.
         /// </summary>
         public ICommand ForgotUsernameCommand { get; }
@@ -60,6 +62,9 @@ namespace LorvoVio.ViewModel.ViewModels.Login
 
             LoginCommand = new CommandLogin(this, navigationService);
             PrivacyPolicyCommand = new CommandPrivacyPolicy(navigationService);
+            ForgotUsernameCommand = new CommandStartFlow(UserAuthorizationType.ForgotUsername, navigationService);
+            ForgotPasswordCommand = new CommandStartFlow(UserAuthorizationType.ForgotPassword, navigationService);
+            RegisterCommand = new CommandStartFlow(UserAuthorizationType.Registration, navigationService);
         }
     }
 }

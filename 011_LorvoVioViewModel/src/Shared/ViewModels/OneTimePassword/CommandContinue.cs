@@ -1,5 +1,7 @@
+using System;
 using System.Threading.Tasks;
 using LorvoVio.Model;
+using LorvoVio.Model.UserAuthorization;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.ViewModel.ViewModels.Login;
 using MvvmCross.Navigation;
@@ -8,8 +10,8 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
 {
     /// <summary>
     /// Sends the code: a login's code confirms the login, an operation's code completes the
-    /// operation the gateway holds. A wrong code is refused with the bank's message and the
-    /// screen stays for another try.
+    /// operation the gateway holds, and a registration's, reset's or retrieval's code confirms
+    /// it. A wrong code is refused with the bank's message and the screen stays for another try.
     /// </summary>
     public class CommandContinue : CommandBaseActivityIndicatorAsync
     {
@@ -31,6 +33,19 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
         public override async Task ExecuteImplementationAsync(object parameter)
         {
             var code = _viewModel.OneTimePasswordForm.OneTimePassword.GetValueAsString();
+
+            // A forgotten username comes back with the confirmation of its code.
+            var userAuthorization = _viewModel.Parameter.UserAuthorization;
+            if (userAuthorization != null)
+            {
+                if (userAuthorization.UserAuthorizationType == UserAuthorizationType.ForgotUsername)
+                    await userAuthorization.ConfirmOneTimePasswordForgotUsername(code);
+                else
+                    await userAuthorization.ConfirmOneTimePassword(code);
+
+                await _navigationService.Close(_viewModel, new AuthorizationResult((Exception)null));
+                return;
+            }
 
             if (_viewModel.Parameter.TransactionType == OneTimePasswordTransactionType.NonTransactional)
             {

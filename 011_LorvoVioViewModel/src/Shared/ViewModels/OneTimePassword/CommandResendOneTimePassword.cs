@@ -18,10 +18,18 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
 
         public override async Task ExecuteImplementationAsync(object parameter)
         {
-            var authorization = _viewModel.Parameter.Authorization;
-            await authorization.ResendOneTimePassword();
-
-            _viewModel.OneTimePasswordForm.Show(authorization.OneTimePassword);
+            var userAuthorization = _viewModel.Parameter.UserAuthorization;
+            if (userAuthorization != null)
+            {
+                await userAuthorization.ResendOneTimePassword();
+                _viewModel.OneTimePasswordForm.Show(userAuthorization.OneTimePassword);
+            }
+            else
+            {
+                var authorization = _viewModel.Parameter.Authorization;
+                await authorization.ResendOneTimePassword();
+                _viewModel.OneTimePasswordForm.Show(authorization.OneTimePassword);
+            }
             // Emptying the entry is no mistake of the user's, so the field is not left in error.
             _viewModel.OneTimePasswordForm.OneTimePassword.SetValueSafe(null);
             _viewModel.OneTimePasswordForm.Reset();

@@ -8,7 +8,8 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
     /// <summary>
     /// The one-time password the bank sent by SMS, entered to complete what waits for it: a login
     /// (which then goes on to the landing) or an operation the gateway holds, whose result this
-    /// screen closes with. The code may be sent again; a wrong code may be entered again.
+    /// screen closes with, or a registration, password reset or username retrieval, which goes on
+    /// once the screen closes. The code may be sent again; a wrong code may be entered again.
     /// </summary>
     public class OneTimePasswordViewModel : MvxViewModel<ParameterOneTimePassword, AuthorizationResult>
     {
@@ -35,7 +36,7 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
         public override void Prepare(ParameterOneTimePassword parameter)
         {
             Parameter = parameter;
-            OneTimePasswordForm.Show(parameter.Authorization?.OneTimePassword);
+            OneTimePasswordForm.Show(parameter.Authorization?.OneTimePassword ?? parameter.UserAuthorization?.OneTimePassword);
         }
     }
 }

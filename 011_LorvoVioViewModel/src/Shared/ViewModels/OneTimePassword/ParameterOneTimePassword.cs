@@ -1,11 +1,13 @@
 using LorvoVio.Model;
+using UserAuthorisationModel = LorvoVio.Model.UserAuthorization.UserAuthorization;
 
 namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
 {
     /// <summary>
     /// Carries the bank's request for a one-time password to its screen: the authorization that
     /// holds the code's reference and texts, and whether the code confirms a login
-    /// (NonTransactional) or an operation the gateway holds (Transactional).
+    /// (NonTransactional) or an operation the gateway holds (Transactional); or the registration,
+    /// password reset or username retrieval that the code confirms (NonTransactional too).
     /// </summary>
     public class ParameterOneTimePassword
     {
@@ -17,6 +19,14 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword
         {
             Authorization = authorization;
             TransactionType = transactionType;
+        }
+
+        public UserAuthorisationModel UserAuthorization { get; }
+
+        public ParameterOneTimePassword(UserAuthorisationModel userAuthorization)
+        {
+            UserAuthorization = userAuthorization;
+            TransactionType = OneTimePasswordTransactionType.NonTransactional;
         }
     }
 }

@@ -16,6 +16,11 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.SharedItemSelector
         public bool IsGrouped { get; set; }
 
         /// <summary>
+        /// A heading above the entries; none is shown when null.
+        /// </summary>
+        public string HeaderLabel { get; set; }
+
+        /// <summary>
         /// Offers a search box that filters the entries by their label.
         /// </summary>
         public bool AllowSearch { get; set; }

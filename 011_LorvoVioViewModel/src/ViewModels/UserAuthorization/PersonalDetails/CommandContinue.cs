@@ -52,9 +52,9 @@ namespace LorvoVio.ViewModel.ViewModels.UserAuthorization.PersonalDetails
             {
                 await _viewModel.ParameterUserAuthorization.UserAuthorisation.VerifyDetails(
                   accountNumber: _viewModel.AccountNumber.GetValueAsString(),
-                  cardNumber: null,
-                  cardExpiryDate: null,
-                  cardVerificationValue: null,
+                  debitCardDigits: null,
+                  debitCardExpiry: null,
+                  debitCardVerificationValue: null,
                   branchCode: _viewModel.GetBranch());
 
                 // The one-time password check runs only after the details have been verified, then
