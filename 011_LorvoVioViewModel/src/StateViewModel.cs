@@ -53,24 +53,34 @@ namespace LorvoVio.ViewModel
         {
             if (arguments is EventArgsOneTimePassword oneTimePassword)
             {
-                // The waiting command's busy overlay would cover the screen; it is put back for
-                // the rest of the command, which hides it once more.
-                var activityIndicator = Mvx.IoCProvider.Resolve<IActivityIndicator>();
-                var indicatorWasShowing = activityIndicator.IsShowing;
-                if (indicatorWasShowing)
-                {
-                    await activityIndicator.HideAsync();
-                }
-
-                var result = await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<OneTimePasswordViewModel, ParameterOneTimePassword, AuthorizationResult>(
-                    new ParameterOneTimePassword(oneTimePassword.Authorization, OneTimePasswordTransactionType.Transactional));
+                var result = await ShowOneTimePasswordAsync(new ParameterOneTimePassword(oneTimePassword.Authorization, OneTimePasswordTransactionType.Transactional));
                 oneTimePassword.Result = result ?? new AuthorizationResult(new OperationCanceledException());
-
-                if (indicatorWasShowing)
-                {
-                    await activityIndicator.ShowAsync();
-                }
             }
+        }
+
+        /// <summary>
+        /// Shows the one-time password's screen from within a running command and waits for its
+        /// result.
+        /// </summary>
+        internal static async Task<AuthorizationResult> ShowOneTimePasswordAsync(ParameterOneTimePassword parameter)
+        {
+            // The waiting command's busy overlay would cover the screen; it is put back for the
+            // rest of the command, which hides it once more.
+            var activityIndicator = Mvx.IoCProvider.Resolve<IActivityIndicator>();
+            var indicatorWasShowing = activityIndicator.IsShowing;
+            if (indicatorWasShowing)
+            {
+                await activityIndicator.HideAsync();
+            }
+
+            var result = await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<OneTimePasswordViewModel, ParameterOneTimePassword, AuthorizationResult>(parameter);
+
+            if (indicatorWasShowing)
+            {
+                await activityIndicator.ShowAsync();
+            }
+
+            return result;
         }
     }
 }

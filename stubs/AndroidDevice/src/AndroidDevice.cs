@@ -246,10 +246,22 @@ namespace AndroidHost
         {
             var wanted = ScreenReader.Clean(text);
             var candidates = targets.ToList();
-            var matches = candidates.Where(t => t.Names.Any(n => string.Equals(n, wanted, StringComparison.OrdinalIgnoreCase))).ToList();
+            // The exact text first, so that "password" taps the link beside the field "Password".
+            var matches = candidates.Where(t => t.Names.Any(n => string.Equals(n, wanted, StringComparison.Ordinal))).ToList();
+            if (matches.Count == 0)
+            {
+                matches = candidates.Where(t => t.Names.Any(n => string.Equals(n, wanted, StringComparison.OrdinalIgnoreCase))).ToList();
+            }
             if (matches.Count == 0)
             {
                 matches = candidates.Where(t => t.Names.Any(n => n.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+            }
+            // "name#2": the second of several targets named so, e.g. fields with the same label.
+            var hash = text.LastIndexOf('#');
+            if (matches.Count == 0 && hash > 0 && int.TryParse(text.Substring(hash + 1), out var position) && position > 0)
+            {
+                var same = candidates.Where(t => t.Names.Any(n => string.Equals(n, ScreenReader.Clean(text.Substring(0, hash)), StringComparison.OrdinalIgnoreCase))).ToList();
+                matches = same.Skip(position - 1).Take(1).ToList();
             }
             if (matches.Count == 0)
             {

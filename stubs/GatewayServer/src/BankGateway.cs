@@ -39,6 +39,8 @@ namespace GatewayServer
 			PointOfInterestOperations.Register(this);
 			AccountOperations.Register(this);
 			TransactionAuthorisationOperations.Register(this);
+			UserAuthorizationOperations.Register(this);
+			EmployerOperations.Register(this);
 		}
 
 		public BankState State { get; }

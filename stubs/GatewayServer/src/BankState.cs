@@ -35,9 +35,22 @@ namespace GatewayServer
 		/// </summary>
 		public List<PointOfInterest> PointsOfInterest { get; set; } = new List<PointOfInterest>();
 
+		/// <summary>
+		/// The questions a new registration answers (OP0119), numbered from 1.
+		/// </summary>
+		public List<string> SecurityQuestions { get; set; } = new List<string>();
+
+		/// <summary>
+		/// The employers the bank knows (OP0461).
+		/// </summary>
+		public List<Employer> Employers { get; set; } = new List<Employer>();
+
+		/// <summary>
+		/// A customer not yet registered for mobile banking has no username, and is never found.
+		/// </summary>
 		public Customer FindCustomer(string username)
 		{
-			return Customers.FirstOrDefault(customer => string.Equals(customer.Username, username, StringComparison.OrdinalIgnoreCase));
+			return username == null ? null : Customers.FirstOrDefault(customer => string.Equals(customer.Username, username, StringComparison.OrdinalIgnoreCase));
 		}
 
 		/// <summary>
@@ -59,6 +72,25 @@ namespace GatewayServer
 		public string SwiftCode { get; set; }
 		public string CountryCode { get; set; }
 		public string Currency { get; set; }
+
+		/// <summary>
+		/// The bank's own branches (OP9901).
+		/// </summary>
+		public List<Branch> Branches { get; set; } = new List<Branch>();
+	}
+
+	public class Branch
+	{
+		public string Code { get; set; }
+		public string Name { get; set; }
+		public string City { get; set; }
+		public string Address { get; set; }
+	}
+
+	public class Employer
+	{
+		public string Id { get; set; }
+		public string Name { get; set; }
 	}
 
 	/// <summary>
@@ -83,6 +115,14 @@ namespace GatewayServer
 		public string SecurityQuestion { get; set; }
 		public string SecurityAnswer { get; set; }
 		public bool TermsAccepted { get; set; }
+
+		/// <summary>
+		/// What identifies the holder when registering or recovering a login: the gateway's ID
+		/// type (I national ID, P passport), the ID's number and the date of birth (yyyy-MM-dd).
+		/// </summary>
+		public string IdType { get; set; }
+		public string IdNumber { get; set; }
+		public string DateOfBirth { get; set; }
 
 		/// <summary>
 		/// R retail, B business, M merchant; the role (AUS, MAN, MER) applies to business users.

@@ -28,6 +28,11 @@ namespace GatewayServer
 		/// </summary>
 		public Customer PendingCustomer { get; set; }
 
+		/// <summary>
+		/// The registration, password reset or username retrieval under way, before login.
+		/// </summary>
+		public Operations.PendingUserAuthorization UserAuthorization { get; set; }
+
 		public List<SessionActivity> Activities { get; } = new List<SessionActivity>();
 
 		/// <summary>

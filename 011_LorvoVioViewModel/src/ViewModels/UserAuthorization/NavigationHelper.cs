@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using LorvoVio.Model;
 using LorvoVio.Model.UserAuthorization;
 using LorvoVio.ViewModel.Shared.ViewModels.OneTimePassword;
 using LorvoVio.ViewModel.ViewModels.UserAuthorization.CreatePassword;
@@ -24,7 +23,7 @@ namespace LorvoVio.ViewModel.ViewModels.UserAuthorization
             // The one-time password the bank sent by SMS is entered and confirmed first; its
             // screen closes only with the code confirmed (or with null when the session ends).
             if (parameter.UserAuthorisation.RequireOneTimePassword
-                && await navigationService.Navigate<OneTimePasswordViewModel, ParameterOneTimePassword, AuthorizationResult>(new ParameterOneTimePassword(parameter.UserAuthorisation)) == null)
+                && await StateViewModel.ShowOneTimePasswordAsync(new ParameterOneTimePassword(parameter.UserAuthorisation)) == null)
             {
                 return;
             }

@@ -21,5 +21,10 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.SharedItemSelector
             Tag = tag;
             Detail = detail;
         }
+
+        /// <summary>
+        /// A form field holding the entry shows its label.
+        /// </summary>
+        public override string ToString() => Label;
     }
 }
