@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using GatewayServer;
 using LorvoVio.Model;
@@ -30,6 +32,11 @@ namespace LorvoVio.Model.Tests
 	public class ModelFixture : IDisposable
 	{
 		private readonly BankGateway _gateway = new BankGateway(output: new StringWriter());
+
+		/// <summary>
+		/// The latest one-time password the gateway sent by SMS.
+		/// </summary>
+		public string LastSmsCode => Regex.Matches(_gateway.Output.ToString(), @"SMS to \S+: (\d+)").Last().Groups[1].Value;
 
 		public ModelFixture()
 		{
