@@ -41,6 +41,7 @@ namespace GatewayServer
 			TransactionAuthorisationOperations.Register(this);
 			UserAuthorizationOperations.Register(this);
 			EmployerOperations.Register(this);
+			InterAccountTransferOperations.Register(this);
 		}
 
 		public BankState State { get; }

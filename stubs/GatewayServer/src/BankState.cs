@@ -77,6 +77,11 @@ namespace GatewayServer
 		/// The bank's own branches (OP9901).
 		/// </summary>
 		public List<Branch> Branches { get; set; } = new List<Branch>();
+
+		/// <summary>
+		/// Units of the bank's currency for one unit of each currency it transfers between.
+		/// </summary>
+		public Dictionary<string, decimal> ExchangeRates { get; set; } = new Dictionary<string, decimal>();
 	}
 
 	public class Branch

@@ -44,6 +44,11 @@ namespace GatewayServer
 		/// The txnRefNo of the latest challenge, for a confirmation sent without one.
 		/// </summary>
 		public string LatestChallenge { get; set; }
+
+		/// <summary>
+		/// Transfers between the customer's own accounts that passed validation, by txnRefNo.
+		/// </summary>
+		public Dictionary<string, Operations.ValidatedTransfer> Transfers { get; } = new Dictionary<string, Operations.ValidatedTransfer>();
 	}
 
 	public class SessionActivity

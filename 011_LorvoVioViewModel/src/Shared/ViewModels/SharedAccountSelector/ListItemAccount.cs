@@ -18,9 +18,9 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.SharedAccountSelector
         public string Description => Account.Description;
 
         /// <summary>
-        /// Formatted with the currency symbol; empty when the balance is unknown.
+        /// The account card formats it; null when the balance is unknown.
         /// </summary>
-        public string AvailableBalance => Account.AvailableBalance == null ? string.Empty : CultureAwareFormatter.FormatCurrency(Account.AvailableBalance);
+        public Money AvailableBalance => Account.AvailableBalance;
 
         public ListItemAccount(Account account)
         {
