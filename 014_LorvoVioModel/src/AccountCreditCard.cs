@@ -31,6 +31,12 @@ namespace LorvoVio.Model
         public Money AmountOverDue { get; private set; }
         public Money MinimumDueAmount { get; private set; }
 
+        /// <summary>
+        /// The credit limit the bank offers the card, up to which it may be raised; null when the
+        /// detail has no offer.
+        /// </summary>
+        public Money LimitIncreaseAmount { get; private set; }
+
         public List<CreditCard.CreditCard> CreditCardDetails { get; private set; }
         public CreditCardPrimary CreditCardPrimary { get; private set; }
         public CreditCardReplacement CreditCardReplacement { get; private set; }
@@ -87,6 +93,8 @@ namespace LorvoVio.Model
             this.AvailableCashLimit = GatewayDataConversionsToModel.Money("result.Content.ActDetls.custActs.avlCshLmt", response.Content.ActDetls.AvlCshLmt);
             this.AmountOverDue = GatewayDataConversionsToModel.Money("result.Content.ActDetls.custActs.amtOvrDue", response.Content.ActDetls.AmtOvrDue);
             this.MinimumDueAmount = GatewayDataConversionsToModel.Money("result.Content.ActDetls.custActs.minDueAmt", response.Content.ActDetls.MinDueAmt);
+            this.LimitIncreaseAmount = response.Content.LimitIncreaseDetls?.LimitIncreaseAmt == null ? null
+                : GatewayDataConversionsToModel.Money("result.Content.limitInc.amt", response.Content.LimitIncreaseDetls.LimitIncreaseAmt);
 
             // The list is rebuilt on each call so repeated refreshes do not accumulate duplicate
             // cards.
@@ -149,6 +157,27 @@ namespace LorvoVio.Model
             // Replaces any earlier unbilled statement with a fresh one.
             CreditCardUnbilledStatement = new CreditCardUnbilledStatement();
             CreditCardUnbilledStatement.PopulateFromResponse(response.Content);
+        }
+
+        /// <summary>
+        /// Accepts the offer with the new limit asked for (the gateway may first ask for a one-time
+        /// password); the new limit shows after the next GetDetail.
+        /// </summary>
+        public async Task CreditLimitIncrease(Money newCreditLimit)
+        {
+            var request = new CreditLimitIncreaseRequest { CrdNo = this.CardNumber, Amt = newCreditLimit.FromMoney(), IsInterested = "Y" };
+            await StateGatewayClient.DependencyContainer
+                .Resolve<IAccount>().CreditLimitIncrease(request);
+        }
+
+        /// <summary>
+        /// Turns the offer down; the gateway then no longer offers it.
+        /// </summary>
+        public async Task DeclineCreditLimitIncrease()
+        {
+            var request = new CreditLimitIncreaseRequest { CrdNo = this.CardNumber, Amt = LimitIncreaseAmount?.FromMoney(), IsInterested = "N" };
+            await StateGatewayClient.DependencyContainer
+                .Resolve<IAccount>().DeclineCreditLimitIncrease(request);
         }
 
         private void AddCreditCardsToList(CreditCardDetails[] creditCards)

@@ -9,7 +9,7 @@ namespace LorvoVio.View.Views.Accounts
     /// <summary>
     /// Credit card summary page
     /// </summary>
-    [PresentationStyle(LorvoVioStyle.SecondaryNavigationBarDarkMasala)]
+    [PresentationStyle("SecondaryNavigationBarDarkMasala")]
     public partial class CreditCardSummaryPage : MvxContentPage<CreditCardSummaryViewModel>
     {
         /// <summary>

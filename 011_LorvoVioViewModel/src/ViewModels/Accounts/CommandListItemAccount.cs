@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using LorvoVio.Model;
 using LorvoVio.Presentation.Executables;
+using LorvoVio.ViewModel.ViewModels.Accounts.CreditCardSummary;
 using LorvoVio.ViewModel.ViewModels.Accounts.TermDepositSummary;
 using MvvmCross.Navigation;
 
@@ -25,6 +26,9 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
             {
                 case AccountTermDeposit accountTermDeposit:
                     await _navigationService.Navigate<TermDepositSummaryViewModel, AccountTermDeposit>(accountTermDeposit);
+                    break;
+                case AccountCreditCard accountCreditCard:
+                    await _navigationService.Navigate<CreditCardSummaryViewModel, AccountCreditCard>(accountCreditCard);
                     break;
             }
         }
