@@ -39,6 +39,7 @@ namespace GatewayServer
 			PointOfInterestOperations.Register(this);
 			AccountOperations.Register(this);
 			TransactionAuthorisationOperations.Register(this);
+			CreditCardOperations.Register(this);
 			UserAuthorizationOperations.Register(this);
 			EmployerOperations.Register(this);
 			InterAccountTransferOperations.Register(this);

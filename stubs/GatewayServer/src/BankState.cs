@@ -170,6 +170,15 @@ namespace GatewayServer
 		public decimal MinimumDue { get; set; }
 		public DateTime? PaymentDueDate { get; set; }
 
+		/// <summary>
+		/// The credit limit the bank offers the card, up to which it may be raised; null when none
+		/// (Operations/CreditCardOperations, as are the cards, points and billed statements).
+		/// </summary>
+		public decimal? LimitIncreaseOffer { get; set; }
+		public List<Operations.CreditCard> Cards { get; set; } = new List<Operations.CreditCard>();
+		public Operations.CreditCardRewardPoints RewardPoints { get; set; }
+		public List<Operations.CreditCardStatement> Statements { get; set; } = new List<Operations.CreditCardStatement>();
+
 		// Term deposits and loans
 		public decimal Principal { get; set; }
 		public string InterestRate { get; set; }
