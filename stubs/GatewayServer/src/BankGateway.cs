@@ -43,6 +43,7 @@ namespace GatewayServer
 			UserAuthorizationOperations.Register(this);
 			EmployerOperations.Register(this);
 			InterAccountTransferOperations.Register(this);
+			TransactionHistoryOperations.Register(this);
 		}
 
 		public BankState State { get; }

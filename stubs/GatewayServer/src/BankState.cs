@@ -202,6 +202,13 @@ namespace GatewayServer
 		public string Description { get; set; }
 		public decimal Amount { get; set; }
 		public string Reference { get; set; }
+
+		/// <summary>
+		/// For a debit whose credit is not at this bank: its type in the payment history
+		/// (Operations/TransactionHistoryOperations.Types) and who was paid.
+		/// </summary>
+		public string Type { get; set; }
+		public string Beneficiary { get; set; }
 	}
 
 	/// <summary>
