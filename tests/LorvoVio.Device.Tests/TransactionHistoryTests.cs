@@ -38,7 +38,7 @@ namespace LorvoVio.Device.Tests
 			device.Tap("More");
 			device.Tap("Transaction history");
 			// Newest first: the transfer, the two payments waiting for approval, the seeded ones.
-			Assert.Matches($@"Status\s+- \[{reference}\]\s+\[Savings Account\]\s+\[<image: Successful>\][^-]+- \[AU2513201022\]\s+\[Kenya Power\]\s+\[<image: Pending>\][^-]+- \[AU2513101021\][^-]+- \[CD2512901003\][^-]+- \[CC2512601005\][^-]+- \[FT2512501002\]", device.Screen());
+			Assert.Matches($@"Status\s+- \[{reference}\]\s+\[Savings Account\]\s+\[<image: Successful>\][^-]+- \[AU2513201022\]\s+\[Kenya Power\]\s+\[<image: Pending>\][^-]+- \[AU2513101021\][^-]+- \[CD2512901003\][^-]+- \[CC2512901017\][^-]+- \[CC2512601005\][^-]+- \[FT2512501002\]", device.Screen());
 
 			device.Tap("Transaction type");
 			device.Tap("Transfer between my accounts");
