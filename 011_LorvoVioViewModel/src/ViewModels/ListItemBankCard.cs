@@ -1,3 +1,4 @@
+using System.Linq;
 using LorvoVio.Model;
 using LorvoVio.ViewModel.Shared.ViewModels;
 
@@ -41,18 +42,20 @@ namespace LorvoVio.ViewModel.ViewModels
         }
 
         /// <summary>
-        /// The scheme follows from the number's leading digits (the masked number keeps them): 4
-        /// is Visa; 51 to 55 and 2221 to 2720 are Mastercard; anything else is unknown.
+        /// The scheme follows from the card number's leading digits, read from the masked number
+        /// when it keeps them (a debit card's Number is its account's), else from the full number:
+        /// 4 is Visa; 51 to 55 and 2221 to 2720 are Mastercard; anything else is unknown.
         /// </summary>
         internal static BankCardBrand ToBankCardBrand(BankCard bankCard)
         {
-            var number = string.IsNullOrWhiteSpace(bankCard.Number) ? bankCard.MaskedCardNumber : bankCard.Number;
-            if (string.IsNullOrWhiteSpace(number))
+            var number = new[] { bankCard.MaskedCardNumber, bankCard.Number }
+                .Select(candidate => candidate?.Replace(" ", string.Empty))
+                .FirstOrDefault(candidate => !string.IsNullOrEmpty(candidate) && char.IsDigit(candidate[0]));
+            if (number == null)
             {
                 return BankCardBrand.Unknown;
             }
 
-            number = number.Replace(" ", string.Empty);
             if (number.StartsWith("4"))
             {
                 return BankCardBrand.Visa;

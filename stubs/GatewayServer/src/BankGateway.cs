@@ -44,6 +44,7 @@ namespace GatewayServer
 			EmployerOperations.Register(this);
 			InterAccountTransferOperations.Register(this);
 			TransactionHistoryOperations.Register(this);
+			DebitCardOperations.Register(this);
 		}
 
 		public BankState State { get; }

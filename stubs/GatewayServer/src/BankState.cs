@@ -36,6 +36,12 @@ namespace GatewayServer
 		public List<PointOfInterest> PointsOfInterest { get; set; } = new List<PointOfInterest>();
 
 		/// <summary>
+		/// The reasons offered for freezing (FREEZE) and for stopping and replacing (REPLACE) a
+		/// debit card.
+		/// </summary>
+		public Dictionary<string, List<CardReason>> DebitCardReasons { get; set; } = new Dictionary<string, List<CardReason>>();
+
+		/// <summary>
 		/// The questions a new registration answers (OP0119), numbered from 1.
 		/// </summary>
 		public List<string> SecurityQuestions { get; set; } = new List<string>();
@@ -145,6 +151,51 @@ namespace GatewayServer
 		/// approve or reject (Operations/TransactionAuthorisationOperations).
 		/// </summary>
 		public List<Operations.PendingTransaction> PendingTransactions { get; set; } = new List<Operations.PendingTransaction>();
+
+		/// <summary>
+		/// The customer's debit cards, each on one of the accounts.
+		/// </summary>
+		public List<DebitCard> DebitCards { get; set; } = new List<DebitCard>();
+	}
+
+	/// <summary>
+	/// A debit card on an account. Status is the gateway's: active, inactive (frozen, or new and
+	/// not yet activated) or cancelled (stopped); ReasonCode is why it was frozen or stopped.
+	/// </summary>
+	public class DebitCard
+	{
+		public string Id { get; set; }
+		public string Number { get; set; }
+		public string Account { get; set; }
+		public string Holder { get; set; }
+		public string Expiry { get; set; }
+		public string Status { get; set; }
+		public string StatusName { get; set; }
+		public string ReasonCode { get; set; }
+		public string Pin { get; set; }
+		public List<CardLimit> Limits { get; set; } = new List<CardLimit>();
+	}
+
+	/// <summary>
+	/// A daily limit of a debit card by its gateway id (DC_LIMIT_SWIPE, DC_LIMIT_ATM_OBSATO, …):
+	/// an amount in the account's currency, or a count for DC_LIMIT_TAP_DAILY_COUNT.
+	/// </summary>
+	public class CardLimit
+	{
+		public string Id { get; set; }
+		public string Name { get; set; }
+		public long Current { get; set; }
+		public long Minimum { get; set; }
+		public long Maximum { get; set; }
+	}
+
+	/// <summary>
+	/// A reason the bank offers for a card action (code and text).
+	/// </summary>
+	public class CardReason
+	{
+		public string Code { get; set; }
+		public string Description { get; set; }
 	}
 
 	/// <summary>

@@ -49,6 +49,13 @@ namespace GatewayServer
 		/// Transfers between the customer's own accounts that passed validation, by txnRefNo.
 		/// </summary>
 		public Dictionary<string, Operations.ValidatedTransfer> Transfers { get; } = new Dictionary<string, Operations.ValidatedTransfer>();
+
+		/// <summary>
+		/// The debit card and action (FREEZE, REPLACE, LIMITS) that the latest card initialise
+		/// started, which the execute that follows applies to.
+		/// </summary>
+		public string DebitCardId { get; set; }
+		public string DebitCardAction { get; set; }
 	}
 
 	public class SessionActivity

@@ -22,6 +22,16 @@ namespace LorvoVio.ViewModel.ViewModels.DebitCard
         /// </summary>
         public DebitCardNavigationItem DebitCardMenuItem { get; set; }
 
+        /// <summary>
+        /// What the bank says about the chosen action before it is confirmed.
+        /// </summary>
+        public string PageHeader { get; set; }
+
+        /// <summary>
+        /// The bank's message once the action is done, which the success screen shows.
+        /// </summary>
+        public string ResultMessage { get; set; }
+
         public CardStatus DebitCardStatus => ListItemBankCard.ToCardStatus(DebitCard.Status);
         public BankCardBrand DebitCardBrand => ListItemBankCard.ToBankCardBrand(DebitCard);
         public string CardName => DebitCard.HolderName;

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace MvvmCross.ViewModels
 {
@@ -25,6 +26,23 @@ namespace MvvmCross.ViewModels
             storage = value;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
             return true;
+        }
+
+        /// <summary>
+        /// Raises <see cref="PropertyChanged"/> for the property.
+        /// </summary>
+        public Task RaisePropertyChanged([CallerMemberName] string whichProperty = "")
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(whichProperty));
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Raises <see cref="PropertyChanged"/> with an empty name, which stands for every property.
+        /// </summary>
+        public Task RaiseAllPropertiesChanged()
+        {
+            return RaisePropertyChanged(string.Empty);
         }
     }
 }

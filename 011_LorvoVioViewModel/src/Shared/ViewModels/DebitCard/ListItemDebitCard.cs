@@ -11,5 +11,12 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.DebitCard
         {
             DebitCard = debitCard;
         }
+
+        /// <summary>
+        /// The card as the card selector shows it: the name on it and its number in groups of four.
+        /// </summary>
+        public string CardDescription => CardHolder;
+
+        public string CardNumber => UtilitiesBankCard.FormatCardNumber(MaskedCardNumber);
     }
 }
