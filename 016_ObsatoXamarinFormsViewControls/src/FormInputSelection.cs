@@ -133,6 +133,11 @@ namespace Obsato.Xamarin.Forms.View.Controls
                 case FormInputSelectionNavigationIndicator.GreaterThan:
                     _navigationIndicator.Text = ">";
                     break;
+                case FormInputSelectionNavigationIndicator.ShowAsGraySmall:
+                    _navigationIndicator.Text = "\u203A";
+                    _navigationIndicator.TextColor = Color.Gray;
+                    _navigationIndicator.FontSize = 12;
+                    break;
                 default:
                     _navigationIndicator.Text = null;
                     break;

@@ -10,6 +10,11 @@ namespace Obsato.Xamarin.Forms.View.Controls
         Arrow,
         Dropdown,
         GreaterThan,
-        Button
+        Button,
+
+        /// <summary>
+        /// A small grey chevron.
+        /// </summary>
+        ShowAsGraySmall
     }
 }

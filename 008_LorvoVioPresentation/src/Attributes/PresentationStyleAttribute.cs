@@ -88,5 +88,12 @@ namespace LorvoVio.Presentation.Attributes
         public PresentationStyleAttribute(PresentationStyle style) : this(style.ToString())
         {
         }
+
+        /// <summary>
+        /// The model's names of the same bars.
+        /// </summary>
+        public PresentationStyleAttribute(LorvoVio.Model.Enums.PresentationStyle style) : this(style.ToString())
+        {
+        }
     }
 }
