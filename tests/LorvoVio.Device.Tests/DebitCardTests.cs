@@ -34,6 +34,7 @@ namespace LorvoVio.Device.Tests
 			var list = device.Screen();
 			Assert.Contains("[4123 45** **** 6789]", list);
 			Assert.Contains("[5399 83** **** 4321]", list);
+			Assert.Contains("[<image: mastercard_active>]", list);
 
 			device.Tap("4123 45** **** 6789");
 			device.Tap("Freeze card");
