@@ -138,6 +138,9 @@ namespace Obsato.Xamarin.Forms.View.Controls
                     _navigationIndicator.TextColor = Color.Gray;
                     _navigationIndicator.FontSize = 12;
                     break;
+                case FormInputSelectionNavigationIndicator.Search:
+                    _navigationIndicator.Text = "\U0001F50D";
+                    break;
                 default:
                     _navigationIndicator.Text = null;
                     break;

@@ -15,6 +15,7 @@ namespace Obsato.Xamarin.Forms.View.Controls
         /// <summary>
         /// A small grey chevron.
         /// </summary>
-        ShowAsGraySmall
+        ShowAsGraySmall,
+        Search
     }
 }

@@ -130,6 +130,12 @@ namespace AndroidHost
             });
         }
 
+        /// <summary>The keyboard's action key (done, search) in the field typed into last.</summary>
+        public void Enter()
+        {
+            Act(screen => ScreenReader.LastTyped is Xamarin.Forms.Entry entry ? entry.SendCompleted : throw new AndroidDeviceException("No field was typed into."));
+        }
+
         /// <summary>
         /// The back key: closes the top dialog, else goes to the top popup, else to the activity
         /// (and so to the pages).

@@ -2,6 +2,7 @@
 // commands from standard input, one a line, and prints the screen after each:
 //   tap <text>                  a button, toolbar item, tab, list item, tappable label or span...
 //   type <field> <text>         the field by its label or placeholder (quote a name to be exact)
+//   enter                       the keyboard's action key (done, search) in the field typed last
 //   back                        the back key
 //   screen                      prints the screen again
 //   quit                        ends the program (as does the end of the input)
@@ -59,6 +60,9 @@ namespace AndroidHost
                     case "type":
                         Do(device, () => device.TypeCommand(rest));
                         break;
+                    case "enter":
+                        Do(device, device.Enter);
+                        break;
                     case "back":
                         Do(device, device.Back);
                         break;
@@ -68,7 +72,7 @@ namespace AndroidHost
                     case "quit":
                         return 0;
                     default:
-                        Console.WriteLine("! Commands: tap <text>, type <field> <text>, back, screen, quit.");
+                        Console.WriteLine("! Commands: tap <text>, type <field> <text>, enter, back, screen, quit.");
                         break;
                 }
             }

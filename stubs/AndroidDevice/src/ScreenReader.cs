@@ -65,6 +65,9 @@ namespace AndroidHost
         /// <summary>The last line when it is a plain label, which an input right after it is labelled by.</summary>
         private int _labelLine = -1;
 
+        /// <summary>The input typed into last, whose keyboard action key `enter` presses.</summary>
+        internal static InputView LastTyped { get; private set; }
+
         private ScreenReader()
         {
         }
@@ -276,6 +279,15 @@ namespace AndroidHost
                     Input(datePicker, $"[{datePicker.Date.ToString(datePicker.Format)}]", context, null, text =>
                         datePicker.SetValueFromRenderer(DatePicker.DateProperty, DateTime.Parse(text, System.Globalization.CultureInfo.InvariantCulture)));
                     break;
+                case Slider slider:
+                    Input(slider, $"[{slider.Value.ToString(System.Globalization.CultureInfo.InvariantCulture)}]", context, null, text =>
+                    {
+                        // Dragged to the value and let go, as a finger does.
+                        ((ISliderController)slider).SendDragStarted();
+                        slider.SetValueFromRenderer(Slider.ValueProperty, double.Parse(text, System.Globalization.CultureInfo.InvariantCulture));
+                        ((ISliderController)slider).SendDragCompleted();
+                    });
+                    break;
                 case Switch toggle:
                     Toggle(toggle, toggle.IsToggled ? "(on)" : "(off)", context, () => toggle.SetValueFromRenderer(Switch.IsToggledProperty, !toggle.IsToggled));
                     break;
@@ -428,6 +440,7 @@ namespace AndroidHost
             Input(input, shown, context, input.Placeholder, input.IsReadOnly ? null : (Action<string>)(text =>
             {
                 // Focus, type, leave: as a user moving through a form does.
+                LastTyped = input;
                 input.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
                 input.SetValueFromRenderer(InputView.TextProperty, text);
                 input.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);

@@ -45,6 +45,8 @@ namespace GatewayServer
 			InterAccountTransferOperations.Register(this);
 			TransactionHistoryOperations.Register(this);
 			DebitCardOperations.Register(this);
+			LoanOperations.Register(this);
+			TermDepositOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -239,6 +239,16 @@ namespace GatewayServer
 		public string NickName { get; set; }
 		public bool LoanTopup { get; set; }
 
+		// Term deposits: what happens at maturity to the principal and to the interest
+		public string MaturityPrincipal { get; set; }
+		public string MaturityInterest { get; set; }
+
+		// Loans (Operations/LoanOperations): Principal is the amount lent, Balance what is owed
+		public DateTime? StartDate { get; set; }
+		public decimal Installment { get; set; }
+		public Operations.LoanTopupOffer TopupOffer { get; set; }
+		public Operations.LoanTopupTaken LatestTopup { get; set; }
+
 		public decimal AvailableBalance => Balance - OnHold + OverdraftLimit;
 
 		public List<AccountTransaction> Transactions { get; set; } = new List<AccountTransaction>();

@@ -33,6 +33,11 @@ namespace GatewayServer
 		/// </summary>
 		public Operations.PendingUserAuthorization UserAuthorization { get; set; }
 
+		/// <summary>
+		/// The loan top-up under way, from the loan's detail until it is carried out.
+		/// </summary>
+		public Operations.PendingLoanTopup LoanTopup { get; set; }
+
 		public List<SessionActivity> Activities { get; } = new List<SessionActivity>();
 
 		/// <summary>

@@ -25,10 +25,15 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
             switch ((parameter as ListItemAccount)?.Account)
             {
                 case AccountTermDeposit accountTermDeposit:
+                    await accountTermDeposit.GetDetail();
                     await _navigationService.Navigate<TermDepositSummaryViewModel, AccountTermDeposit>(accountTermDeposit);
                     break;
                 case AccountCreditCard accountCreditCard:
                     await _navigationService.Navigate<CreditCardSummaryViewModel, AccountCreditCard>(accountCreditCard);
+                    break;
+                case AccountLoan accountLoan:
+                    await accountLoan.GetDetail();
+                    await _navigationService.Navigate<LoanSummary.LoanSummaryViewModel, AccountLoan>(accountLoan);
                     break;
             }
         }
