@@ -67,7 +67,8 @@ namespace Obsato.Xamarin.Forms.View.Controls
             LayoutTemplate.AddRow(new RowItemFullWidth(PromptPropertyName));
 
             _entry = new FormInputEntry();
-            _entry.TextChanged += (sender, e) => Value = e.NewTextValue;
+            // Set as the user's input, which keeps a one-way binding of Value in place.
+            _entry.TextChanged += (sender, e) => ((IElementController)this).SetValueFromRenderer(ValueProperty, e.NewTextValue);
             _entry.Focused += (sender, e) => ShowState();
             _entry.Unfocused += (sender, e) => ShowState();
             _entry.Completed += OnCompleted;

@@ -11,6 +11,7 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Login;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.MerchantManagement;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Transfer;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using Obsato.Xamarin.Platform;
@@ -151,6 +152,24 @@ namespace LorvoVio.Gateway.Tests
 			}
 
 			await Assert.ThrowsAsync<SessionExpiredException>(() => Service<IResetUserSession>().ExtendSession());
+		}
+
+		[Fact]
+		public async Task AnInactiveCashierLogsInOnlyOnceActivatedAndNeverManagesTheMerchant()
+		{
+			var refused = await Assert.ThrowsAsync<GatewayException>(() => LoginAsync("otieno", "Otieno#2024"));
+			Assert.Equal("This cashier profile is not active. Please ask the merchant to activate it.", refused.Message);
+
+			await LoginAsync("kamau", "Kamau#2024");
+			var merchant = await Service<IMerchantManagement>().Initialize();
+			var taken = await Assert.ThrowsAsync<GatewayException>(() => Service<IMerchantManagement>().Registration(
+				new MerchantRegistrationRequest { ActionFlag = "CASHIER", UserNm = "wanjiku", Pass = "Wanjiku#2025" }));
+			Assert.Equal("The username wanjiku is taken. Please choose another.", taken.Message);
+			await Service<IMerchantManagement>().UpdateCashier(new UpdateCashierRequest { UpdateType = "ACTIVATE", MerchantUserId = merchant.Content.CashierList.Single(cashier => cashier.LoginName == "otieno").UserId });
+
+			await LoginAsync("otieno", "Otieno#2024");
+			var manage = await Assert.ThrowsAsync<GatewayException>(() => Service<IMerchantManagement>().Initialize());
+			Assert.Equal("Only the merchant's owner can manage the merchant.", manage.Message);
 		}
 
 		private static T Service<T>() where T : class

@@ -82,7 +82,7 @@ namespace LorvoVio.Styles.Tests
                 + "TextDarkest40HeightRequestButton",
             [typeof(Controls.ButtonLink)] = "ButtonLinkSmall DataSelector14BoldButtonLink PreparedButtonLink SmileCare14ButtonLink",
             [typeof(Controls.ButtonPrimary)] = "ButtonPrimaryDisabled DoneButtonLabel",
-            [typeof(Controls.ButtonSecondary)] = "ButtonSecondaryPreparedCareTransparent ButtonSecondarySameBothMode",
+            [typeof(Controls.ButtonSecondary)] = "ButtonSecondaryPreparedCareTransparent ButtonSecondarySameBothMode ButtonSecondarySameBothModeTransparent",
             [typeof(ContentPage)] = "GradientFailurePage GradientSuccessPage PrimarySuccessPage SecondaryContentPage",
             [typeof(ContentView)] = "PrimaryContentPage SecondaryContentView",
             [typeof(CollectionView)] = "SecondaryCollectionView TertiaryCollectionView",
@@ -104,7 +104,7 @@ namespace LorvoVio.Styles.Tests
                 .Select(use => use.Key);
 
             Assert.Empty(wrong);
-            Assert.Equal(209, KeysByElement.Values.Sum(keys => keys.Split(' ').Length));
+            Assert.Equal(210, KeysByElement.Values.Sum(keys => keys.Split(' ').Length));
         }
 
         [Fact]

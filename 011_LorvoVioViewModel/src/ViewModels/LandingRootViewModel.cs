@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
+using LorvoVio.Model;
 using LorvoVio.ViewModel.ViewModels.Accounts;
 using LorvoVio.ViewModel.ViewModels.Explore.Landing;
 using LorvoVio.ViewModel.ViewModels.Features;
+using LorvoVio.ViewModel.ViewModels.MerchantSettings;
 using LorvoVio.ViewModel.ViewModels.Messages;
 using LorvoVio.ViewModel.ViewModels.TransactionShortcuts;
 using MvvmCross.Navigation;
@@ -44,6 +46,14 @@ namespace LorvoVio.ViewModel.ViewModels
         /// </summary>
         private async Task ShowTabsAsync()
         {
+            // A merchant's login has the merchant's tabs: its menu and its settings.
+            if (StateModel.AccountHolder?.AccountPortfolioType == AccountPortfolioType.Merchant)
+            {
+                await _navigationService.Navigate<FeaturesViewModel>();
+                await _navigationService.Navigate<MerchantSettingsViewModel>();
+                return;
+            }
+
             await _navigationService.Navigate<AccountsViewModel>();
             await _navigationService.Navigate<TransactionsViewModel>();
             await _navigationService.Navigate<MessagesViewModel>();

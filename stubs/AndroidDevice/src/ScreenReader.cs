@@ -615,9 +615,9 @@ namespace AndroidHost
             {
                 view.Parent = items;
             }
-            ReadHeaderOrFooter(structured?.Header, context);
             var views = ItemViews.GetOrCreateValue(items);
             var shown = new HashSet<object>();
+            ReadHeaderOrFooter(structured?.Header, context, () => ItemView(items, views, shown, structured.Header, structured.HeaderTemplate), structured?.HeaderTemplate);
             var listed = items.ItemsSource?.Cast<object>().Where(i => i != null).ToList() ?? new List<object>();
             if (listed.Count == 0)
             {
@@ -645,7 +645,7 @@ namespace AndroidHost
             {
                 views.Remove(gone);
             }
-            ReadHeaderOrFooter(structured?.Footer, context);
+            ReadHeaderOrFooter(structured?.Footer, context, () => ItemView(items, views, shown, structured.Footer, structured.FooterTemplate), structured?.FooterTemplate);
         }
 
         private void ReadItem(ItemsView items, Dictionary<object, View> views, HashSet<object> shown, object item, Context context)
@@ -688,12 +688,19 @@ namespace AndroidHost
             return view;
         }
 
-        private void ReadHeaderOrFooter(object content, Context context)
+        /// <summary>
+        /// A header or footer that is no view is shown, as Android's adapter shows it, through its
+        /// template, bound to it.
+        /// </summary>
+        private void ReadHeaderOrFooter(object content, Context context, Func<View> templated = null, DataTemplate template = null)
         {
             switch (content)
             {
                 case Element element:
                     Walk(element, context);
+                    break;
+                case object _ when template != null:
+                    Walk(templated(), context);
                     break;
                 case string text when !string.IsNullOrWhiteSpace(text):
                     Line(Clean(text));

@@ -47,6 +47,7 @@ namespace GatewayServer
 			DebitCardOperations.Register(this);
 			LoanOperations.Register(this);
 			TermDepositOperations.Register(this);
+			MerchantManagementOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -28,6 +28,12 @@ namespace GatewayServer
 		/// </summary>
 		public JObject Menus { get; set; }
 
+		/// <summary>
+		/// The terms a customer accepts to register as a merchant, and the merchants' categories.
+		/// </summary>
+		public string MerchantTermsAndConditions { get; set; }
+		public List<Operations.MerchantCategory> MerchantCategories { get; set; } = new List<Operations.MerchantCategory>();
+
 		public List<Customer> Customers { get; set; } = new List<Customer>();
 
 		/// <summary>
@@ -57,6 +63,15 @@ namespace GatewayServer
 		public Customer FindCustomer(string username)
 		{
 			return username == null ? null : Customers.FirstOrDefault(customer => string.Equals(customer.Username, username, StringComparison.OrdinalIgnoreCase));
+		}
+
+		/// <summary>
+		/// The merchant whose cashier logs in with the username, or null.
+		/// </summary>
+		public Operations.Merchant MerchantOfCashier(string username)
+		{
+			return Customers.Select(customer => customer.Merchant).FirstOrDefault(merchant => merchant != null
+				&& merchant.Cashiers.Any(cashier => string.Equals(cashier.Username, username, StringComparison.OrdinalIgnoreCase)));
 		}
 
 		/// <summary>
@@ -142,6 +157,11 @@ namespace GatewayServer
 		public string UserRole { get; set; }
 
 		public bool FingerprintRegistered { get; set; }
+
+		/// <summary>
+		/// The secret of the phone registered for biometric sign-in.
+		/// </summary>
+		public string DeviceSecret { get; set; }
 		public DateTime? LastLogin { get; set; }
 		public DateTime? LastFailedLogin { get; set; }
 		public List<BankAccount> Accounts { get; set; } = new List<BankAccount>();
@@ -151,6 +171,11 @@ namespace GatewayServer
 		/// approve or reject (Operations/TransactionAuthorisationOperations).
 		/// </summary>
 		public List<Operations.PendingTransaction> PendingTransactions { get; set; } = new List<Operations.PendingTransaction>();
+
+		/// <summary>
+		/// The merchant the customer registered, or null (Operations/MerchantManagementOperations).
+		/// </summary>
+		public Operations.Merchant Merchant { get; set; }
 
 		/// <summary>
 		/// The customer's debit cards, each on one of the accounts.

@@ -21,6 +21,9 @@ namespace Xamarin.Essentials
         /// <summary>The photo the camera takes. Unset: the phone has no camera.</summary>
         internal const string CameraPhotoVariable = "LORVOVIO_DEVICE_CAMERA_FILE";
 
+        /// <summary>The phone's contacts, "name=number" pairs separated by ";". Unset: none.</summary>
+        internal const string ContactsVariable = "LORVOVIO_DEVICE_CONTACTS";
+
         private const double DefaultLatitude = -1.2864;
         private const double DefaultLongitude = 36.8172;
 
@@ -65,5 +68,7 @@ namespace Xamarin.Essentials
         internal static string PickedFile => Environment.GetEnvironmentVariable(PickedFileVariable);
 
         internal static string CameraPhoto => Environment.GetEnvironmentVariable(CameraPhotoVariable);
+
+        internal static string Contacts => Environment.GetEnvironmentVariable(ContactsVariable);
     }
 }

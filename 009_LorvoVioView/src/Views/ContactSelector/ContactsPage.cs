@@ -5,7 +5,6 @@ using LorvoVio.View.Resources;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using LorvoVio.ViewModel.Shared.ViewModels.ContactSelector;
-using LorvoVio.ViewModel.Shared.Model.Views;
 
 namespace LorvoVio.View.Views.ContactSelector
 {

@@ -9,7 +9,6 @@ namespace LorvoVio.View.Views.SettingsForMerchant
 {
     [MvxTabbedPagePresentation(TabbedPosition.Tab, WrapInNavigationPage = false, NoHistory = true, Icon = "tab_settings")]
     [PresentationStyle("PrimaryNavigationBarNoBackButton")]
-    [XamlFilePath(@"Views/SettingsForMerchant/MerchantSettingsPage.xaml")]
     public partial class MerchantSettingsPage : MvxContentPage<MerchantSettingsViewModel>
     {
         /// <summary>

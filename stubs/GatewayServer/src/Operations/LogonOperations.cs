@@ -19,6 +19,7 @@ namespace GatewayServer.Operations
 			gateway.Handle("OP0107", ConfirmOneTimePassword, requiresLogin: false);
 			gateway.Handle("OP0103", ResendOneTimePassword, requiresLogin: false);
 			gateway.Handle("OP0104", Logout);
+			gateway.Handle("OP0130", RegisterFingerprint);
 		}
 
 		/// <summary>
@@ -43,6 +44,12 @@ namespace GatewayServer.Operations
 				}
 
 				return Reply.Error("ATH00101", "The username or password you entered is incorrect.");
+			}
+
+			var cashier = context.State.MerchantOfCashier(customer.Username)?.Cashiers.First(item => string.Equals(item.Username, customer.Username, StringComparison.OrdinalIgnoreCase));
+			if (cashier != null && cashier.Status != MerchantManagementOperations.Active)
+			{
+				return Reply.Error("ATH00107", "This cashier profile is not active. Please ask the merchant to activate it.");
 			}
 
 			switch (customer.SecondFactor)
@@ -176,6 +183,25 @@ namespace GatewayServer.Operations
 			}
 
 			return payload;
+		}
+
+		/// <summary>
+		/// OP0130: txnTyp DEVICE_REG keeps the phone's device secret for biometric sign-in of the
+		/// signed-in customer; DEVICE_DEREG removes it.
+		/// </summary>
+		private static Reply RegisterFingerprint(OperationContext context)
+		{
+			var customer = context.Customer;
+			if (!string.Equals(customer.Username, context["usrNam"], StringComparison.OrdinalIgnoreCase) || string.IsNullOrEmpty(context["deviceSecret"]))
+			{
+				return Reply.Error("ATH00130", "Biometric sign-in can only be set up for the user who is logged in.");
+			}
+
+			var register = context["txnTyp"] == "DEVICE_REG";
+			customer.FingerprintRegistered = register;
+			customer.DeviceSecret = register ? context["deviceSecret"] : null;
+			context.RecordActivity(register ? "Biometric sign-in on" : "Biometric sign-in off", "Successful", OperationContext.NewReference());
+			return Reply.Success(null, new JObject { ["txnMsg"] = register ? "Biometric sign-in is on for this phone." : "Biometric sign-in is off for this phone." });
 		}
 
 		private static Reply Logout(OperationContext context)

@@ -42,6 +42,11 @@ namespace GatewayServer.Operations
 		/// </summary>
 		private static Reply History(OperationContext context)
 		{
+			if (context["txTyp"] == MerchantManagementOperations.QRPaymentType)
+			{
+				return MerchantManagementOperations.History(context);
+			}
+
 			var entries = Entries(context.State, context.Customer);
 			var type = string.IsNullOrEmpty(context["txTyp"]) ? AllTypes : context["txTyp"];
 			var recipient = context["ben"];
@@ -71,6 +76,11 @@ namespace GatewayServer.Operations
 		/// </summary>
 		private static Reply Details(OperationContext context)
 		{
+			if (context["txTyp"] == MerchantManagementOperations.QRPaymentType)
+			{
+				return MerchantManagementOperations.PaymentDetails(context);
+			}
+
 			var entry = Entries(context.State, context.Customer).FirstOrDefault(item => item.Reference == context["txnRefNo"]);
 			if (entry == null)
 			{

@@ -216,6 +216,12 @@ namespace GatewayServer.Operations
 		/// </summary>
 		private static Reply CreatePassword(OperationContext context)
 		{
+			// A merchant's owner sends OP0125 with merchantUserId to reset a cashier's password.
+			if (context["merchantUserId"] != null)
+			{
+				return MerchantManagementOperations.ResetCashierPassword(context);
+			}
+
 			var pending = Confirmed(context, ForgotPassword);
 			if (pending == null || string.IsNullOrEmpty(context["password"]))
 			{
