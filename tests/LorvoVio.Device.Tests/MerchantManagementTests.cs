@@ -80,6 +80,9 @@ namespace LorvoVio.Device.Tests
 
 				device.Tap("Payments received");
 				Assert.Matches(@"- \[QR2513001023\]\s+\[Chloe Njeri Kamau KES 760\.00\][^-]+- \[QR2512901022\]", device.Screen());
+				device.Tap("QR2512901022");
+				Assert.Matches(@"Brian Kiprotich Mutai\s+QR payment[^$]+Ksh3,480\.00", device.Screen());
+				device.Back();
 				device.Back();
 				device.Back();
 				device.Tap("Log out");
