@@ -20,6 +20,7 @@ namespace LorvoVio.Model
     {
         public List<AccountActivity> AccountActivityList { get; private set; }
         public Money CurrentBalance { get; private set; }
+        public Money AmountOnHold { get; private set; }
         public string NIB { get; private set; }
         public string BranchCode { get; private set; }
 
@@ -50,6 +51,7 @@ namespace LorvoVio.Model
 
             NIB = response.Content.ActDetls.Nib;
             CurrentBalance = GatewayDataConversionsToModel.Money("ActDetls.curBal", response.Content.ActDetls.CurBal);
+            AmountOnHold = GatewayDataConversionsToModel.Money("ActDetls.amtOnHld", response.Content.ActDetls.AmtOnHld);
 
             // Replaced rather than appended, so calling this again never duplicates entries.
             AccountActivityList = new List<AccountActivity>();

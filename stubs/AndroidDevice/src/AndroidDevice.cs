@@ -76,6 +76,8 @@ namespace AndroidHost
             var launcher = app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                            ?? throw new AndroidDeviceException($"{app.GetName().Name} has no activity marked [Activity(MainLauncher = true)].");
             Environment.SetEnvironmentVariable(DataFolderVariable, DataFolder);
+            // Android gives the app its own documents folder (Environment.SpecialFolder.MyDocuments).
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(DataFolder, "Documents")).FullName);
             _main = new MainThread();
             _activities = new ActivityManager(_main, app.GetName().Name);
             _main.Invoke(() =>

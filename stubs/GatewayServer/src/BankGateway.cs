@@ -48,6 +48,7 @@ namespace GatewayServer
 			LoanOperations.Register(this);
 			TermDepositOperations.Register(this);
 			MerchantManagementOperations.Register(this);
+			CASAOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using LorvoVio.Model;
 using LorvoVio.Presentation.Executables;
 using LorvoVio.ViewModel.ViewModels.Accounts.CreditCardSummary;
+using LorvoVio.ViewModel.ViewModels.Accounts.CASASummary;
 using LorvoVio.ViewModel.ViewModels.Accounts.TermDepositSummary;
 using MvvmCross.Navigation;
 
@@ -24,6 +25,9 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
         {
             switch ((parameter as ListItemAccount)?.Account)
             {
+                case AccountTransactional accountTransactional:
+                    await _navigationService.Navigate<CASASummaryViewModel, AccountTransactional>(accountTransactional);
+                    break;
                 case AccountTermDeposit accountTermDeposit:
                     await accountTermDeposit.GetDetail();
                     await _navigationService.Navigate<TermDepositSummaryViewModel, AccountTermDeposit>(accountTermDeposit);

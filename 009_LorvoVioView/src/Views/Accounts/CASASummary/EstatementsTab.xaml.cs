@@ -1,5 +1,6 @@
 using Obsato.Xamarin.Forms.View.Controls;
 using Xamarin.Forms;
+using Tab = Obsato.Xamarin.Forms.View.Controls.Tab;
 
 namespace LorvoVio.View.Views.Accounts.CASASummary
 {
