@@ -6,6 +6,7 @@ using LorvoVio.Model;
 using LorvoVio.Model.Estatements;
 using LorvoVio.Presentation.ListTransactionDetails;
 using LorvoVio.ViewModel.Resources;
+using LorvoVio.ViewModel.Shared.ViewModels.DebitCard;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Obsato.DotNetStandard.DataTypes;
@@ -15,7 +16,8 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
     /// <summary>
     /// A current or savings account's summary: its balances over four tabs, its details, its
     /// transactions (narrowed by a filter until cleared), its e-statements by year and its debit
-    /// cards. The details and transactions load with the page, the other tabs when first shown.
+    /// cards, each of which opens the card's page. The details and transactions load with the
+    /// page, the other tabs when first shown.
     /// </summary>
     public class CASASummaryViewModel : MvxViewModel<AccountTransactional>
     {
@@ -30,6 +32,7 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
         private List<string> _estatementFilterTitles;
         private int _selectedEstatementFilterIndex;
         private List<Estatement> _estatements;
+        private List<ListItemDebitCard> _debitCards;
 
         public AccountTransactional Account { get; private set; }
 
@@ -77,6 +80,11 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
 
         public List<Estatement> Estatements { get => _estatements; private set => SetProperty(ref _estatements, value); }
 
+        /// <summary>
+        /// Null until the cards tab first shows.
+        /// </summary>
+        public List<ListItemDebitCard> DebitCards { get => _debitCards; internal set => SetProperty(ref _debitCards, value); }
+
         public ICommand NavigateFilterCommand { get; }
 
         public ICommand ClearFiltersCommand { get; }
@@ -85,12 +93,18 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts.CASASummary
 
         public ICommand DownloadEstatementCommand { get; }
 
+        public ICommand GetDebitCardsCommand { get; }
+
+        public ICommand DebitCardSelectedCommand { get; }
+
         public CASASummaryViewModel(IMvxNavigationService navigationService)
         {
             NavigateFilterCommand = new CommandNavigateFilter(this, navigationService);
             ClearFiltersCommand = new CommandClearFilters(this);
             LoadEstatementsCommand = new CommandLoadEstatements(this);
             DownloadEstatementCommand = new CommandDownloadEstatement();
+            GetDebitCardsCommand = new CommandGetDebitCards(this);
+            DebitCardSelectedCommand = new CommandDebitCardSelected(typeof(CASASummaryViewModel), navigationService);
         }
 
         public override void Prepare(AccountTransactional parameter)
