@@ -6,7 +6,7 @@ namespace LorvoVio.Device.Tests
 	/// <summary>
 	/// Issue 17: a current account's summary from the account's card: its details, its
 	/// transactions narrowed by a filter (an amount range the wrong way round is refused) and
-	/// cleared again, and a downloaded e-statement.
+	/// cleared again, a downloaded e-statement and the account's debit cards.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]
 	public class AccountSummaryTests
@@ -19,7 +19,7 @@ namespace LorvoVio.Device.Tests
 		}
 
 		[Fact]
-		public void TheCurrentAccountsSummaryFiltersItsTransactionsAndDownloadsAStatement()
+		public void TheCurrentAccountsSummaryFiltersItsTransactionsDownloadsAStatementAndListsItsCards()
 		{
 			using (var device = _fixture.Launch())
 			{
@@ -68,6 +68,9 @@ namespace LorvoVio.Device.Tests
 				var statement = File.ReadAllText(Path.Combine(device.DataFolder, "opened", "ES2034567890202504.pdf"));
 				Assert.StartsWith("%PDF-", statement);
 				Assert.Contains("(22/04/2025 Electricity BP2511201016 -3,250.00)", statement);
+
+				device.Tap("Cards");
+				Assert.Matches(@"- \[<image: mastercard_active>\]\s+\[Active\]\s+\[AMINA W ODHIAMBO\]\s+\[5399 83\*\* \*\*\*\* 4321\]", device.Screen());
 			}
 		}
 	}

@@ -277,11 +277,6 @@ namespace GatewayServer
 		public decimal AvailableBalance => Balance - OnHold + OverdraftLimit;
 
 		public List<AccountTransaction> Transactions { get; set; } = new List<AccountTransaction>();
-
-		/// <summary>
-		/// The dates of the account's monthly e-statements (Operations/CASAOperations).
-		/// </summary>
-		public List<DateTime> Statements { get; set; } = new List<DateTime>();
 	}
 
 	/// <summary>

@@ -74,7 +74,8 @@ namespace GatewayServer.Operations
 		}
 
 		/// <summary>
-		/// The account's statements (actNo), newest first, with their dates as yyyy/MM/dd.
+		/// The account's statements (actNo), newest first, with their dates as yyyy/MM/dd; a current or
+		/// savings account's statement is the month of postings up to its date.
 		/// </summary>
 		private static Reply StatementList(OperationContext context)
 		{
@@ -86,7 +87,7 @@ namespace GatewayServer.Operations
 
 			return Reply.Success(null, new JObject
 			{
-				["documentInfoList"] = new JArray(account.Statements.OrderByDescending(date => date).Select(date => new JObject
+				["documentInfoList"] = new JArray(account.Statements.Select(statement => statement.Date).OrderByDescending(date => date).Select(date => new JObject
 				{
 					["documentGeneratedDate"] = date.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture),
 					["documentIdentifier"] = StatementId(account, date),
@@ -103,7 +104,7 @@ namespace GatewayServer.Operations
 		{
 			foreach (var account in context.Customer.Accounts)
 			{
-				foreach (var date in account.Statements.Where(date => StatementId(account, date) == context["docId"]))
+				foreach (var date in account.Statements.Select(statement => statement.Date).Where(date => StatementId(account, date) == context["docId"]))
 				{
 					var lines = new List<string> { $"{StatementName(date)} - {account.Description} {account.Number}" };
 					var postings = account.Transactions.Where(transaction => transaction.Date.Year == date.Year && transaction.Date.Month == date.Month).OrderBy(transaction => transaction.Date).ToList();
