@@ -15,6 +15,7 @@ namespace LorvoVio.Model.TransactionLimitManagement
     {
         public List<TransactionLimit> TransactionLimits { get; private set; }
         public string TransactionReferenceNumber { get; private set; }
+        public string TransactionMessage { get; private set; }
         public bool CanUpdateLimit { get; set; }
         public string NotificationMessage { get; set; }
 
@@ -60,6 +61,7 @@ namespace LorvoVio.Model.TransactionLimitManagement
             // Assumes the response and its content are non-null; a null from the gateway throws
             // here.
             TransactionReferenceNumber = transactionLimitResponse.Content.TxnRefNo;
+            TransactionMessage = transactionLimitResponse.Content.TxnMsg;
         }
 
     }

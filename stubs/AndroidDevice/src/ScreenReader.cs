@@ -295,7 +295,10 @@ namespace AndroidHost
                     Toggle(checkBox, checkBox.IsChecked ? "[x]" : "[ ]", context, () => checkBox.SetValueFromRenderer(CheckBox.IsCheckedProperty, !checkBox.IsChecked));
                     break;
                 case RadioButton radio:
-                    var content = Clean(radio.Content as string ?? radio.Value?.ToString());
+                    // Without content of its own, a radio button is known by the label beside it
+                    // in its grid row.
+                    var content = Clean(radio.Content as string ?? radio.Value?.ToString() ?? (radio.Parent as Grid)?.Children
+                        .OfType<Label>().FirstOrDefault(label => Grid.GetRow(label) == Grid.GetRow(radio))?.Text);
                     Line($"({(radio.IsChecked ? "o" : " ")}) {content}");
                     Add(new Target("radio button", context.Enabled, content) { Tap = () => radio.SetValueFromRenderer(RadioButton.IsCheckedProperty, true) });
                     break;

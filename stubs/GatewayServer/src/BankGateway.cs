@@ -49,6 +49,9 @@ namespace GatewayServer
 			TermDepositOperations.Register(this);
 			MerchantManagementOperations.Register(this);
 			CASAOperations.Register(this);
+			ContactDetailsOperations.Register(this);
+			OtpManagementOperations.Register(this);
+			TransactionLimitOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -103,6 +103,25 @@ namespace GatewayServer
 		/// Units of the bank's currency for one unit of each currency it transfers between.
 		/// </summary>
 		public Dictionary<string, decimal> ExchangeRates { get; set; } = new Dictionary<string, decimal>();
+
+		/// <summary>
+		/// The countries whose dialling codes a customer's mobile number may have.
+		/// </summary>
+		public List<Country> Countries { get; set; } = new List<Country>();
+
+		/// <summary>
+		/// Each new customer's limits, and the ranges they may be set within.
+		/// </summary>
+		public List<Operations.TransactionLimit> TransactionLimits { get; set; } = new List<Operations.TransactionLimit>();
+	}
+
+	/// <summary>
+	/// Code is the dialling code without "+", e.g. 254.
+	/// </summary>
+	public class Country
+	{
+		public string Code { get; set; }
+		public string Name { get; set; }
 	}
 
 	public class Branch
@@ -137,6 +156,12 @@ namespace GatewayServer
 		public string Name { get; set; }
 		public string FullName { get; set; }
 		public string Mobile { get; set; }
+
+		/// <summary>
+		/// Null when none is registered; one-time passwords go there when OtpByEmail is set.
+		/// </summary>
+		public string Email { get; set; }
+		public bool OtpByEmail { get; set; }
 		public SecondFactor SecondFactor { get; set; }
 		public string SecurityQuestion { get; set; }
 		public string SecurityAnswer { get; set; }
@@ -181,6 +206,11 @@ namespace GatewayServer
 		/// The customer's debit cards, each on one of the accounts.
 		/// </summary>
 		public List<DebitCard> DebitCards { get; set; } = new List<DebitCard>();
+
+		/// <summary>
+		/// Empty until first read, when the bank's are copied (Operations/TransactionLimitOperations).
+		/// </summary>
+		public List<Operations.TransactionLimit> TransactionLimits { get; set; } = new List<Operations.TransactionLimit>();
 	}
 
 	/// <summary>

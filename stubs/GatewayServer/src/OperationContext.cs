@@ -72,7 +72,7 @@ namespace GatewayServer
 		public string this[string key] => Parameters.TryGetValue(key, out var value) ? value : null;
 
 		/// <summary>
-		/// Sends a one-time password to the customer by SMS (printed on the gateway's output) and
+		/// Sends a one-time password to the customer (SendOneTimePassword) and
 		/// holds the operation: the reply asks the app for the code (RES0107, or the id given),
 		/// and OP0107/OP0101 with the right code runs complete and answers with its reply, whose
 		/// resId is by default that of the held operation.
@@ -97,18 +97,21 @@ namespace GatewayServer
 		}
 
 		/// <summary>
-		/// Sends the challenge a new code by SMS (printed on the gateway's output) and writes the
-		/// code's reference and texts into the payload (a OneTimePasswordResponse).
+		/// Sends the challenge a new code by SMS, or by e-mail when the customer chose so (printed on
+		/// the gateway's output), and writes the code's reference and texts into the payload (a
+		/// OneTimePasswordResponse).
 		/// </summary>
 		public JObject SendOneTimePassword(OneTimePasswordChallenge challenge, JObject payload)
 		{
 			challenge.Code = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6");
-			Gateway.Print($"SMS to {challenge.Customer.Mobile}: {challenge.Code} is your one-time password (ref {challenge.TransactionReference})");
+			var customer = challenge.Customer;
+			var byEmail = customer.OtpByEmail && customer.Email != null;
+			Gateway.Print($"{(byEmail ? "E-mail to " + customer.Email : "SMS to " + customer.Mobile)}: {challenge.Code} is your one-time password (ref {challenge.TransactionReference})");
 
 			payload["txnRefNo"] = challenge.TransactionReference;
 			payload["otpPfx"] = "OTP";
 			payload["otpHdrLn1"] = "Enter the one-time password";
-			payload["otpHdrLn2"] = "sent by SMS to " + GatewayFormat.Mask(challenge.Customer.Mobile);
+			payload["otpHdrLn2"] = byEmail ? "sent by e-mail to " + Operations.ContactDetailsOperations.MaskEmail(customer.Email) : "sent by SMS to " + GatewayFormat.Mask(customer.Mobile);
 			payload["otpFtr"] = "Did not get it? Ask for a new one.";
 			return payload;
 		}

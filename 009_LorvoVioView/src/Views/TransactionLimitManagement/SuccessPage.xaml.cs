@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace LorvoVio.View.Views.TransactionLimitManagement
 {
-    [XamlFilePath("Views/TransactionLimitManagement/SuccessPage.xaml")]
     public partial class SuccessPage : MvxContentPage<SuccessViewModel>
     {
         public SuccessPage()

@@ -1,8 +1,9 @@
 // Stand-in for the bank's gateway: transfers between the customer's own accounts (OP0500 the
 // accounts to choose from, OP0501 validate, OP0502 execute). Validate refuses an amount above the
-// source's available balance and quotes the rate when the currencies differ; execute (after a
-// one-time password for a customer whom the bank asks for one at login) moves the money and posts
-// a transaction on both accounts.
+// source's available balance or the customer's transaction limits and quotes the rate when the
+// currencies differ; execute (after a one-time password for a customer whom the bank asks for one
+// at login) moves the money, posts a transaction on both accounts and counts it against the
+// day's limit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,6 +14,11 @@ namespace GatewayServer.Operations
 {
 	public static class InterAccountTransferOperations
 	{
+		/// <summary>
+		/// The transaction limits these transfers are held to (Operations/TransactionLimitOperations).
+		/// </summary>
+		public const string LimitType = "FT_OAC";
+
 		public static void Register(BankGateway gateway)
 		{
 			gateway.Handle("OP0500", Initialize);
@@ -60,6 +66,12 @@ namespace GatewayServer.Operations
 				return Reply.Error("IAT00504", $"The amount is more than the available balance of your {from.Description} ({from.Currency} {Format(from.AvailableBalance)}).");
 			}
 
+			var limitMessage = TransactionLimitOperations.Check(context, LimitType, amount * toRate);
+			if (limitMessage != null)
+			{
+				return Reply.Error("IAT00506", limitMessage);
+			}
+
 			var transfer = new ValidatedTransfer { Reference = OperationContext.NewReference(), From = from, To = to, Amount = amount, Debit = debit, Note = context["txnNot"] };
 			context.Session.Transfers[transfer.Reference] = transfer;
 			var data = new JObject { ["txnRefNo"] = transfer.Reference };
@@ -89,8 +101,8 @@ namespace GatewayServer.Operations
 
 		/// <summary>
 		/// Debits the source and credits the destination, each with a transaction under the
-		/// transfer's reference; the balance is checked again, as it may have changed since the
-		/// validation.
+		/// transfer's reference; the balance and the limits are checked again, as they may have
+		/// changed since the validation.
 		/// </summary>
 		private static Reply Transfer(OperationContext context, ValidatedTransfer transfer)
 		{
@@ -99,6 +111,14 @@ namespace GatewayServer.Operations
 				return Reply.Error("IAT00504", $"The amount is more than the available balance of your {transfer.From.Description} ({transfer.From.Currency} {Format(transfer.From.AvailableBalance)}).");
 			}
 
+			var amountInBankCurrency = transfer.Amount * context.State.Bank.ExchangeRates[transfer.To.Currency];
+			var limitMessage = TransactionLimitOperations.Check(context, LimitType, amountInBankCurrency);
+			if (limitMessage != null)
+			{
+				return Reply.Error("IAT00506", limitMessage);
+			}
+
+			TransactionLimitOperations.Use(context, LimitType, amountInBankCurrency);
 			var note = string.IsNullOrEmpty(transfer.Note) ? "" : " " + transfer.Note;
 			transfer.From.Balance -= transfer.Debit;
 			transfer.From.Transactions.Add(new AccountTransaction { Date = DateTime.Now, Description = $"Transfer to {transfer.To.Description}{note}", Amount = -transfer.Debit, Reference = transfer.Reference });
