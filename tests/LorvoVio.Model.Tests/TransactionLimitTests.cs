@@ -1,9 +1,13 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using GatewayServer;
 using LorvoVio.Model.TransactionLimitManagement;
+using LorvoVio.Tests.Shared;
 using Obsato.DotNetStandard.DataTypes;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
 using Xunit;
 
 namespace LorvoVio.Model.Tests
@@ -18,6 +22,25 @@ namespace LorvoVio.Model.Tests
 	{
 		[Fact]
 		public async Task TheDailyLimitCountsTheTransfersMadeThatDay()
+		{
+			// A gateway of its own, so the other tests find amina's balances and limits as seeded.
+			using var gateway = new BankGateway(output: new StringWriter());
+			var url = $"http://127.0.0.1:{Loopback.FreePort()}/";
+			gateway.Start(url);
+			var environment = StateModel.DependencyInjectionContainer.Resolve<GatewayEnvironment>();
+			var fixtureUrl = environment.Url;
+			environment.Url = url + "gateway";
+			try
+			{
+				await LowerTheLimitAndTransfer();
+			}
+			finally
+			{
+				environment.Url = fixtureUrl;
+			}
+		}
+
+		private static async Task LowerTheLimitAndTransfer()
 		{
 			await ModelFixture.LoginAsync("amina", "Amina#2024");
 			var limits = new AccountHolderTransactionLimit();
