@@ -52,6 +52,7 @@ namespace GatewayServer
 			ContactDetailsOperations.Register(this);
 			OtpManagementOperations.Register(this);
 			TransactionLimitOperations.Register(this);
+			CardPaymentOperations.Register(this);
 		}
 
 		public BankState State { get; }

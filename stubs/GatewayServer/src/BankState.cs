@@ -211,6 +211,23 @@ namespace GatewayServer
 		/// Empty until first read, when the bank's are copied (Operations/TransactionLimitOperations).
 		/// </summary>
 		public List<Operations.TransactionLimit> TransactionLimits { get; set; } = new List<Operations.TransactionLimit>();
+
+		/// <summary>
+		/// The recipients the customer saved, each listed in its payment group.
+		/// </summary>
+		public List<Beneficiary> Beneficiaries { get; set; } = new List<Beneficiary>();
+	}
+
+	/// <summary>
+	/// A saved recipient: Type is its payment group (BCD a credit card of this bank, whose number
+	/// is Number).
+	/// </summary>
+	public class Beneficiary
+	{
+		public string Id { get; set; }
+		public string Type { get; set; }
+		public string Name { get; set; }
+		public string Number { get; set; }
 	}
 
 	/// <summary>

@@ -56,6 +56,12 @@ namespace GatewayServer
 		public Dictionary<string, Operations.ValidatedTransfer> Transfers { get; } = new Dictionary<string, Operations.ValidatedTransfer>();
 
 		/// <summary>
+		/// The credit card chosen to pay, and the card payments that passed validation by txnRefNo.
+		/// </summary>
+		public Operations.CardPayment CardPayee { get; set; }
+		public Dictionary<string, Operations.CardPayment> CardPayments { get; } = new Dictionary<string, Operations.CardPayment>();
+
+		/// <summary>
 		/// The debit card and action (FREEZE, REPLACE, LIMITS) that the latest card initialise
 		/// started, which the execute that follows applies to.
 		/// </summary>

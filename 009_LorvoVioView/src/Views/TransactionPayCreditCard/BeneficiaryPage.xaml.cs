@@ -1,5 +1,4 @@
 using LorvoVio.Presentation.Attributes;
-using LorvoVio.Resources;
 using LorvoVio.ViewModel.ViewModels.TransactionPayCreditCard.Beneficiary;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;

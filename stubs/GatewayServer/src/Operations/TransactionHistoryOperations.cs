@@ -27,7 +27,8 @@ namespace GatewayServer.Operations
 			("IAC", "Domestic transfer"),
 			("BP", "Bill payment"),
 			("PA", "Airtime"),
-			("CARD", "Card payment")
+			("CARD", "Card payment"),
+			(CardPaymentOperations.HistoryType, "Credit card payment")
 		};
 
 		public static void Register(BankGateway gateway)
