@@ -94,7 +94,7 @@ namespace LorvoVio.Gateway.Tests
 				? (await Service<ILogon>().ConfirmOneTimePassword(request)).Content.CustActs
 				: ((AccountHolderResponse)(await Service<IOneTimePassword>().ValidateOneTimePassword(request)).Content).CustActs;
 
-			Assert.Equal(new[] { "2045678902", "2045678903", "6012345678" }, accounts.Select(account => account.ActNo));
+			Assert.Equal(new[] { "2045678902", "2045678903", "6012345678", "5310000045678901" }, accounts.Select(account => account.ActNo));
 		}
 
 		[Fact]
