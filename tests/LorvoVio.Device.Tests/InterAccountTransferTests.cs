@@ -55,6 +55,9 @@ namespace LorvoVio.Device.Tests
 			Assert.Equal((-1000m, 1000m), (current.Transactions.Single(item => item.Reference == reference).Amount, savings.Transactions.Single(item => item.Reference == reference).Amount));
 
 			device.Tap("Done");
+			device.Tap("Accounts");
+			device.Pull();
+			Assert.Matches(@"\[149,340\.50\][^-]+- \[Savings Account\][^-]+\[481,000\.00\]", device.Screen());
 			device.Tap("More");
 			device.Tap("Transfer between my accounts");
 			device.Tap("From account");

@@ -132,6 +132,12 @@ namespace AndroidHost
             });
         }
 
+        /// <summary>Pulls the page down: its refresh view refreshes.</summary>
+        public void Pull()
+        {
+            Act(screen => Find(screen.Targets.Where(t => t.Kind == "pull"), "pull", "nothing to pull").Tap);
+        }
+
         /// <summary>The keyboard's action key (done, search) in the field typed into last.</summary>
         public void Enter()
         {

@@ -3,6 +3,7 @@
 //   tap <text>                  a button, toolbar item, tab, list item, tappable label or span...
 //   type <field> <text>         the field by its label or placeholder (quote a name to be exact)
 //   enter                       the keyboard's action key (done, search) in the field typed last
+//   pull                        pulls the page down (its refresh view refreshes)
 //   back                        the back key
 //   screen                      prints the screen again
 //   quit                        ends the program (as does the end of the input)
@@ -63,6 +64,9 @@ namespace AndroidHost
                     case "enter":
                         Do(device, device.Enter);
                         break;
+                    case "pull":
+                        Do(device, device.Pull);
+                        break;
                     case "back":
                         Do(device, device.Back);
                         break;
@@ -72,7 +76,7 @@ namespace AndroidHost
                     case "quit":
                         return 0;
                     default:
-                        Console.WriteLine("! Commands: tap <text>, type <field> <text>, enter, back, screen, quit.");
+                        Console.WriteLine("! Commands: tap <text>, type <field> <text>, enter, pull, back, screen, quit.");
                         break;
                 }
             }

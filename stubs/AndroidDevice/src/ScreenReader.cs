@@ -325,6 +325,11 @@ namespace AndroidHost
                 case ItemsView items:
                     ReadItemsView(items, context);
                     break;
+                case RefreshView refresh:
+                    // Pulling the page down sets IsRefreshing, which runs the refresh command.
+                    Add(new Target("pull", context.Enabled && refresh.IsEnabled, "pull") { Tap = () => refresh.IsRefreshing = true });
+                    Walk(refresh.Content, context);
+                    break;
                 case Grid grid:
                     foreach (var child in grid.Children.OrderBy(Grid.GetRow).ThenBy(Grid.GetColumn))
                     {
