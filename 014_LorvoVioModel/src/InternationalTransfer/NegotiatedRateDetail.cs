@@ -14,15 +14,24 @@ namespace LorvoVio.Model.InternationalTransfer
     public class NegotiatedRateDetail
     {
         /// <summary>
-        /// The bank's current rate, in the destination currency; null when unreadable.
+        /// The bank's current rate: units of the source currency for one unit of the destination
+        /// currency (as a transfer's quoted rate); null when unreadable.
         /// </summary>
         public Money CurrentRate { get; private set; }
+
+        /// <summary>
+        /// The currency the transfer is paid in, one unit of which the rates price.
+        /// </summary>
+        public CurrencyCode DestinationCurrency { get; private set; }
 
         /// <summary>
         /// True when the customer may enter a negotiated rate of their own.
         /// </summary>
         public bool IsRateEditable { get; private set; }
 
+        /// <summary>
+        /// The agreed rate, priced as CurrentRate.
+        /// </summary>
         public Money EnteredNegotiatedRate { get; set; }
 
         /// <summary>
@@ -43,7 +52,8 @@ namespace LorvoVio.Model.InternationalTransfer
             };
             var response = await StateGatewayClient.DependencyContainer.Resolve<IInquiry>().GetNegotiatedRate(request);
 
-            CurrentRate = GatewayDataConversionsToModel.ConvertFxRateToMoney(response.Content.CurrentFXRate, destinationCurrency);
+            DestinationCurrency = destinationCurrency;
+            CurrentRate = GatewayDataConversionsToModel.ConvertFxRateToMoney(response.Content.CurrentFXRate, sourceCurrency);
             IsRateEditable = response.Content.NegoRateEditable;
         }
     }

@@ -55,6 +55,14 @@ namespace LorvoVio.Model.InternationalTransfer
         public string Reference { get; set; }
 
         /// <summary>
+        /// A rate negotiated with the bank, in the form the saved-recipient Validate sends it, and
+        /// the deal's reference; both null for the bank's rate.
+        /// </summary>
+        public double? FxRate { get; set; }
+
+        public string FxReference { get; set; }
+
+        /// <summary>
         /// Bank and Amount must be set, or this throws. City is sent as the third address line.
         /// </summary>
         public TransferOnceOffValidateRequest ToRequest()
@@ -89,6 +97,8 @@ namespace LorvoVio.Model.InternationalTransfer
                     TxnAmt = Amount.FromMoney(),
                     Curr = Amount.Code.ToString(),
                     TxnNote = Reference,
+                    FxRt = FxRate?.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    FxRef = FxReference,
                 };
             // Intermediary fields are filled only when an intermediary bank is given. Its clearing
             // network is sent as empty, and its clearing code reuses the main ClearingCode.

@@ -53,6 +53,8 @@ namespace GatewayServer
 			OtpManagementOperations.Register(this);
 			TransactionLimitOperations.Register(this);
 			CardPaymentOperations.Register(this);
+			// After the areas whose once-off transfer handlers it shares.
+			InternationalTransferOperations.Register(this);
 		}
 
 		public BankState State { get; }
@@ -73,6 +75,14 @@ namespace GatewayServer
 		public void Handle(string opCode, OperationHandler handler, bool requiresLogin = true)
 		{
 			_operations[opCode] = (handler, requiresLogin);
+		}
+
+		/// <summary>
+		/// The handler registered for opCode, or null.
+		/// </summary>
+		public OperationHandler Handler(string opCode)
+		{
+			return _operations.TryGetValue(opCode, out var operation) ? operation.Handler : null;
 		}
 
 		public void Start(string url)

@@ -58,6 +58,16 @@ namespace GatewayServer
 		public List<Employer> Employers { get; set; } = new List<Employer>();
 
 		/// <summary>
+		/// The other banks, here and abroad, that transfers reach, with their branches.
+		/// </summary>
+		public List<Bank> OtherBanks { get; set; } = new List<Bank>();
+
+		/// <summary>
+		/// What payments abroad offer (Operations/InternationalTransferOperations).
+		/// </summary>
+		public Operations.InternationalTransferSettings InternationalTransfer { get; set; } = new Operations.InternationalTransferSettings();
+
+		/// <summary>
 		/// A customer not yet registered for mobile banking has no username, and is never found.
 		/// </summary>
 		public Customer FindCustomer(string username)
@@ -90,6 +100,11 @@ namespace GatewayServer
 	public class Bank
 	{
 		public string Name { get; set; }
+
+		/// <summary>
+		/// The bank's code in its country's clearing (bnkCde).
+		/// </summary>
+		public string Code { get; set; }
 		public string SwiftCode { get; set; }
 		public string CountryCode { get; set; }
 		public string Currency { get; set; }
@@ -219,18 +234,6 @@ namespace GatewayServer
 	}
 
 	/// <summary>
-	/// A saved recipient: Type is its payment group (BCD a credit card of this bank, whose number
-	/// is Number).
-	/// </summary>
-	public class Beneficiary
-	{
-		public string Id { get; set; }
-		public string Type { get; set; }
-		public string Name { get; set; }
-		public string Number { get; set; }
-	}
-
-	/// <summary>
 	/// A debit card on an account. Status is the gateway's: active, inactive (frozen, or new and
 	/// not yet activated) or cancelled (stopped); ReasonCode is why it was frozen or stopped.
 	/// </summary>
@@ -268,6 +271,27 @@ namespace GatewayServer
 	{
 		public string Code { get; set; }
 		public string Description { get; set; }
+	}
+
+	/// <summary>
+	/// A saved beneficiary (payId Id). Type is the gateway's transaction type of its kind: IAC an
+	/// account at this bank, DAC an account at a bank in the country (this one included), INTL an
+	/// account abroad, BCD a credit card of this bank, and so on; Number is the account or card number;
+	/// the bank and branch are by code. Address, City and Country are
+	/// where a beneficiary abroad lives.
+	/// </summary>
+	public class Beneficiary
+	{
+		public string Id { get; set; }
+		public string Type { get; set; }
+		public string Nickname { get; set; }
+		public string Name { get; set; }
+		public string Number { get; set; }
+		public string BankCode { get; set; }
+		public string BranchCode { get; set; }
+		public string Address { get; set; }
+		public string City { get; set; }
+		public string Country { get; set; }
 	}
 
 	/// <summary>

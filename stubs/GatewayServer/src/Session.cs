@@ -67,6 +67,12 @@ namespace GatewayServer
 		/// </summary>
 		public string DebitCardId { get; set; }
 		public string DebitCardAction { get; set; }
+
+		/// <summary>
+		/// The payment abroad under way, from the choice of its beneficiary (or the start of a
+		/// once-off one) to its execute.
+		/// </summary>
+		public Operations.InternationalPayment InternationalPayment { get; set; }
 	}
 
 	public class SessionActivity

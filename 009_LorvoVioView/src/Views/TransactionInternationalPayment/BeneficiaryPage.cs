@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LorvoVio.View.Views.TransactionInternationalPayment
 {
-    [XamlFilePath("Views/TransactionInternationalPayment/BeneficiaryPage.xaml")]
     [PresentationStyle("PrimaryNavigationBar")]
     public partial class BeneficiaryPage : MvxContentPage<BeneficiaryViewModel>
     {

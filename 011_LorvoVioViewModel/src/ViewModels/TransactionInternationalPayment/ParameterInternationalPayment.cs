@@ -35,5 +35,11 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInternationalPayment
         }
 
         internal Model.InternationalTransfer.InternationalTransfer InternationalTransfer { get; private set; }
+
+        /// <summary>
+        /// The bank's rate for the chosen account and currency, with any rate negotiated against
+        /// it: the form loads it, and the negotiated rate screen shows and completes it.
+        /// </summary>
+        internal NegotiatedRateDetail NegotiatedRateDetail { get; set; }
     }
 }

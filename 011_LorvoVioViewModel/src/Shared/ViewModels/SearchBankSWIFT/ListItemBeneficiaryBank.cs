@@ -16,6 +16,11 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.SearchBankSWIFT
         public string City => Branch.City;
 
         /// <summary>
+        /// The code and the branch, as the search lists them.
+        /// </summary>
+        public string Line1 => $"{SWIFTCode} - {BranchName}";
+
+        /// <summary>
         /// The line under the branch name: the bank, then its address.
         /// </summary>
         public string Line2 => string.IsNullOrWhiteSpace(Branch.Address) ? Branch.BankName : $"{Branch.BankName}, {Branch.Address}";
