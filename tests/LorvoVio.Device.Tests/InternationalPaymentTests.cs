@@ -27,7 +27,7 @@ namespace LorvoVio.Device.Tests
 			device.Tap("More");
 			device.Tap("Pay abroad");
 			device.Tap("New beneficiary");
-			device.Type("Beneficiary name", "John Smith");
+			device.Type("Name", "John Smith");
 			device.Type("Address line 1", "12 Park Avenue");
 			device.Type("City", "New York");
 			device.Tap("Country");
@@ -43,7 +43,7 @@ namespace LorvoVio.Device.Tests
 			Assert.Contains("No bank has this SWIFT code.", device.Screen());
 			device.Type("SWIFT code", "CITIUS33");
 			device.Tap("CITIUS33 - New York");
-			device.Tap("Save this beneficiary");
+			device.Tap("Save this recipient");
 			device.Tap("Continue");
 			device.Tap("From account");
 			device.Tap("Current Account");
