@@ -12,6 +12,10 @@ namespace Obsato.DotNetStandard.DataTypes
         /// </summary>
         Unknown = 0,
         /// <summary>
+        /// No currency, as an amount has before its account is chosen: the same value as Unknown.
+        /// </summary>
+        None = Unknown,
+        /// <summary>
         /// Values are implicit and follow declaration order, so AED is 1. Inserting, removing or
         /// reordering a member changes the numbers of all later members.
         /// </summary>

@@ -43,6 +43,7 @@ namespace GatewayServer
 			UserAuthorizationOperations.Register(this);
 			EmployerOperations.Register(this);
 			InterAccountTransferOperations.Register(this);
+			BillPaymentOperations.Register(this);
 			TransactionHistoryOperations.Register(this);
 			DebitCardOperations.Register(this);
 			LoanOperations.Register(this);

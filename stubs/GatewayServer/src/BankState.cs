@@ -68,6 +68,12 @@ namespace GatewayServer
 		public Operations.InternationalTransferSettings InternationalTransfer { get; set; } = new Operations.InternationalTransferSettings();
 
 		/// <summary>
+		/// The billers the bank pays, in their categories (Operations/BillPaymentOperations).
+		/// </summary>
+		public List<Operations.BillerCategory> BillerCategories { get; set; } = new List<Operations.BillerCategory>();
+		public List<Operations.Biller> Billers { get; set; } = new List<Operations.Biller>();
+
+		/// <summary>
 		/// A customer not yet registered for mobile banking has no username, and is never found.
 		/// </summary>
 		public Customer FindCustomer(string username)
@@ -276,9 +282,9 @@ namespace GatewayServer
 	/// <summary>
 	/// A saved beneficiary (payId Id). Type is the gateway's transaction type of its kind: IAC an
 	/// account at this bank, DAC an account at a bank in the country (this one included), INTL an
-	/// account abroad, BCD a credit card of this bank, and so on; Number is the account or card number;
-	/// the bank and branch are by code. Address, City and Country are
-	/// where a beneficiary abroad lives.
+	/// account abroad, BCD a credit card of this bank, BP a biller (its id Biller), and so on; Number
+	/// is the account or card number, or a biller's reference; the bank and branch are by code.
+	/// Address, City and Country are where a beneficiary abroad lives.
 	/// </summary>
 	public class Beneficiary
 	{
@@ -292,6 +298,7 @@ namespace GatewayServer
 		public string Address { get; set; }
 		public string City { get; set; }
 		public string Country { get; set; }
+		public string Biller { get; set; }
 	}
 
 	/// <summary>

@@ -73,6 +73,13 @@ namespace GatewayServer
 		/// once-off one) to its execute.
 		/// </summary>
 		public Operations.InternationalPayment InternationalPayment { get; set; }
+
+		/// <summary>
+		/// The saved biller that OP0601 chose, and the bill payments that passed validation, by
+		/// txnRefNo.
+		/// </summary>
+		public Beneficiary BillPayee { get; set; }
+		public Dictionary<string, Operations.ValidatedBillPayment> BillPayments { get; } = new Dictionary<string, Operations.ValidatedBillPayment>();
 	}
 
 	public class SessionActivity

@@ -22,11 +22,12 @@ namespace GatewayServer.Operations
 		/// </summary>
 		public const string HistoryType = "CCP";
 
+		/// <summary>
+		/// OP0602 and OP0603, shared with bill payments, are registered there (BillPaymentOperations).
+		/// </summary>
 		public static void Register(BankGateway gateway)
 		{
 			gateway.Handle("OP0600", Beneficiaries);
-			gateway.Handle("OP0602", Validate);
-			gateway.Handle("OP0603", Execute);
 			gateway.Handle("OP0605", SavedCardDetails);
 			gateway.Handle("OP0606", OwnCardDetails);
 			gateway.Handle("OP0633", OnceOffDetails);
@@ -158,7 +159,7 @@ namespace GatewayServer.Operations
 			return card == null ? NotACard(context, number) : Validate(context, new CardPayment { Card = card, Name = context["cardNm"] });
 		}
 
-		private static Reply Validate(OperationContext context)
+		internal static Reply Validate(OperationContext context)
 		{
 			var payee = context.Session.CardPayee;
 			return payee == null ? Reply.Error("CCP00602", "Please choose the card to pay again.") : Validate(context, payee);
@@ -195,7 +196,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject { ["txnRefNo"] = payment.Reference });
 		}
 
-		private static Reply Execute(OperationContext context)
+		internal static Reply Execute(OperationContext context)
 		{
 			if (!context.Session.CardPayments.Remove(context["txnRefNo"] ?? "", out var payment))
 			{

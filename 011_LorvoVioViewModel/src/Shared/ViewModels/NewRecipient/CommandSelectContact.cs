@@ -29,7 +29,7 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient
             var mobileNumber = await _navigationService.Navigate<ContactsViewModel, InputFormField, string>(_inputFormField);
             if (!string.IsNullOrWhiteSpace(mobileNumber))
             {
-                _inputFormField.SetValue(mobileNumber);
+                _inputFormField.Value = mobileNumber;
             }
         }
     }

@@ -30,6 +30,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionBillPayment.Form
             }
 
             var amountField = FormFieldGenerator.GenerateAmountFormField();
+            amountField.Label = Resources.FormAmountLabel;
             form.AddField(amountField);
 
             BillerAmountViewModel = new BillerAmountViewModel(amountField, payment.SelectedFromAccount?.CurrencyCode ?? CurrencyCode.Unknown, false);
