@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -18,7 +19,19 @@ namespace LorvoVio.Device.Tests
 			// A gateway of its own, as the payments change the balances other tests read.
 			using var fixture = new GatewayFixture();
 			var amina = fixture.Gateway.State.FindCustomer("amina");
-			var (current, savings) = (amina.Accounts[0], amina.Accounts[1]);
+			Environment.SetEnvironmentVariable("LORVOVIO_DEVICE_CONTACTS", "Brian Otieno=0722000111;Grace Achieng=0733445566");
+			try
+			{
+				Run(fixture, amina.Accounts[0], amina.Accounts[1]);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("LORVOVIO_DEVICE_CONTACTS", null);
+			}
+		}
+
+		private static void Run(GatewayFixture fixture, GatewayServer.BankAccount current, GatewayServer.BankAccount savings)
+		{
 			using var device = fixture.Launch();
 			device.Tap("Get started");
 			device.Type("Username", "amina");
@@ -53,7 +66,7 @@ namespace LorvoVio.Device.Tests
 			Assert.Equal((-3450m, "BP", "Home power"), (bill.Amount, bill.Type, bill.Beneficiary));
 			Assert.Equal(0m, fixture.Gateway.State.Billers.Single(biller => biller.Id == "KPLC").Bills[0].Amount);
 
-			device.Tap("Okay");
+			device.Tap("OK");
 			device.Tap("More");
 			device.Tap("Pay bills");
 			device.Tap("Pay a new biller");
@@ -63,7 +76,7 @@ namespace LorvoVio.Device.Tests
 			device.Tap("Another number");
 			device.Tap("contact");
 			device.Type("Search", "gr");
-			device.Tap("Grace Achieng");
+			device.Tap("Grace Achieng 0733445566");
 			Assert.Contains("Mobile number: [0733445566]", device.Screen());
 			device.Tap("Continue");
 			device.Tap("From account");
@@ -76,7 +89,7 @@ namespace LorvoVio.Device.Tests
 			Assert.Contains("KES 700.00 was paid to Safaricom Data Weekly 6 GB for 0733445566.", device.Screen());
 			Assert.Equal(150340.50m - 3450m - 700m, current.AvailableBalance);
 
-			device.Tap("Okay");
+			device.Tap("OK");
 			device.Tap("More");
 			device.Tap("Pay bills");
 			Assert.Matches(@"F\s+- \[<image: pay_a_bill>\]\s+\[Family DStv\]\s+H\s+- \[<image: pay_a_bill>\]\s+\[Home power\]", device.Screen());
