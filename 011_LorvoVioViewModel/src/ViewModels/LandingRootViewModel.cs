@@ -46,9 +46,10 @@ namespace LorvoVio.ViewModel.ViewModels
         /// </summary>
         private async Task ShowTabsAsync()
         {
-            // A merchant's login has the merchant's tabs: its menu and its settings.
+            // A merchant's login has the merchant's tabs: its home, its menu and its settings.
             if (StateModel.AccountHolder?.AccountPortfolioType == AccountPortfolioType.Merchant)
             {
+                await _navigationService.Navigate<MerchantQRPayment.Landing.LandingViewModel>();
                 await _navigationService.Navigate<FeaturesViewModel>();
                 await _navigationService.Navigate<MerchantSettingsViewModel>();
                 return;

@@ -40,10 +40,10 @@ namespace LorvoVio.Model.QRPay
         }
 
         /// <summary>
-        /// The "PAY" action together with the amount and source account completes the payment. The
-        /// response is not returned, so the caller gets no result from this method.
+        /// The "PAY" action together with the amount and source account completes the payment; the
+        /// result is the payment's reference (txnCode).
         /// </summary>
-        public async Task Execute(string fromAccountNumber, Money amount, string description)
+        public async Task<string> Execute(string fromAccountNumber, Money amount, string description)
         {
             ExecuteRequest request = new ExecuteRequest
             {
@@ -53,7 +53,8 @@ namespace LorvoVio.Model.QRPay
                 Action = "PAY"
 
             };
-            await StateGatewayClient.DependencyContainer.Resolve<IQRCodePayment>().Execute(request);
+            var response = await StateGatewayClient.DependencyContainer.Resolve<IQRCodePayment>().Execute(request);
+            return response.Content?.TxnCode;
         }
     }
 }

@@ -54,6 +54,7 @@ namespace GatewayServer
 			OtpManagementOperations.Register(this);
 			TransactionLimitOperations.Register(this);
 			CardPaymentOperations.Register(this);
+			QRPaymentOperations.Register(this);
 			// After the areas whose once-off transfer handlers it shares.
 			InternationalTransferOperations.Register(this);
 		}

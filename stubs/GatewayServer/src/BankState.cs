@@ -352,6 +352,11 @@ namespace GatewayServer
 		public Operations.LoanTopupOffer TopupOffer { get; set; }
 		public Operations.LoanTopupTaken LatestTopup { get; set; }
 
+		/// <summary>
+		/// The customer's QR code for paying from this account, once generated (OP03001).
+		/// </summary>
+		public string QrCode { get; set; }
+
 		public decimal AvailableBalance => Balance - OnHold + OverdraftLimit;
 
 		public List<AccountTransaction> Transactions { get; set; } = new List<AccountTransaction>();

@@ -38,6 +38,11 @@ namespace GatewayServer
 		/// </summary>
 		public Operations.PendingLoanTopup LoanTopup { get; set; }
 
+		/// <summary>
+		/// The QR code the customer scanned and is paying, from its validation to the payment.
+		/// </summary>
+		public Operations.QRPayee QrPayee { get; set; }
+
 		public List<SessionActivity> Activities { get; } = new List<SessionActivity>();
 
 		/// <summary>

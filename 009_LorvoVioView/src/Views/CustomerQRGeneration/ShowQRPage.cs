@@ -3,7 +3,7 @@ using LorvoVio.ViewModel.ViewModels.CustomerQRGeneration.ShowQR;
 using MvvmCross.Forms.Views;
 using ZXing.Common;
 using Xamarin.Forms;
-using LorvoVio.View.Helpers;
+using PresentationStyleEnum = LorvoVio.Presentation.Attributes.PresentationStyle;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace LorvoVio.View.Views.CustomerQRGeneration

@@ -28,7 +28,8 @@ namespace GatewayServer.Operations
 			("BP", "Bill payment"),
 			("PA", "Airtime"),
 			("CARD", "Card payment"),
-			(CardPaymentOperations.HistoryType, "Credit card payment")
+			(CardPaymentOperations.HistoryType, "Credit card payment"),
+			(QRPaymentOperations.QRPaymentType, "QR payment")
 		};
 
 		public static void Register(BankGateway gateway)
