@@ -33,7 +33,8 @@ namespace LorvoVio.Device.Tests
 				device.Type("Username", "kamau");
 				device.Type("Password", "Kamau#2024");
 				device.Tap("Log in");
-				Assert.Contains("tabs: [More]* [Settings]", device.Screen());
+				Assert.Contains("tabs: [Home]* [More] [Settings]", device.Screen());
+				device.Tap("More");
 				device.Tap("Merchant services");
 				device.Tap("Show my QR code");
 				Assert.Matches(@"Scan to pay\s+Kamau Fresh Grocers\s+<image: StreamImageSource>", device.Screen());

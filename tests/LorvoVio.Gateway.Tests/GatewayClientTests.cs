@@ -12,6 +12,7 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Login;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.MerchantManagement;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Transfer;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using Obsato.Xamarin.Platform;
@@ -170,6 +171,20 @@ namespace LorvoVio.Gateway.Tests
 			await LoginAsync("otieno", "Otieno#2024");
 			var manage = await Assert.ThrowsAsync<GatewayException>(() => Service<IMerchantManagement>().Initialize());
 			Assert.Equal("Only the merchant's owner can manage the merchant.", manage.Message);
+		}
+
+		[Fact]
+		public async Task AQRCodeWhoseCheckDigitsDoNotMatchPaysNoOneAndAPaymentIsKeptWithinTheLimit()
+		{
+			await LoginAsync("amina", "Amina#2024");
+			var payload = GatewayServer.Operations.MerchantManagementOperations.QrPayload(_gateway.State, _gateway.State.FindCustomer("kamau").Merchant);
+			var altered = await Assert.ThrowsAsync<GatewayException>(() => Service<IQRCodePayment>().Validate(new QRCodeValidateRequest { Qr = payload.Replace("Grocers", "Grocerz"), IsQrScanned = true }));
+			Assert.Equal("This is not a merchant's QR code. Scan the code the merchant shows you.", altered.Message);
+
+			var merchant = await Service<IQRCodePayment>().Validate(new QRCodeValidateRequest { Qr = payload, IsQrScanned = true });
+			Assert.Equal("Kamau Fresh Grocers", merchant.Content.MerchantNm);
+			var tooMuch = await Assert.ThrowsAsync<GatewayException>(() => Service<IQRCodePayment>().Execute(new Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay.ExecuteRequest { FrmAct = "2034567890", TxnAmt = "150000.01", Action = "PAY" }));
+			Assert.Equal("A QR payment can be at most KES 150,000.00.", tooMuch.Message);
 		}
 
 		private static T Service<T>() where T : class
