@@ -16,6 +16,11 @@ namespace Obsato.Xamarin.Forms.View.Controls
         /// A small grey chevron.
         /// </summary>
         ShowAsGraySmall,
-        Search
+        Search,
+
+        /// <summary>
+        /// No indicator.
+        /// </summary>
+        None
     }
 }

@@ -57,6 +57,7 @@ namespace GatewayServer
 			QRPaymentOperations.Register(this);
 			// After the areas whose once-off transfer handlers it shares.
 			InternationalTransferOperations.Register(this);
+			AirtimeOperations.Register(this);
 		}
 
 		public BankState State { get; }

@@ -74,6 +74,11 @@ namespace GatewayServer
 		public List<Operations.Biller> Billers { get; set; } = new List<Operations.Biller>();
 
 		/// <summary>
+		/// The mobile networks whose airtime the bank sells (Operations/AirtimeOperations).
+		/// </summary>
+		public List<Operations.AirtimeOperator> AirtimeOperators { get; set; } = new List<Operations.AirtimeOperator>();
+
+		/// <summary>
 		/// A customer not yet registered for mobile banking has no username, and is never found.
 		/// </summary>
 		public Customer FindCustomer(string username)
@@ -282,8 +287,9 @@ namespace GatewayServer
 	/// <summary>
 	/// A saved beneficiary (payId Id). Type is the gateway's transaction type of its kind: IAC an
 	/// account at this bank, DAC an account at a bank in the country (this one included), INTL an
-	/// account abroad, BCD a credit card of this bank, BP a biller (its id Biller), and so on; Number
-	/// is the account or card number, or a biller's reference; the bank and branch are by code.
+	/// account abroad, BCD a credit card of this bank, BP a biller (its id Biller), PA a mobile
+	/// number for airtime on the network Biller, and so on; Number is the account, card or mobile
+	/// number, or a biller's reference; the bank and branch are by code.
 	/// Address, City and Country are where a beneficiary abroad lives.
 	/// </summary>
 	public class Beneficiary

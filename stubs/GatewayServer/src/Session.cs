@@ -85,6 +85,13 @@ namespace GatewayServer
 		/// </summary>
 		public Beneficiary BillPayee { get; set; }
 		public Dictionary<string, Operations.ValidatedBillPayment> BillPayments { get; } = new Dictionary<string, Operations.ValidatedBillPayment>();
+
+		/// <summary>
+		/// The saved airtime number that OP0601 chose, and the airtime purchases that passed
+		/// validation, by txnRefNo.
+		/// </summary>
+		public Beneficiary AirtimeBeneficiary { get; set; }
+		public Dictionary<string, Operations.ValidatedAirtimePurchase> AirtimePurchases { get; } = new Dictionary<string, Operations.ValidatedAirtimePurchase>();
 	}
 
 	public class SessionActivity

@@ -8,7 +8,7 @@ namespace LorvoVio.View.Views.TransactionBillPayment
     /// Bill payment success page.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class SuccessPage : Shared.TransactionSuccessPage<ViewModel.ViewModels.TransactionBillPayment.Success.SuccessViewModel>
+    public partial class SuccessPage : LorvoVio.View.Shared.TransactionSuccessPage<ViewModel.ViewModels.TransactionBillPayment.Success.SuccessViewModel>
     {
         /// <summary>
         /// Constructor.

@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace LorvoVio.View.Views.TransactionBuyAirtime
 {
-    [PresentationStyle(nameof(NavigationStyle.PrimaryNavigationBar))]
+    [PresentationStyle(nameof(PresentationStyle.PrimaryNavigationBar))]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FormPage : MvvmCross.Forms.Views.MvxContentPage<FormViewModel>
 	{

@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace LorvoVio.View.Views.TransactionBuyAirtime
 {
-    [PresentationStyle(nameof(NavigationStyle.SecondaryNavigationBar))]
+    [PresentationStyle(nameof(PresentationStyle.SecondaryNavigationBar))]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReviewPage : MvvmCross.Forms.Views.MvxContentPage<ReviewViewModel>
 	{

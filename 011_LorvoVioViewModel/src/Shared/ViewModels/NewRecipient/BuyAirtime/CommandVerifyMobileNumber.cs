@@ -33,7 +33,7 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.BuyAirtime
             // An existing recipient whose stored payee identifier differs from the verified
             // operator is marked as needing an update.
             if (_viewModel.Parameter.Payment != null && _viewModel.Parameter.Payment.SelectedRecipient != null
-                && _viewModel.Parameter.Payment.SelectedRecipient.Payee.Identifier != _viewModel.VerifyAndUpdateMobileNumberCoordinator.VerifiedMobileNetworkOperator)
+                && ((RecipientDetailed)_viewModel.Parameter.Payment.SelectedRecipient).Payee.Identifier != _viewModel.VerifyAndUpdateMobileNumberCoordinator.VerifiedMobileNetworkOperator)
                 _viewModel.VerifyAndUpdateMobileNumberCoordinator.MobileNumberRequiresUpdate = true;
 
             MobileNumberVerified(true);

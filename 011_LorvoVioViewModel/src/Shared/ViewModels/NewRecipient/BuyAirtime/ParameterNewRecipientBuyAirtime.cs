@@ -21,6 +21,11 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.BuyAirtime
         public Payee Payee { get; set; }
         public string Reference { get; set; }
 
+        /// <summary>
+        /// The payment the recipient is captured for; null when a recipient is only being added.
+        /// </summary>
+        public Model.Payment.Payment Payment { get; set; }
+
         public ParameterNewRecipientBuyAirtime(IReadOnlyList<Payee> serviceProviders, string ownMobileNumber, ContainingFlow containingFlow, CommandBase continueCommand)
             : base(containingFlow, continueCommand)
         {
