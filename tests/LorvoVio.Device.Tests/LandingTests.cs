@@ -48,6 +48,9 @@ namespace LorvoVio.Device.Tests
 					Assert.DoesNotContain("150,340.50", accounts);
 					device.Tap("show");
 					Assert.Contains("[480,000.00]", device.Screen());
+					device.Tap("Airtime");
+					Assert.Contains("(BeneficiaryPage)", device.Screen());
+					device.Back();
 
 					device.Tap("Transact");
 					Assert.Matches(@"\[Transfer\][^-]+- [^-]+\[Pay bills\]", device.Screen());

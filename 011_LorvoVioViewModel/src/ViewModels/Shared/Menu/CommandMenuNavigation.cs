@@ -47,7 +47,7 @@ namespace LorvoVio.ViewModel.ViewModels.Shared.Menu
         public static Type FindViewModel(string menuKey)
         {
             return typeof(CommandMenuNavigation).Assembly.GetTypes()
-                .FirstOrDefault(type => type.GetCustomAttribute<MenuNavigationAttribute>()?.MenuKey == menuKey);
+                .FirstOrDefault(type => type.GetCustomAttributes<MenuNavigationAttribute>().Any(attribute => attribute.MenuKey == menuKey));
         }
 
         protected override bool? IsEnabledOverride(object parameter)

@@ -17,6 +17,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionBillPayment.Recipient
     /// country pays no government bills, so that command stays null and its entry is hidden.
     /// </summary>
     [MenuNavigation("PMT_BILL")]
+    [MenuNavigation("BB_PAY_BILLS")]
     public class RecipientViewModel : MvxViewModel, IRecipientGroupable
     {
         private List<ListItemRecipientGroup> _recipients;

@@ -16,6 +16,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionBuyAirtime.Beneficiary
     /// customer's own number and another number. It starts the purchase's Payment.
     /// </summary>
     [MenuNavigation("PMT_AIRTIME")]
+    [MenuNavigation("BB_AIRTIME")]
     public class BeneficiaryViewModel : MvxViewModel, IRecipientGroupable
     {
         private List<ListItemRecipientGroup> _recipients;

@@ -18,6 +18,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInterAccount.Form
     /// The inter account transfer form
     /// </summary>
     [MenuNavigation("FT_OAC")]
+    [MenuNavigation("BB_TRANSFER")]
     public class FormViewModel : MvxNavigationViewModel
     {
         private string _currencySymbol;
