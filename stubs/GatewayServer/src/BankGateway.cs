@@ -55,6 +55,7 @@ namespace GatewayServer
 			TransactionLimitOperations.Register(this);
 			CardPaymentOperations.Register(this);
 			QRPaymentOperations.Register(this);
+			DomesticTransferOperations.Register(this);
 			// After the areas whose once-off transfer handlers it shares.
 			InternationalTransferOperations.Register(this);
 			AirtimeOperations.Register(this);

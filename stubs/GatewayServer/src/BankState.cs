@@ -131,6 +131,12 @@ namespace GatewayServer
 		public Dictionary<string, decimal> ExchangeRates { get; set; } = new Dictionary<string, decimal>();
 
 		/// <summary>
+		/// The fee, in the bank's currency, of a transfer of each transaction type (such as DAC);
+		/// a type not listed is free.
+		/// </summary>
+		public Dictionary<string, decimal> TransferFees { get; set; } = new Dictionary<string, decimal>();
+
+		/// <summary>
 		/// The countries whose dialling codes a customer's mobile number may have.
 		/// </summary>
 		public List<Country> Countries { get; set; } = new List<Country>();
@@ -239,7 +245,7 @@ namespace GatewayServer
 		public List<Operations.TransactionLimit> TransactionLimits { get; set; } = new List<Operations.TransactionLimit>();
 
 		/// <summary>
-		/// The recipients the customer saved, each listed in its payment group.
+		/// The recipients the customer saved, of every kind, each listed in its payment group.
 		/// </summary>
 		public List<Beneficiary> Beneficiaries { get; set; } = new List<Beneficiary>();
 	}

@@ -92,6 +92,12 @@ namespace GatewayServer
 		/// </summary>
 		public Beneficiary AirtimeBeneficiary { get; set; }
 		public Dictionary<string, Operations.ValidatedAirtimePurchase> AirtimePurchases { get; } = new Dictionary<string, Operations.ValidatedAirtimePurchase>();
+
+		/// <summary>
+		/// The domestic transfer under way, from the choice of its beneficiary (or the start of a
+		/// once-off one) to its execute.
+		/// </summary>
+		public Operations.DomesticTransfer DomesticTransfer { get; set; }
 	}
 
 	public class SessionActivity

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 namespace LorvoVio.View.Shared.NewRecipient.DomesticTransfer
 {
     [PresentationStyle("PrimaryNavigationBar")]
-    [XamlFilePath("Shared/NewRecipient/DomesticTransfer/BeneficiaryNewPage.xaml")]
     public partial class BeneficiaryNewPage : MvxContentPage<BeneficiaryNewViewModel>
     {
         public BeneficiaryNewPage()

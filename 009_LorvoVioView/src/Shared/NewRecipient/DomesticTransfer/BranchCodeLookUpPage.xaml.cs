@@ -11,7 +11,6 @@ namespace LorvoVio.View.Shared.NewRecipient.DomesticTransfer
 {
     [PresentationStyle("PrimaryNavigationBarNoBackButton")]
     [MvxModalPresentation(WrapInNavigationPage = true)]
-    [XamlFilePath("Shared/NewRecipient/DomesticTransfer/BranchCodeLookUpPage.xaml")]
     public partial class BranchCodeLookUpPage : MvxContentPage<BranchCodeLookUpViewModel>
     {
         public BranchCodeLookUpPage()

@@ -27,6 +27,7 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Xamarin.Forms;
+using CommandClose = LorvoVio.ViewModel.Shared.CommandClose;
 
 namespace LorvoVio.ViewModel.ViewModels.TransactionDomesticTransfer.Form
 {
@@ -62,6 +63,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionDomesticTransfer.Form
         /// whether it was picked from the list or is the single available one.
         /// </summary>
         private CurrencyCode _transferCurrencyCode;
+        internal CurrencyCode TransferCurrencyCode => _transferCurrencyCode;
         private readonly IMvxNavigationService _navigationService;
 
         /// <summary>

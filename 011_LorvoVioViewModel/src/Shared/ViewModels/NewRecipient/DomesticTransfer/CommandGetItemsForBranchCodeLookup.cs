@@ -33,8 +33,10 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.DomesticTransfer
             {
                 if (_branchLookupMode == BranchLookupMode.SwiftCode)
                 {
+                    // A bank from the lookup is one the bank knows, so the code needs no check.
                     _viewModel.Parameter.Bank = branch;
                     _viewModel.BankSwiftCode.Value = branch.SWIFTCode;
+                    _viewModel.BankLookupDetails.IsValid = true;
                 }
                 else
                 {
