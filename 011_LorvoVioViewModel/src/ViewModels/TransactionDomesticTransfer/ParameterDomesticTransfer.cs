@@ -11,7 +11,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionDomesticTransfer
         public TransferController TransferController { get; }
 
         /// <summary>
-        /// The flow the post-login menu's "FT_DAC" opens: to a recipient at another bank.
+        /// The flow the post-login menu's "FT_DAC" opens: to a recipient at a bank in the country.
         /// </summary>
         public ParameterDomesticTransfer() : this(new TransferController(TransferDomesticOnceOffType.NotOnUs, "DAC"))
         {

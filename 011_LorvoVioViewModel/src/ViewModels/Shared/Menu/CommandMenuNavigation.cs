@@ -8,7 +8,6 @@ using LorvoVio.Presentation.Executables;
 using LorvoVio.Model.Menu;
 using LorvoVio.ViewModel.Shared;
 using MvvmCross.Navigation;
-using MvvmCross.ViewModels;
 using MenuItem = LorvoVio.Model.Menu.MenuItem;
 
 namespace LorvoVio.ViewModel.ViewModels.Shared.Menu
@@ -21,9 +20,6 @@ namespace LorvoVio.ViewModel.ViewModels.Shared.Menu
     {
         private static readonly MethodInfo Navigate = typeof(IMvxNavigationService).GetMethods()
             .Single(method => method.Name == nameof(IMvxNavigationService.Navigate) && method.GetGenericArguments().Length == 1);
-
-        private static readonly MethodInfo NavigateWithParameter = typeof(IMvxNavigationService).GetMethods()
-            .Single(method => method.Name == nameof(IMvxNavigationService.Navigate) && method.GetGenericArguments().Length == 2);
 
         private readonly IMvxNavigationService _navigationService;
         private readonly Type _viewModelType;
@@ -60,19 +56,10 @@ namespace LorvoVio.ViewModel.ViewModels.Shared.Menu
         }
 
         /// <summary>
-        /// Opens the view model; one that takes a parameter gets a new one, which holds what the
-        /// menu entry opens.
+        /// Opens the view model without a parameter.
         /// </summary>
         public override Task ExecuteImplementationAsync(object parameter)
         {
-            var parameterType = _viewModelType.GetInterfaces()
-                .FirstOrDefault(type => type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IMvxViewModel<>))?.GetGenericArguments()[0];
-            if (parameterType != null)
-            {
-                return (Task)NavigateWithParameter.MakeGenericMethod(_viewModelType, parameterType)
-                    .Invoke(_navigationService, new[] { Activator.CreateInstance(parameterType), null, CancellationToken.None });
-            }
-
             return (Task)Navigate.MakeGenericMethod(_viewModelType).Invoke(_navigationService, new object[] { null, CancellationToken.None });
         }
     }

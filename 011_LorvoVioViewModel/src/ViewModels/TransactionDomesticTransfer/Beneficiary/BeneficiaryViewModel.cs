@@ -39,6 +39,11 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionDomesticTransfer.Beneficiary
             RecipientSelectedCommand = new CommandRecipientSelected(this, navigationService);
         }
 
+        /// <summary>
+        /// The menu opens the screen without a parameter: it then runs the flow of its key.
+        /// </summary>
+        public override void Prepare() => Prepare(new ParameterDomesticTransfer());
+
         public override void Prepare(ParameterDomesticTransfer parameter)
         {
             Parameter = parameter;
