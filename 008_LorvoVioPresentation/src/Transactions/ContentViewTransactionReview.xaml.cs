@@ -21,7 +21,8 @@ namespace LorvoVio.Presentation.Transactions
         public static readonly BindableProperty TransactionIdentifierProperty = BindableProperty.Create(nameof(TransactionIdentifier), typeof(string), typeof(ContentViewTransactionReview));
         public static readonly BindableProperty TransactionIdentifierLabelProperty = BindableProperty.Create(nameof(TransactionIdentifierLabel), typeof(string), typeof(ContentViewTransactionReview));
         public static readonly BindableProperty TransactionChargeLabelProperty = BindableProperty.Create(nameof(TransactionChargeLabel), typeof(string), typeof(ContentViewTransactionReview));
-        public static readonly BindableProperty MakePaymentLabelProperty = BindableProperty.Create(nameof(MakePaymentLabel), typeof(string), typeof(ContentViewTransactionReview));
+        // A page that gives its command no label shows the button as Confirm.
+        public static readonly BindableProperty MakePaymentLabelProperty = BindableProperty.Create(nameof(MakePaymentLabel), typeof(string), typeof(ContentViewTransactionReview), LorvoVio.Presentation.Resources.Resources.MakePaymentText);
         public static readonly BindableProperty MakePaymentCommandProperty = BindableProperty.Create(nameof(MakePaymentCommand), typeof(ICommand), typeof(ContentViewTransactionReview));
         public static readonly BindableProperty DownloadNoticeLabelProperty = BindableProperty.Create(nameof(DownloadNoticeLabel), typeof(string), typeof(ContentViewTransactionReview));
         public static readonly BindableProperty DownloadNoticeCommandProperty = BindableProperty.Create(nameof(DownloadNoticeCommand), typeof(ICommand), typeof(ContentViewTransactionReview));

@@ -53,6 +53,7 @@ namespace GatewayServer
 			ContactDetailsOperations.Register(this);
 			OtpManagementOperations.Register(this);
 			TransactionLimitOperations.Register(this);
+			PesalinkOperations.Register(this);
 			CardPaymentOperations.Register(this);
 			QRPaymentOperations.Register(this);
 			DomesticTransferOperations.Register(this);

@@ -79,6 +79,11 @@ namespace GatewayServer
 		public List<Operations.AirtimeOperator> AirtimeOperators { get; set; } = new List<Operations.AirtimeOperator>();
 
 		/// <summary>
+		/// PesaLink's member banks and directory (Operations/PesalinkOperations).
+		/// </summary>
+		public Operations.PesalinkState Pesalink { get; set; } = new Operations.PesalinkState();
+
+		/// <summary>
 		/// A customer not yet registered for mobile banking has no username, and is never found.
 		/// </summary>
 		public Customer FindCustomer(string username)

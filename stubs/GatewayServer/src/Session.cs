@@ -98,6 +98,12 @@ namespace GatewayServer
 		/// once-off one) to its execute.
 		/// </summary>
 		public Operations.DomesticTransfer DomesticTransfer { get; set; }
+
+		/// <summary>
+		/// The PesaLink registration under way, and the sends that passed validation by txnRefNo.
+		/// </summary>
+		public Operations.PendingPesalinkRegistration PesalinkRegistration { get; set; }
+		public Dictionary<string, Operations.ValidatedPesalinkSend> PesalinkSends { get; } = new Dictionary<string, Operations.ValidatedPesalinkSend>();
 	}
 
 	public class SessionActivity

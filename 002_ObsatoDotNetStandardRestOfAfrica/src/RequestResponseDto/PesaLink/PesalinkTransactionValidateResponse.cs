@@ -16,6 +16,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Pe
        /// <summary>
        /// ActNo holds a full account object despite its name.
        /// </summary>
+       [JsonConverter(typeof(AccountLongFormCustomConverter))]
        public AccountLongForm ActNo { get; set; }
        public string BenAccPhNo { get; set; }
        public string TxnRefNo { get; set; }

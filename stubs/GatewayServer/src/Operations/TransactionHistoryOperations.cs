@@ -29,7 +29,8 @@ namespace GatewayServer.Operations
 			("PA", "Airtime"),
 			("CARD", "Card payment"),
 			(CardPaymentOperations.HistoryType, "Credit card payment"),
-			(QRPaymentOperations.QRPaymentType, "QR payment")
+			(QRPaymentOperations.QRPaymentType, "QR payment"),
+			(PesalinkOperations.HistoryType, "PesaLink")
 		};
 
 		public static void Register(BankGateway gateway)
