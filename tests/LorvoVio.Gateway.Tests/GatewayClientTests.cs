@@ -12,6 +12,7 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Login;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.MerchantManagement;
+using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.PesaLink;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Transfer;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
@@ -185,6 +186,35 @@ namespace LorvoVio.Gateway.Tests
 			Assert.Equal("Kamau Fresh Grocers", merchant.Content.MerchantNm);
 			var tooMuch = await Assert.ThrowsAsync<GatewayException>(() => Service<IQRCodePayment>().Execute(new Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay.ExecuteRequest { FrmAct = "2034567890", TxnAmt = "150000.01", Action = "PAY" }));
 			Assert.Equal("A QR payment can be at most KES 150,000.00.", tooMuch.Message);
+		}
+
+		/// <summary>
+		/// A PesaLink send to an account number finds it only at its own bank, is refused when the
+		/// charge takes it over the balance, and to an account at this bank credits it.
+		/// </summary>
+		[Fact]
+		public async Task APesalinkSendByAccountNumberIsCreditedAtThisBankWithTheChargeDebited()
+		{
+			var (current, brian) = (_gateway.State.FindCustomer("amina").Accounts.Single(account => account.Number == "2034567890"),
+				_gateway.State.FindCustomer("brian").Accounts.Single(account => account.Number == "2045678902"));
+			var (currentBalance, brianBalance) = (current.Balance, brian.Balance);
+			await LoginAsync("amina", "Amina#2024");
+			var pesalink = Service<IPesalink>();
+			var banks = (await pesalink.TransactionInitiate(new PesalinkInitiateTransactionRequest { TxnTyp = "PSTA" })).Content.BnkLst;
+			PesalinkTransactionValidateRequest Send(string amount, string bank) => new PesalinkTransactionValidateRequest
+			{
+				Amt = amount, Curr = "KES", FrActNo = current.Number, BnkNm = bank, BnkSrtCd = banks.Single(item => item.BnkNam == bank).SortCde, RefNo = brian.Number
+			};
+
+			var elsewhere = await Assert.ThrowsAsync<GatewayException>(() => pesalink.TransactionValidate(Send("1000.00", "Kenya Commercial Bank")));
+			Assert.Equal("2045678902 has no account at Kenya Commercial Bank on PesaLink.", elsewhere.Message);
+			var charge = await Assert.ThrowsAsync<GatewayException>(() => pesalink.TransactionValidate(Send((current.AvailableBalance - 10m).ToString("0.00"), "Obsato Bank Kenya")));
+			Assert.StartsWith("The amount and the charge are more than the available balance", charge.Message);
+
+			var validated = await pesalink.TransactionValidate(Send("1000.00", "Obsato Bank Kenya"));
+			Assert.Equal("Brian Kiprotich Mutai", validated.Content.BenNm);
+			await pesalink.TransactionExecute(new PesalinkTransactionExecuteRequest { TxnRefNo = validated.Content.TxnRefNo });
+			Assert.Equal((currentBalance - 1050m, brianBalance + 1000m), (current.Balance, brian.Balance));
 		}
 
 		private static T Service<T>() where T : class
