@@ -26,6 +26,12 @@ namespace LorvoVio.Model
         public AccountPortfolioType AccountPortfolioType { get; private set; }
         public AccountPortfolioUserRole? UserRole { get; private set; }
 
+        /// <summary>
+        /// The identity details (KYC) the bank holds, as GetKycDetail last read them.
+        /// </summary>
+        public string IdentificationNumber { get; private set; }
+        public string PhysicalAddress { get; private set; }
+
         public AccountHolder() {}
 
         /// <summary>
@@ -79,6 +85,14 @@ namespace LorvoVio.Model
             }
 
             return accounts;
+        }
+
+        public async Task GetKycDetail()
+        {
+            var response = await StateGatewayClient.DependencyContainer.Resolve<IAccount>().GetKycDetail();
+
+            IdentificationNumber = response.Content.CinNo;
+            PhysicalAddress = response.Content.PhyAddrs;
         }
 
         public async Task<List<Account>> ListPurposeAccounts()

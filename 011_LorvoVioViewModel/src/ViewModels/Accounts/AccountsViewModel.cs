@@ -112,6 +112,13 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
         /// </summary>
         public ICommand ListItemAccountCommand { get; }
 
+        /// <summary>
+        /// The card shown while the holder has no goal, which introduces the goals.
+        /// </summary>
+        public string AddGoalTitle => StateModel.CountryCustomisation.PurposeAccountCardAddSavingGoal;
+
+        public ICommand AddNewPurposeAccountCommand { get; }
+
         public AccountsViewModel(IMvxNavigationService navigationService, Obsato.Xamarin.Platform.IAlert alert)
         {
             _navigationService = navigationService;
@@ -120,6 +127,7 @@ namespace LorvoVio.ViewModel.ViewModels.Accounts
             ToggleBalanceVisibilityCommand = new CommandToggleBalanceVisibility(this);
             RefreshCommand = new CommandRefresh(this);
             ListItemAccountCommand = new CommandListItemAccount(navigationService);
+            AddNewPurposeAccountCommand = new CommandAddNewPurposeAccount(navigationService);
         }
 
         public override async Task Initialize()
