@@ -57,6 +57,7 @@ namespace GatewayServer
 			CardPaymentOperations.Register(this);
 			QRPaymentOperations.Register(this);
 			DomesticTransferOperations.Register(this);
+			PurposeAccountOperations.Register(this);
 			// After the areas whose once-off transfer handlers it shares.
 			InternationalTransferOperations.Register(this);
 			AirtimeOperations.Register(this);

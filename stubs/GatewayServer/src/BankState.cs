@@ -213,6 +213,11 @@ namespace GatewayServer
 		public string DateOfBirth { get; set; }
 
 		/// <summary>
+		/// Where the holder lives, as the bank's identity details (KYC) hold it.
+		/// </summary>
+		public string Address { get; set; }
+
+		/// <summary>
 		/// R retail, B business, M merchant; the role (AUS, MAN, MER) applies to business users.
 		/// </summary>
 		public string UserType { get; set; }
@@ -253,6 +258,11 @@ namespace GatewayServer
 		/// The recipients the customer saved, of every kind, each listed in its payment group.
 		/// </summary>
 		public List<Beneficiary> Beneficiaries { get; set; } = new List<Beneficiary>();
+
+		/// <summary>
+		/// The customer's savings goals (Operations/PurposeAccountOperations).
+		/// </summary>
+		public List<Operations.SavingsGoal> Goals { get; set; } = new List<Operations.SavingsGoal>();
 	}
 
 	/// <summary>

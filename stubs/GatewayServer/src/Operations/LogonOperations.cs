@@ -175,7 +175,8 @@ namespace GatewayServer.Operations
 				["custActs"] = new JArray(customer.Accounts.Select(account => GatewayFormat.Account(account, customer.FullName))),
 				["menuLst"] = state.Menus?.DeepClone(),
 				["fingerprintRegistered"] = customer.FingerprintRegistered,
-				["userTyp"] = customer.UserType
+				["userTyp"] = customer.UserType,
+				["purposeAcct"] = PurposeAccountOperations.Summary(state, customer)
 			};
 			if (customer.UserRole != null)
 			{

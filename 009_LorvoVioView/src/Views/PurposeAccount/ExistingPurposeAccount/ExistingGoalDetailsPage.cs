@@ -319,12 +319,13 @@ namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
         }
 
         /// <summary>
-        /// Looks up a key in this page's own resource dictionary first, then in the application's;
-        /// an application-level key that is missing throws rather than returning null.
+        /// Looks up a key in this page's own resource dictionary first, then in the application's
+        /// (TryGetValue also searches the colours and strings its styles merge); an
+        /// application-level key that is missing throws rather than returning null.
         /// </summary>
         private object GetStaticResource(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
+            if (Resources != null && Resources.TryGetValue(key, out var value) || Application.Current.Resources.TryGetValue(key, out value))
             {
                 return value;
             }

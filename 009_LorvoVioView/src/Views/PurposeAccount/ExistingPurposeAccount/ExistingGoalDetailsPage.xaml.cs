@@ -5,6 +5,7 @@ using LorvoVio.ViewModel.ViewModels.PurposeAccount.ExistingGoalDetails;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using PurposeAccountResources = LorvoVio.View.Views.PurposeAccount.Resources;
 
 namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
 {
@@ -35,8 +36,8 @@ namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
                             // when the chosen entry equals the close-goal title, so Cancel or
                             // dismissing the sheet does nothing.
                             var action = await DisplayActionSheet("Select", "Cancel", null,
-                                Resources.CloseGoalToolbarItemTitle);
-                            if (action == Resources.CloseGoalToolbarItemTitle)
+                                PurposeAccountResources.CloseGoalToolbarItemTitle);
+                            if (action == PurposeAccountResources.CloseGoalToolbarItemTitle)
                                 ViewModel.GoalCloseActionCommand?.Execute(null);
                         }, ToolbarItemOrder.Default, 0));
                     break;
@@ -45,7 +46,7 @@ namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
                     // command directly, with no confirmation step.
                     ToolbarItems.Add(new ToolbarItem
                     {
-                        Text = Resources.CloseGoalToolbarItemTitle,
+                        Text = PurposeAccountResources.CloseGoalToolbarItemTitle,
                         Order = ToolbarItemOrder.Secondary,
                         Priority = 0,
                         Command = ViewModel.GoalCloseActionCommand

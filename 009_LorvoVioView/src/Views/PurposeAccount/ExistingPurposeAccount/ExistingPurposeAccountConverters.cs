@@ -134,4 +134,37 @@ namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
             throw new NotSupportedException();
         }
     }
+
+    /// <summary>
+    /// True when the status is one of those the parameter names (a string array of status names,
+    /// such as StatusForTopup), so a view shows only for those statuses.
+    /// </summary>
+    public class PurposeAccountStatusToAllowedBoolConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return parameter is string[] allowedStatuses && Array.IndexOf(allowedStatuses, value?.ToString()) >= 0;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+
+    /// <summary>
+    /// True when the list is missing or has no item, so an empty state shows in its place.
+    /// </summary>
+    public class EmptyListToBoolConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return !(value is System.Collections.IEnumerable items) || !items.GetEnumerator().MoveNext();
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
 }

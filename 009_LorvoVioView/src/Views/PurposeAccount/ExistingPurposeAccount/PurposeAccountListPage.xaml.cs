@@ -10,6 +10,7 @@ using Obsato.Xamarin.Forms.View.Controls;
 using Xamarin.Forms.Xaml;
 using LorvoVio.View.Shared;
 using Tab = Obsato.Xamarin.Forms.View.Controls.Tab;
+using ScrollView = Xamarin.Forms.ScrollView;
 using PurposeAccountResources = LorvoVio.View.Views.PurposeAccount.Resources;
 
 namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
@@ -17,6 +18,9 @@ namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
     [PresentationStyleAttribute("TertiaryNavigationBar")]
     public partial class PurposeAccountListPage : MvxContentPage<PurposeAccountListViewModel>
     {
+        private CollectionView PurposeAccountCollectionView;
+        private CollectionView ClosedPurposeAccountCollectionView;
+
         public PurposeAccountListPage()
         {
             InitializeComponent();
@@ -217,13 +221,136 @@ namespace LorvoVio.View.Views.PurposeAccount.ExistingPurposeAccount
         }
 
         /// <summary>
+        /// What a card template's loader starts from: the template and the page it stands in
+        /// (parentValues), whose resources it reads first.
+        /// </summary>
+        private abstract class CardTemplateLoader
+        {
+            internal object[] parentValues;
+            internal PurposeAccountListPage root;
+
+            /// <summary>
+            /// Looks a key up in parentValues in order, taking the first match, then in the
+            /// application resources; returns null when no level defines the key.
+            /// </summary>
+            protected object GetResource(string key)
+            {
+                if (parentValues != null)
+                {
+                    foreach (var parent in parentValues)
+                    {
+                        // An element's own Resources are checked before the same entry is tried as
+                        // a ResourceDictionary, so a nearer definition hides one at the
+                        // application level.
+                        if (parent is VisualElement element && element.Resources != null && element.Resources.TryGetValue(key, out object elementValue))
+                            return elementValue;
+                        if (parent is ResourceDictionary dictionary && dictionary.TryGetValue(key, out object dictionaryValue))
+                            return dictionaryValue;
+                    }
+                }
+
+                // Application.Current can be null outside a running app, so each part is
+                // null-checked before the lookup.
+                if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out object appValue))
+                    return appValue;
+
+                return null;
+            }
+        }
+
+        private class PurposeAccountCardTemplateLoader : CardTemplateLoader
+        {
+            /// <summary>
+            /// Builds one card per account, wrapped in a StackLayout. Bindings have no explicit source,
+            /// so they resolve against the item's BindingContext, not this page's view model.
+            /// </summary>
+            internal object LoadDataTemplate()
+            {
+                var stackLayout = new StackLayout
+                {
+                    Style = (Style)GetResource("TertiaryNoHighlightStackLayout")
+                };
+
+                var card = new CardPurposeAccount
+                {
+                    FrameStyle = (Style)GetResource("SecondaryCardAccountFrame"),
+                    PurposeTitleStyle = (Style)GetResource("TextDarkestBGDark16BoldLabel"),
+                    GoalDescriptionStyle = (Style)GetResource("TextMidTextDarker12Label"),
+                    CurrentBalanceStyle = (Style)GetResource("TextDarkestBGDark16BoldLabel"),
+                    GoalDateStyle = (Style)GetResource("TextMidTextDarker12Label")
+                };
+
+                // AccountStatus drives three separate bindings: progress bar colour, status icon and
+                // status text. Each goes through its own converter, so all three converters have to
+                // accept the same status values.
+                card.SetBinding(CardPurposeAccount.ProgressBarFillColorProperty,
+                    new Binding("AccountStatus", converter: (IValueConverter)GetResource("purposeAccountStatusToColorConverter")));
+                card.CurrencyStyle = (Style)GetResource("TextDarkestBGDark12Label");
+                card.TotalSIAmountStyle = (Style)GetResource("TextMidTextDarker12BoldLabel");
+                card.SetValue(VisualElement.MinimumHeightRequestProperty, 120d);
+
+                card.SetBinding(CardPurposeAccount.PurposeTitleProperty,
+                    new Binding("AccountName", converter: (IValueConverter)GetResource("ToTitleCase")));
+                // Set once as a fixed localized label, not bound, so every card shows the same
+                // description text.
+                card.SetValue(CardPurposeAccount.GoalDescriptionProperty, PurposeAccountResources.PurposeAccountListPurposeAccountCardSaveLabel);
+                card.SetBinding(CardPurposeAccount.CurrentBalanceProperty, new Binding("CurrentBalance"));
+                card.SetBinding(CardPurposeAccount.GoalDateProperty, new Binding("DueDate"));
+                card.SetBinding(CardPurposeAccount.IconPurposeImageProperty,
+                    new Binding("Category", converter: (IValueConverter)GetResource("purposeAccountCategoryIdToImageConverter")));
+                card.SetBinding(CardPurposeAccount.ProgressBarProgressProperty, new Binding("AccountProgress"));
+                // GoalAccountStatusImages is passed as the converter parameter, so the status-to-image
+                // mapping comes from that resource.
+                card.SetBinding(CardPurposeAccount.IconPurposeStatusImageProperty,
+                    new Binding("AccountStatus",
+                        converter: (IValueConverter)GetResource("purposeAccountStatusToImageConverter"),
+                        converterParameter: GetResource("GoalAccountStatusImages")));
+                card.SetBinding(CardPurposeAccount.StatusTextProperty,
+                    new Binding("AccountStatus", converter: (IValueConverter)GetResource("purposeAccountStatusToTextConverter")));
+                card.SetBinding(CardPurposeAccount.TotalSIAmountProperty, new Binding("TotalSIAmount"));
+
+                stackLayout.Children.Add(card);
+                return stackLayout;
+            }
+        }
+
+        private class ClosedPurposeAccountCardTemplateLoader : CardTemplateLoader
+        {
+            internal object LoadDataTemplate()
+            {
+                var card = new CardClosedPurposeAccount();
+                var stackLayout = new StackLayout();
+                // A missing key casts to a null Style, but an entry of another type throws
+                // InvalidCastException.
+                stackLayout.Style = (Style)GetResource("TertiaryNoHighlightStackLayout");
+                card.FrameStyle = (Style)GetResource("SecondaryCardAccountFrame");
+                card.PurposeTitleStyle = (Style)GetResource("TextDarkestBGDark16BoldLabel");
+                card.SetBinding(CardClosedPurposeAccount.PurposeTitleProperty, new Binding("AccountName", converter: (IValueConverter)GetResource("ToTitleCase")));
+                card.SetBinding(CardClosedPurposeAccount.IconPurposeImageProperty, new Binding("Category", converter: (IValueConverter)GetResource("purposeAccountCategoryIdToImageConverter")));
+                var statusImageConverter = (IValueConverter)GetResource("purposeAccountStatusToImageConverter");
+                object goalStatusImages = GetResource("GoalAccountStatusImages");
+                // The status image converter gets the GoalAccountStatusImages set as its
+                // parameter, so the same converter can map statuses to other image sets.
+                card.SetBinding(CardClosedPurposeAccount.IconPurposeStatusImageProperty, new Binding("AccountStatus", converter: statusImageConverter, converterParameter: goalStatusImages));
+                // AccountStatus drives three properties (image, text, colour), each through its
+                // own converter.
+                card.SetBinding(CardClosedPurposeAccount.StatusTextProperty, new Binding("AccountStatus", converter: (IValueConverter)GetResource("purposeAccountStatusToTextConverter")));
+                card.SetBinding(CardClosedPurposeAccount.ProgressBarFillColorProperty, new Binding("AccountStatus", converter: (IValueConverter)GetResource("purposeAccountStatusToColorConverter")));
+
+                stackLayout.Children.Add(card);
+                return stackLayout;
+            }
+        }
+
+        /// <summary>
         /// Looks in the page's own resources first, so the converters added in InitializeComponent
-        /// can be found. Otherwise it falls back to application resources, whose indexer throws if
-        /// the key is absent.
+        /// can be found. Otherwise it falls back to application resources (TryGetValue also
+        /// searches the colours and strings their styles merge), whose indexer throws if the key
+        /// is absent.
         /// </summary>
         private object FindStaticResource(string key)
         {
-            if (Resources.TryGetValue(key, out var value))
+            if (Resources.TryGetValue(key, out var value) || Application.Current.Resources.TryGetValue(key, out value))
             {
                 return value;
             }

@@ -29,6 +29,7 @@ namespace LorvoVio.ViewModel.ViewModels.PurposeAccount.Form
         private bool _isTnCAccepted;
         private string _installmentInformation;
         private ICommand _chooseDebitFromAccountCommand;
+        private readonly CommandContinue _continueCommand;
 
         public Obsato.DotNetStandard.ViewModel.Input.Form GoalForm { get; } = new Obsato.DotNetStandard.ViewModel.Input.Form();
 
@@ -93,16 +94,23 @@ namespace LorvoVio.ViewModel.ViewModels.PurposeAccount.Form
             private set => SetProperty(ref _installmentInformation, value);
         }
 
+        /// <summary>
+        /// Continue is offered only once the terms are accepted.
+        /// </summary>
         public bool IsTnCAccepted
         {
             get => _isTnCAccepted;
-            set => SetProperty(ref _isTnCAccepted, value);
+            set
+            {
+                SetProperty(ref _isTnCAccepted, value);
+                _continueCommand.IsEnabled = value;
+            }
         }
 
         public ICommand ChooseGoalImageCommand { get; }
         public ICommand SelectAutoDebitDayCommand { get; }
         public ICommand TermsAndConditionsCommand { get; }
-        public ICommand ContinueCommand { get; }
+        public ICommand ContinueCommand => _continueCommand;
 
         public ICommand ChooseDebitFromAccountCommand
         {
@@ -146,7 +154,7 @@ namespace LorvoVio.ViewModel.ViewModels.PurposeAccount.Form
             ChooseGoalImageCommand = new CommandChooseGoalImage(this, navigationService);
             SelectAutoDebitDayCommand = new CommandSelectAutoDebitDay(this, navigationService);
             TermsAndConditionsCommand = new CommandTermsAndConditionsDetails(navigationService);
-            ContinueCommand = new CommandContinue(this, navigationService);
+            _continueCommand = new CommandContinue(this, navigationService) { IsEnabled = false };
         }
 
         public override async Task Initialize()
