@@ -80,11 +80,13 @@ namespace LorvoVio.Device.Tests
 			Assert.Contains("Your savings have been paid into your account.", device.Screen());
 			Assert.Equal((480000m + 45000m, 2), (savings.Balance, amina.Goals.Count));
 			device.Tap("Done");
+			device.Pull();
+			var landing = device.Screen();
+			Assert.Matches(@"\[Current Account\]\s+\[\*+7890\]\s+\[Available Balance\]\s+\[Ksh\]\s+\[147,340\.50\]\s+- \[Savings Account\]\s+\[\*+7891\]\s+\[Available Balance\]\s+\[Ksh\]\s+\[525,000\.00\]", landing);
+			Assert.Matches(@"\[Savings goals\]\s+\[Total saved\]\s+\[Ksh\]\s+\[21,000\.00\]", landing);
 			device.Tap("More");
 			device.Tap("Savings goals");
-			var goals = device.Screen();
-			Assert.Contains("Total saved\nKsh\n21,000.00", goals);
-			Assert.DoesNotContain("New Laptop", goals);
+			Assert.DoesNotContain("New Laptop", device.Screen());
 		}
 	}
 }
