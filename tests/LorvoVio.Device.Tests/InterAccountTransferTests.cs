@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -6,7 +7,8 @@ namespace LorvoVio.Device.Tests
 {
 	/// <summary>
 	/// Issue 16: amina moves money from her current to her savings account from the More tab's
-	/// "Transfer between my accounts"; a missing, zero or too large amount is refused first.
+	/// "Transfer between my accounts"; a missing, zero or too large amount is refused first. Its
+	/// notice of payment opens from the success page.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]
 	public class InterAccountTransferTests
@@ -54,6 +56,8 @@ namespace LorvoVio.Device.Tests
 			Assert.Equal((149340.50m, 480000m + 1000m), (current.AvailableBalance, savings.Balance));
 			Assert.Equal((-1000m, 1000m), (current.Transactions.Single(item => item.Reference == reference).Amount, savings.Transactions.Single(item => item.Reference == reference).Amount));
 
+			device.Tap("Download notice of payment");
+			Assert.Contains($"(Reference {reference})", File.ReadAllText(Path.Combine(device.DataFolder, "opened", reference + ".pdf")));
 			device.Tap("Done");
 			device.Tap("Accounts");
 			device.Pull();

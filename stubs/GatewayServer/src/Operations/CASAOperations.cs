@@ -1,6 +1,7 @@
 // Stand-in for the bank's gateway: a current or savings account's summary (OP0301 detail with its
 // activity, OP0401 activity search) and its e-statements (OP0311 list, OP0312 a statement as a PDF
-// made from the account's postings of the statement's month).
+// made from the account's postings of the statement's month), and a payment's notice (OP0313, a PDF
+// of the debit that carries the transaction's reference).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,6 +19,7 @@ namespace GatewayServer.Operations
 			gateway.Handle("OP0401", Search);
 			gateway.Handle("OP0311", StatementList);
 			gateway.Handle("OP0312", StatementPdf);
+			gateway.Handle("OP0313", NoticeOfPayment);
 		}
 
 		/// <summary>
@@ -117,6 +119,33 @@ namespace GatewayServer.Operations
 			}
 
 			return Reply.Error("ACT00312", "This statement is not available.");
+		}
+
+		/// <summary>
+		/// The notice of payment for txnRef as a PDF in Base64: the debit of one of the customer's
+		/// accounts that carries the reference.
+		/// </summary>
+		private static Reply NoticeOfPayment(OperationContext context)
+		{
+			foreach (var account in context.Customer.Accounts)
+			{
+				var debit = account.Transactions.FirstOrDefault(transaction => transaction.Reference == context["txnRef"] && transaction.Amount < 0);
+				if (debit != null)
+				{
+					var lines = new[]
+					{
+						$"Notice of payment - {context.Customer.FullName}",
+						$"Reference {debit.Reference}",
+						$"Date {GatewayFormat.Date(debit.Date)}",
+						$"Paid from {account.Description} {account.Number}",
+						debit.Description,
+						$"Amount {account.Currency} {Amount(-debit.Amount)}"
+					};
+					return Reply.Success(null, new JObject { ["pdfData"] = Convert.ToBase64String(Pdf(lines)) });
+				}
+			}
+
+			return Reply.Error("ACT00313", "There is no payment with this reference.");
 		}
 
 		/// <summary>
