@@ -363,8 +363,8 @@ namespace LorvoVio.Model.RecipientManagement
         }
 
         /// <summary>
-        /// Always asks the gateway to activate the beneficiary. TransactionReferenceNumber has no
-        /// setter in the code shown, so the request carries whatever value it already holds.
+        /// Always asks the gateway to activate the beneficiary reviewed last, by the reference its
+        /// review gave.
         /// </summary>
         public async Task SaveNewBeneficiary()
         {
@@ -427,7 +427,7 @@ namespace LorvoVio.Model.RecipientManagement
         {
             GatewayClientResponse<RecipientDetailResponse> response = await StateGatewayClient.DependencyContainer.Resolve<IBeneficiaryManagement>().ReviewNewBeneficiary(request);
             PopulateRecipientDetails(response);
-
+            TransactionReferenceNumber = response.Content.TxnRefNo;
         }
     }
 }

@@ -61,6 +61,7 @@ namespace GatewayServer
 			// After the areas whose once-off transfer handlers it shares.
 			InternationalTransferOperations.Register(this);
 			AirtimeOperations.Register(this);
+			BeneficiaryManagementOperations.Register(this);
 		}
 
 		public BankState State { get; }

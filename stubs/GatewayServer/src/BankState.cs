@@ -147,6 +147,12 @@ namespace GatewayServer
 		public List<Country> Countries { get; set; } = new List<Country>();
 
 		/// <summary>
+		/// The names behind accounts at another bank, by account number, as the instant-payment
+		/// switch (GhIPSS) answers for them.
+		/// </summary>
+		public Dictionary<string, string> AccountHolders { get; set; } = new Dictionary<string, string>();
+
+		/// <summary>
 		/// Each new customer's limits, and the ranges they may be set within.
 		/// </summary>
 		public List<Operations.TransactionLimit> TransactionLimits { get; set; } = new List<Operations.TransactionLimit>();

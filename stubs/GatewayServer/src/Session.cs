@@ -104,6 +104,11 @@ namespace GatewayServer
 		/// </summary>
 		public Operations.PendingPesalinkRegistration PesalinkRegistration { get; set; }
 		public Dictionary<string, Operations.ValidatedPesalinkSend> PesalinkSends { get; } = new Dictionary<string, Operations.ValidatedPesalinkSend>();
+
+		/// <summary>
+		/// The beneficiary being added in beneficiary management, from its kind to its save.
+		/// </summary>
+		public Operations.PendingBeneficiary NewBeneficiary { get; set; }
 	}
 
 	public class SessionActivity

@@ -239,7 +239,7 @@ namespace GatewayServer.Operations
 		/// <summary>
 		/// The credit card account of this bank with the card number, or null.
 		/// </summary>
-		private static BankAccount FindCard(BankState state, string number)
+		internal static BankAccount FindCard(BankState state, string number)
 		{
 			return string.IsNullOrEmpty(number) ? null : state.Customers.SelectMany(customer => customer.Accounts).FirstOrDefault(account => account.Type == "CCD" && account.CardNumber == number);
 		}
