@@ -24,11 +24,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Be
         [JsonProperty(PropertyName = "BnkAd2")]
         public string BnkAd2 { get; set; } // Bank address 2
 
-        /// <summary>
-        /// This property is named for the clearing code but goes out under "add1", while Add1 below
-        /// goes out under "Add1". The two keys differ only by case.
-        /// </summary>
-        [JsonProperty(PropertyName = "add1")]
+        [JsonProperty(PropertyName = "BnkClCd")]
         public string BnkClCd { get; set; } // Bank clearing code : Pass value in field “cd” from bank list response / one supplied from response if bank doesn’t exist
 
         [JsonProperty(PropertyName = "cde")]

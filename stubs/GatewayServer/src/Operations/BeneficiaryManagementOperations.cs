@@ -177,7 +177,7 @@ namespace GatewayServer.Operations
 		/// </summary>
 		private static Reply ReviewAccount(OperationContext context, string kind, Beneficiary beneficiary)
 		{
-			beneficiary.Number = context["AcctNo"]?.Trim();
+			beneficiary.Number = context["acctNo"]?.Trim();
 			beneficiary.Name = string.IsNullOrWhiteSpace(context["payNm"]) ? beneficiary.Nickname : context["payNm"].Trim();
 			if (string.IsNullOrEmpty(beneficiary.Number))
 			{
@@ -192,9 +192,9 @@ namespace GatewayServer.Operations
 					bank = state.Bank;
 					break;
 				case "INTL":
-					bank = state.OtherBanks.FirstOrDefault(item => item.SwiftCode == context["BnkSwCd"]);
-					beneficiary.Address = context["Add1"];
-					beneficiary.City = context["Add2"];
+					bank = state.OtherBanks.FirstOrDefault(item => item.SwiftCode == context["bnkSwCd"]);
+					beneficiary.Address = context["add1"];
+					beneficiary.City = context["add2"];
 					beneficiary.Country = bank?.CountryCode;
 					break;
 				case "BCP":
@@ -204,13 +204,13 @@ namespace GatewayServer.Operations
 					break;
 			}
 
-			if (bank == null || (kind == "DAC" && !bank.Branches.Any(branch => branch.Code == context["BrnCde"])))
+			if (bank == null || (kind == "DAC" && !bank.Branches.Any(branch => branch.Code == context["brnCde"])))
 			{
 				return Reply.Error("BEN00669", "Please choose the beneficiary's bank and branch.");
 			}
 
 			beneficiary.BankCode = bank.Code;
-			beneficiary.BranchCode = kind == "DAC" ? context["BrnCde"] : bank.Branches.FirstOrDefault()?.Code;
+			beneficiary.BranchCode = kind == "DAC" ? context["brnCde"] : bank.Branches.FirstOrDefault()?.Code;
 			var holder = AccountHolder(state, bank, beneficiary.Number);
 			if ((bank == state.Bank || kind == "RT") && holder == null)
 			{
@@ -253,7 +253,10 @@ namespace GatewayServer.Operations
 					["bnkNam"] = bank.Name,
 					["bnkCde"] = bank.Code,
 					["swftCde"] = bank.SwiftCode,
-					["cnt"] = bank.CountryCode
+					["cnt"] = bank.CountryCode,
+					["brnNam"] = bank.Branches.FirstOrDefault()?.Name,
+					["brnCde"] = bank.Branches.FirstOrDefault()?.Code,
+					["cty"] = bank.Branches.FirstOrDefault()?.City
 				}))
 			});
 		}
