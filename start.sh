@@ -10,7 +10,7 @@ dotnet build stubs/AndroidDevice/AndroidDevice.csproj -v q -nologo -clp:ErrorsOn
 dotnet build stubs/GatewayServer/GatewayServer.csproj -v q -nologo -clp:ErrorsOnly >&2
 dotnet stubs/GatewayServer/bin/Debug/net10.0/GatewayServer.dll http://127.0.0.1:5311/ >&2 &
 gateway=$!
-trap 'kill $gateway 2>/dev/null' EXIT
+trap 'kill $gateway 2>/dev/null; wait $gateway 2>/dev/null || true' EXIT
 until (exec 3<>/dev/tcp/127.0.0.1/5311) 2>/dev/null; do
 	kill -0 $gateway 2>/dev/null || exit 1
 	sleep 0.2
