@@ -2,6 +2,7 @@
 // accounts with "typ") written from the state.
 using System;
 using System.Globalization;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace GatewayServer
@@ -19,8 +20,32 @@ namespace GatewayServer
 			return new JObject
 			{
 				["curr"] = currency,
-				["amt"] = amount.ToString("#,0.00", CultureInfo.InvariantCulture)
+				["amt"] = Amount(amount)
 			};
+		}
+
+		/// <summary>
+		/// 1,234.56
+		/// </summary>
+		public static string Amount(decimal amount)
+		{
+			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// The customer's current and savings accounts that a payment can be made from, with their
+		/// available balances.
+		/// </summary>
+		public static JArray FromAccounts(Customer customer)
+		{
+			return new JArray(customer.Accounts.Where(account => account.Type == "CASA").Select(account => new JObject
+			{
+				["actNo"] = account.Number,
+				["mkdActNo"] = Mask(account.Number),
+				["prdTyp"] = account.Description,
+				["curr"] = account.Currency,
+				["avlbBal"] = Money(account.Currency, account.AvailableBalance)
+			}));
 		}
 
 		public static string DateTime(DateTime? value)

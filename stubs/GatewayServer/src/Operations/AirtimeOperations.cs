@@ -88,7 +88,7 @@ namespace GatewayServer.Operations
 						},
 						new JObject { ["refId"] = "refNo", ["refLbl"] = MobileNumberLabel, ["refHpTxt"] = "Such as 0712345678", ["length"] = 13, ["required"] = true })
 				})),
-				["frActLst"] = FromAccounts(context.Customer),
+				["frActLst"] = GatewayFormat.FromAccounts(context.Customer),
 				["ownMobNum"] = context.Customer.Mobile
 			});
 		}
@@ -117,7 +117,7 @@ namespace GatewayServer.Operations
 					["bilrTyp"] = AirtimeType,
 					["refNo"] = new JObject { ["displayLabel"] = MobileNumberLabel, ["refNo"] = beneficiary.Number }
 				},
-				["frActLst"] = FromAccounts(context.Customer)
+				["frActLst"] = GatewayFormat.FromAccounts(context.Customer)
 			});
 		}
 
@@ -188,7 +188,7 @@ namespace GatewayServer.Operations
 
 			if (amount < network.MinimumAmount || amount > network.MaximumAmount)
 			{
-				return Reply.Error("AIR00637", $"{network.Name} airtime is sold from {network.Currency} {Format(network.MinimumAmount)} to {network.Currency} {Format(network.MaximumAmount)}.");
+				return Reply.Error("AIR00637", $"{network.Name} airtime is sold from {network.Currency} {GatewayFormat.Amount(network.MinimumAmount)} to {network.Currency} {GatewayFormat.Amount(network.MaximumAmount)}.");
 			}
 
 			if (account.Currency != network.Currency)
@@ -198,7 +198,7 @@ namespace GatewayServer.Operations
 
 			if (amount > account.AvailableBalance)
 			{
-				return Reply.Error("AIR00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {Format(account.AvailableBalance)}).");
+				return Reply.Error("AIR00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {GatewayFormat.Amount(account.AvailableBalance)}).");
 			}
 
 			var purchase = new ValidatedAirtimePurchase { Reference = OperationContext.NewReference(), Account = account, Network = network, Number = localNumber, Nickname = nickname, Amount = amount, Save = save };
@@ -230,7 +230,7 @@ namespace GatewayServer.Operations
 			var account = purchase.Account;
 			if (purchase.Amount > account.AvailableBalance)
 			{
-				return Reply.Error("AIR00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {Format(account.AvailableBalance)}).");
+				return Reply.Error("AIR00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {GatewayFormat.Amount(account.AvailableBalance)}).");
 			}
 
 			account.Balance -= purchase.Amount;
@@ -254,7 +254,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["txnRefNo"] = purchase.Reference,
-				["txnMsg"] = $"{purchase.Network.Currency} {Format(purchase.Amount)} of {purchase.Network.Name} airtime was sent to {purchase.Number}."
+				["txnMsg"] = $"{purchase.Network.Currency} {GatewayFormat.Amount(purchase.Amount)} of {purchase.Network.Name} airtime was sent to {purchase.Number}."
 			});
 		}
 
@@ -263,26 +263,10 @@ namespace GatewayServer.Operations
 			return customer.Beneficiaries.FirstOrDefault(item => item.Type == AirtimeType && item.Id == id);
 		}
 
-		private static JArray FromAccounts(Customer customer)
-		{
-			return new JArray(Accounts(customer).Select(account => new JObject
-			{
-				["actNo"] = account.Number,
-				["mkdActNo"] = GatewayFormat.Mask(account.Number),
-				["prdTyp"] = account.Description,
-				["curr"] = account.Currency,
-				["avlbBal"] = GatewayFormat.Money(account.Currency, account.AvailableBalance)
-			}));
-		}
 
 		private static IEnumerable<BankAccount> Accounts(Customer customer)
 		{
 			return customer.Accounts.Where(account => account.Type == "CASA");
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

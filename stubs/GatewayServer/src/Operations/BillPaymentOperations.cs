@@ -38,7 +38,7 @@ namespace GatewayServer.Operations
 			{
 				["billCatLst"] = new JArray(context.State.BillerCategories.Select(category => new JObject { ["typKey"] = category.Key, ["typLabl"] = category.Label })),
 				["billLst"] = new JArray(context.State.Billers.Select(Biller)),
-				["frActLst"] = FromAccounts(context.Customer),
+				["frActLst"] = GatewayFormat.FromAccounts(context.Customer),
 				["ownMobNum"] = context.Customer.Mobile
 			});
 		}
@@ -78,7 +78,7 @@ namespace GatewayServer.Operations
 				pay["bundle"] = Bundles(biller);
 			}
 
-			return Reply.Success(null, new JObject { ["pay"] = pay, ["frActLst"] = FromAccounts(context.Customer) });
+			return Reply.Success(null, new JObject { ["pay"] = pay, ["frActLst"] = GatewayFormat.FromAccounts(context.Customer) });
 		}
 
 		/// <summary>
@@ -195,7 +195,7 @@ namespace GatewayServer.Operations
 			}
 			else if (amount < biller.MinimumAmount || amount > biller.MaximumAmount)
 			{
-				return Reply.Error("BPY00637", $"{biller.Name} takes payments from {biller.Currency} {Format(biller.MinimumAmount)} to {biller.Currency} {Format(biller.MaximumAmount)}.");
+				return Reply.Error("BPY00637", $"{biller.Name} takes payments from {biller.Currency} {GatewayFormat.Amount(biller.MinimumAmount)} to {biller.Currency} {GatewayFormat.Amount(biller.MaximumAmount)}.");
 			}
 
 			if (account.Currency != biller.Currency)
@@ -205,7 +205,7 @@ namespace GatewayServer.Operations
 
 			if (amount > account.AvailableBalance)
 			{
-				return Reply.Error("BPY00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {Format(account.AvailableBalance)}).");
+				return Reply.Error("BPY00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {GatewayFormat.Amount(account.AvailableBalance)}).");
 			}
 
 			var payment = new ValidatedBillPayment
@@ -247,7 +247,7 @@ namespace GatewayServer.Operations
 			var account = payment.Account;
 			if (payment.Amount > account.AvailableBalance)
 			{
-				return Reply.Error("BPY00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {Format(account.AvailableBalance)}).");
+				return Reply.Error("BPY00639", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {GatewayFormat.Amount(account.AvailableBalance)}).");
 			}
 
 			var what = payment.Bundle == null ? payment.Biller.Name : $"{payment.Biller.Name} {payment.Bundle.Name}";
@@ -286,7 +286,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["txnRefNo"] = payment.Reference,
-				["txnMsg"] = $"{payment.Biller.Currency} {Format(payment.Amount)} was paid to {what} for {payment.BillerReference}."
+				["txnMsg"] = $"{payment.Biller.Currency} {GatewayFormat.Amount(payment.Amount)} was paid to {what} for {payment.BillerReference}."
 			});
 		}
 
@@ -369,26 +369,10 @@ namespace GatewayServer.Operations
 			}));
 		}
 
-		private static JArray FromAccounts(Customer customer)
-		{
-			return new JArray(Accounts(customer).Select(account => new JObject
-			{
-				["actNo"] = account.Number,
-				["mkdActNo"] = GatewayFormat.Mask(account.Number),
-				["prdTyp"] = account.Description,
-				["curr"] = account.Currency,
-				["avlbBal"] = GatewayFormat.Money(account.Currency, account.AvailableBalance)
-			}));
-		}
 
 		private static IEnumerable<BankAccount> Accounts(Customer customer)
 		{
 			return customer.Accounts.Where(account => account.Type == "CASA");
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

@@ -111,9 +111,9 @@ namespace GatewayServer.Operations
 					var lines = new List<string> { $"{StatementName(date)} - {account.Description} {account.Number}" };
 					var postings = account.Transactions.Where(transaction => transaction.Date.Year == date.Year && transaction.Date.Month == date.Month).OrderBy(transaction => transaction.Date).ToList();
 					var closing = account.Balance - account.Transactions.Where(transaction => transaction.Date.Date > date.Date).Sum(transaction => transaction.Amount);
-					lines.Add($"Opening balance {account.Currency} {Amount(closing - postings.Sum(transaction => transaction.Amount))}");
-					lines.AddRange(postings.Select(transaction => $"{GatewayFormat.Date(transaction.Date)} {transaction.Description} {transaction.Reference} {Amount(transaction.Amount)}"));
-					lines.Add($"Closing balance {account.Currency} {Amount(closing)}");
+					lines.Add($"Opening balance {account.Currency} {GatewayFormat.Amount(closing - postings.Sum(transaction => transaction.Amount))}");
+					lines.AddRange(postings.Select(transaction => $"{GatewayFormat.Date(transaction.Date)} {transaction.Description} {transaction.Reference} {GatewayFormat.Amount(transaction.Amount)}"));
+					lines.Add($"Closing balance {account.Currency} {GatewayFormat.Amount(closing)}");
 					return Reply.Success(null, new JObject { ["pdfData"] = Convert.ToBase64String(Pdf(lines)) });
 				}
 			}
@@ -139,7 +139,7 @@ namespace GatewayServer.Operations
 						$"Date {GatewayFormat.Date(debit.Date)}",
 						$"Paid from {account.Description} {account.Number}",
 						debit.Description,
-						$"Amount {account.Currency} {Amount(-debit.Amount)}"
+						$"Amount {account.Currency} {GatewayFormat.Amount(-debit.Amount)}"
 					};
 					return Reply.Success(null, new JObject { ["pdfData"] = Convert.ToBase64String(Pdf(lines)) });
 				}
@@ -194,11 +194,6 @@ namespace GatewayServer.Operations
 		private static string StatementName(DateTime date)
 		{
 			return "Statement " + date.ToString("MMMM yyyy", CultureInfo.InvariantCulture);
-		}
-
-		private static string Amount(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>

@@ -77,7 +77,7 @@ namespace GatewayServer.Operations
 			var unbilled = -card.Transactions.Where(posting => posting.Amount < 0).Sum(posting => posting.Amount);
 			return Reply.Success(null, new JObject
 			{
-				["frActLst"] = FromAccounts(context.Customer),
+				["frActLst"] = GatewayFormat.FromAccounts(context.Customer),
 				["pay"] = new JObject
 				{
 					["payId"] = card.Number,
@@ -115,7 +115,7 @@ namespace GatewayServer.Operations
 			context.Session.CardPayee = new CardPayment { Card = card, Name = saved.Name };
 			return Reply.Success(null, new JObject
 			{
-				["frActLst"] = FromAccounts(context.Customer),
+				["frActLst"] = GatewayFormat.FromAccounts(context.Customer),
 				["pay"] = new JObject
 				{
 					["payId"] = saved.Id,
@@ -130,7 +130,7 @@ namespace GatewayServer.Operations
 		private static Reply OnceOffDetails(OperationContext context)
 		{
 			context.Session.CardPayee = null;
-			return Reply.Success(null, new JObject { ["frActLst"] = FromAccounts(context.Customer) });
+			return Reply.Success(null, new JObject { ["frActLst"] = GatewayFormat.FromAccounts(context.Customer) });
 		}
 
 		/// <summary>
@@ -232,7 +232,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["txnRefNo"] = payment.Reference,
-				["txnMsg"] = $"{payment.From.Currency} {Format(payment.Amount)} was paid to {payment.Name}."
+				["txnMsg"] = $"{payment.From.Currency} {GatewayFormat.Amount(payment.Amount)} was paid to {payment.Name}."
 			});
 		}
 
@@ -251,24 +251,7 @@ namespace GatewayServer.Operations
 
 		private static Reply MoreThanAvailable(BankAccount from)
 		{
-			return Reply.Error("CCP00604", $"The amount is more than the available balance of your {from.Description} ({from.Currency} {Format(from.AvailableBalance)}).");
-		}
-
-		private static JArray FromAccounts(Customer customer)
-		{
-			return new JArray(customer.Accounts.Where(account => account.Type == "CASA").Select(account => new JObject
-			{
-				["actNo"] = account.Number,
-				["mkdActNo"] = GatewayFormat.Mask(account.Number),
-				["prdTyp"] = account.Description,
-				["curr"] = account.Currency,
-				["avlbBal"] = GatewayFormat.Money(account.Currency, account.AvailableBalance)
-			}));
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
+			return Reply.Error("CCP00604", $"The amount is more than the available balance of your {from.Description} ({from.Currency} {GatewayFormat.Amount(from.AvailableBalance)}).");
 		}
 	}
 

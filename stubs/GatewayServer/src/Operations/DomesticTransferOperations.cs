@@ -274,7 +274,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["txnRefNo"] = transfer.Reference,
-				["txnMsg"] = $"{currency} {Format(transfer.Amount)} was sent to {beneficiary.Name} at {bank.Name}." + (transfer.Fee > 0 ? $" A fee of {currency} {Format(transfer.Fee)} was charged." : "")
+				["txnMsg"] = $"{currency} {GatewayFormat.Amount(transfer.Amount)} was sent to {beneficiary.Name} at {bank.Name}." + (transfer.Fee > 0 ? $" A fee of {currency} {GatewayFormat.Amount(transfer.Fee)} was charged." : "")
 			});
 		}
 
@@ -306,13 +306,13 @@ namespace GatewayServer.Operations
 
 		private static string ChargeMessage(OperationContext context, DomesticTransfer transfer)
 		{
-			return transfer.Fee > 0 ? $"A fee of {transfer.From.Currency} {Format(transfer.Fee)} applies to this transfer." : "This transfer is free of charge.";
+			return transfer.Fee > 0 ? $"A fee of {transfer.From.Currency} {GatewayFormat.Amount(transfer.Fee)} applies to this transfer." : "This transfer is free of charge.";
 		}
 
 		private static Reply BalanceRefusal(DomesticTransfer transfer)
 		{
 			var from = transfer.From;
-			return Reply.Error("DTR00504", $"The amount and its fee of {from.Currency} {Format(transfer.Fee)} are more than the available balance of your {from.Description} ({from.Currency} {Format(from.AvailableBalance)}).");
+			return Reply.Error("DTR00504", $"The amount and its fee of {from.Currency} {GatewayFormat.Amount(transfer.Fee)} are more than the available balance of your {from.Description} ({from.Currency} {GatewayFormat.Amount(from.AvailableBalance)}).");
 		}
 
 		/// <summary>
@@ -342,11 +342,6 @@ namespace GatewayServer.Operations
 		private static JArray SourceAccounts(OperationContext context)
 		{
 			return new JArray(Accounts(context).Select(account => GatewayFormat.Account(account, context.Customer.FullName)));
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

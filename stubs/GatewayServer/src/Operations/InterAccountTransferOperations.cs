@@ -63,7 +63,7 @@ namespace GatewayServer.Operations
 			var debit = Math.Round(amount * rate, 2);
 			if (debit > from.AvailableBalance)
 			{
-				return Reply.Error("IAT00504", $"The amount is more than the available balance of your {from.Description} ({from.Currency} {Format(from.AvailableBalance)}).");
+				return Reply.Error("IAT00504", $"The amount is more than the available balance of your {from.Description} ({from.Currency} {GatewayFormat.Amount(from.AvailableBalance)}).");
 			}
 
 			var limitMessage = TransactionLimitOperations.Check(context, LimitType, amount * toRate);
@@ -108,7 +108,7 @@ namespace GatewayServer.Operations
 		{
 			if (transfer.Debit > transfer.From.AvailableBalance)
 			{
-				return Reply.Error("IAT00504", $"The amount is more than the available balance of your {transfer.From.Description} ({transfer.From.Currency} {Format(transfer.From.AvailableBalance)}).");
+				return Reply.Error("IAT00504", $"The amount is more than the available balance of your {transfer.From.Description} ({transfer.From.Currency} {GatewayFormat.Amount(transfer.From.AvailableBalance)}).");
 			}
 
 			var amountInBankCurrency = transfer.Amount * context.State.Bank.ExchangeRates[transfer.To.Currency];
@@ -128,18 +128,13 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["refNo"] = transfer.Reference,
-				["txnMsg"] = $"{transfer.To.Currency} {Format(transfer.Amount)} was transferred from your {transfer.From.Description} to your {transfer.To.Description}."
+				["txnMsg"] = $"{transfer.To.Currency} {GatewayFormat.Amount(transfer.Amount)} was transferred from your {transfer.From.Description} to your {transfer.To.Description}."
 			});
 		}
 
 		private static IEnumerable<BankAccount> Accounts(Customer customer)
 		{
 			return customer.Accounts.Where(account => account.Type == "CASA");
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

@@ -319,7 +319,7 @@ namespace GatewayServer.Operations
 			var from = payment.From;
 			var now = DateTime.Now;
 			from.Balance -= payment.Debit + payment.Fee;
-			from.Transactions.Add(new AccountTransaction { Date = now, Description = $"Payment abroad to {beneficiary.Name}, {bank.Name} ({payment.Currency} {Format(payment.Amount)})", Amount = -payment.Debit, Reference = payment.Reference });
+			from.Transactions.Add(new AccountTransaction { Date = now, Description = $"Payment abroad to {beneficiary.Name}, {bank.Name} ({payment.Currency} {GatewayFormat.Amount(payment.Amount)})", Amount = -payment.Debit, Reference = payment.Reference });
 			if (payment.Fee > 0)
 			{
 				from.Transactions.Add(new AccountTransaction { Date = now, Description = "Charges of a payment abroad", Amount = -payment.Fee, Reference = payment.Reference });
@@ -337,7 +337,7 @@ namespace GatewayServer.Operations
 			{
 				["txnRefNo"] = payment.Reference,
 				["refNo"] = payment.Reference,
-				["txnMsg"] = $"{payment.Currency} {Format(payment.Amount)} was sent to {beneficiary.Name} at {bank.Name}, {bank.Branches.First(branch => branch.Code == beneficiary.BranchCode).City}. {from.Currency} {Format(payment.Debit + payment.Fee)} was debited from your {from.Description}."
+				["txnMsg"] = $"{payment.Currency} {GatewayFormat.Amount(payment.Amount)} was sent to {beneficiary.Name} at {bank.Name}, {bank.Branches.First(branch => branch.Code == beneficiary.BranchCode).City}. {from.Currency} {GatewayFormat.Amount(payment.Debit + payment.Fee)} was debited from your {from.Description}."
 			});
 		}
 
@@ -410,14 +410,14 @@ namespace GatewayServer.Operations
 		private static string ChargeMessage(InternationalPayment payment)
 		{
 			return payment.Fee > 0
-				? $"Charges of {payment.From.Currency} {Format(payment.Fee)} are debited from your {payment.From.Description} with the payment."
+				? $"Charges of {payment.From.Currency} {GatewayFormat.Amount(payment.Fee)} are debited from your {payment.From.Description} with the payment."
 				: "No charges are debited from your account: the beneficiary pays them.";
 		}
 
 		private static Reply BalanceRefusal(InternationalPayment payment)
 		{
 			var from = payment.From;
-			return Reply.Error("ITR00504", $"The amount ({from.Currency} {Format(payment.Debit)}) and its charges ({from.Currency} {Format(payment.Fee)}) are more than the available balance of your {from.Description} ({from.Currency} {Format(from.AvailableBalance)}).");
+			return Reply.Error("ITR00504", $"The amount ({from.Currency} {GatewayFormat.Amount(payment.Debit)}) and its charges ({from.Currency} {GatewayFormat.Amount(payment.Fee)}) are more than the available balance of your {from.Description} ({from.Currency} {GatewayFormat.Amount(from.AvailableBalance)}).");
 		}
 
 		/// <summary>
@@ -460,11 +460,6 @@ namespace GatewayServer.Operations
 		private static JArray SourceAccounts(OperationContext context)
 		{
 			return new JArray(Accounts(context).Select(account => GatewayFormat.Account(account, context.Customer.FullName)));
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

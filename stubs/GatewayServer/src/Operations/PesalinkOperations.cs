@@ -227,7 +227,7 @@ namespace GatewayServer.Operations
 				["actNo"] = GatewayFormat.Account(from, context.Customer.FullName),
 				["benAccPhNo"] = identifier,
 				["txnRefNo"] = send.Reference,
-				["chrgMsg"] = pesalink.Charge > 0 ? $"A PesaLink charge of {from.Currency} {Format(pesalink.Charge)} applies to this transfer." : null,
+				["chrgMsg"] = pesalink.Charge > 0 ? $"A PesaLink charge of {from.Currency} {GatewayFormat.Amount(pesalink.Charge)} applies to this transfer." : null,
 				["benNm"] = entry.Name,
 				["payReason"] = send.Reason,
 				["benBnkNm"] = bank.Name,
@@ -288,7 +288,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["txnRefNo"] = send.Reference,
-				["txnMsg"] = $"{from.Currency} {Format(send.Amount)} was sent with PesaLink to {send.RecipientName} at {send.Bank.Name}.",
+				["txnMsg"] = $"{from.Currency} {GatewayFormat.Amount(send.Amount)} was sent with PesaLink to {send.RecipientName} at {send.Bank.Name}.",
 				["txnDtTm"] = GatewayFormat.DateTime(now),
 				["txnTyp"] = send.Type,
 				["txnAmt"] = GatewayFormat.Money(from.Currency, send.Amount)
@@ -298,7 +298,7 @@ namespace GatewayServer.Operations
 		private static string BalanceMessage(BankAccount from, decimal debit)
 		{
 			return debit > from.AvailableBalance
-				? $"The amount and the charge are more than the available balance of your {from.Description} ({from.Currency} {Format(from.AvailableBalance)})."
+				? $"The amount and the charge are more than the available balance of your {from.Description} ({from.Currency} {GatewayFormat.Amount(from.AvailableBalance)})."
 				: null;
 		}
 
@@ -337,11 +337,6 @@ namespace GatewayServer.Operations
 		private static JObject BankJson(PesalinkBank bank)
 		{
 			return new JObject { ["bnkNam"] = bank.Name, ["bnkCde"] = bank.Code, ["sortCde"] = bank.SortCode };
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

@@ -134,7 +134,7 @@ namespace GatewayServer.Operations
 
 			if (amount > account.AvailableBalance)
 			{
-				return Reply.Error("PAC00811", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {Format(account.AvailableBalance)}).");
+				return Reply.Error("PAC00811", $"The amount is more than the available balance of your {account.Description} ({account.Currency} {GatewayFormat.Amount(account.AvailableBalance)}).");
 			}
 
 			var reference = Pay(customer, account, goal, amount, context["txnNot"] ?? "Goal top-up");
@@ -142,7 +142,7 @@ namespace GatewayServer.Operations
 			return Reply.Success(null, new JObject
 			{
 				["refNo"] = reference,
-				["txnMsg"] = $"{goal.Currency} {Format(amount)} was added to your goal {goal.Name}."
+				["txnMsg"] = $"{goal.Currency} {GatewayFormat.Amount(amount)} was added to your goal {goal.Name}."
 			});
 		}
 
@@ -212,7 +212,7 @@ namespace GatewayServer.Operations
 			account.Transactions.Add(new AccountTransaction { Date = DateTime.Now, Description = $"Savings goal {goal.Name} closed", Amount = goal.Balance, Reference = reference });
 			customer.Goals.Remove(goal);
 			context.RecordActivity("Savings goal closed", "Successful", reference);
-			return Reply.Success(null, new JObject { ["txnMsg"] = $"{goal.Currency} {Format(goal.Balance)} from your goal {goal.Name} was paid into your {account.Description}." });
+			return Reply.Success(null, new JObject { ["txnMsg"] = $"{goal.Currency} {GatewayFormat.Amount(goal.Balance)} from your goal {goal.Name} was paid into your {account.Description}." });
 		}
 
 		/// <summary>
@@ -277,11 +277,6 @@ namespace GatewayServer.Operations
 		private static bool TryAmount(string text, out decimal amount)
 		{
 			return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out amount) && amount > 0;
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 

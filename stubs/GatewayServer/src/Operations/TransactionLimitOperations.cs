@@ -43,11 +43,11 @@ namespace GatewayServer.Operations
 			}
 			if (limit.UsedToday + amount > limit.Daily)
 			{
-				return $"The amount is more than what is left today ({currency} {Format(limit.Daily - limit.UsedToday)}) of your daily limit of {currency} {Format(limit.Daily)} for {limit.Name.ToLowerInvariant()}.";
+				return $"The amount is more than what is left today ({currency} {GatewayFormat.Amount(limit.Daily - limit.UsedToday)}) of your daily limit of {currency} {GatewayFormat.Amount(limit.Daily)} for {limit.Name.ToLowerInvariant()}.";
 			}
 			if (amount > limit.PerTransaction)
 			{
-				return $"The amount is more than your limit of {currency} {Format(limit.PerTransaction)} a transaction for {limit.Name.ToLowerInvariant()}.";
+				return $"The amount is more than your limit of {currency} {GatewayFormat.Amount(limit.PerTransaction)} a transaction for {limit.Name.ToLowerInvariant()}.";
 			}
 			return null;
 		}
@@ -113,11 +113,11 @@ namespace GatewayServer.Operations
 				}
 				if (newDaily < limit.DailyMinimum || newDaily > limit.DailyMaximum)
 				{
-					return Reply.Error("TLM00483", $"The daily limit for {limit.Name.ToLowerInvariant()} must be between {currency} {Format(limit.DailyMinimum)} and {currency} {Format(limit.DailyMaximum)}.");
+					return Reply.Error("TLM00483", $"The daily limit for {limit.Name.ToLowerInvariant()} must be between {currency} {GatewayFormat.Amount(limit.DailyMinimum)} and {currency} {GatewayFormat.Amount(limit.DailyMaximum)}.");
 				}
 				if (newPerTransaction < limit.PerTransactionMinimum || newPerTransaction > limit.PerTransactionMaximum || newPerTransaction > newDaily)
 				{
-					return Reply.Error("TLM00484", $"The limit per transaction for {limit.Name.ToLowerInvariant()} must be between {currency} {Format(limit.PerTransactionMinimum)} and {currency} {Format(Math.Min(limit.PerTransactionMaximum, newDaily))}.");
+					return Reply.Error("TLM00484", $"The limit per transaction for {limit.Name.ToLowerInvariant()} must be between {currency} {GatewayFormat.Amount(limit.PerTransactionMinimum)} and {currency} {GatewayFormat.Amount(Math.Min(limit.PerTransactionMaximum, newDaily))}.");
 				}
 				changes.Add((limit, newDaily, newPerTransaction));
 			}
@@ -134,7 +134,7 @@ namespace GatewayServer.Operations
 				{
 					["txnRefNo"] = reference,
 					["refNo"] = reference,
-					["txnMsg"] = string.Join(" ", changes.Select(change => $"{change.Limit.Name}: {currency} {Format(change.Daily)} a day, {currency} {Format(change.PerTransaction)} a transaction."))
+					["txnMsg"] = string.Join(" ", changes.Select(change => $"{change.Limit.Name}: {currency} {GatewayFormat.Amount(change.Daily)} a day, {currency} {GatewayFormat.Amount(change.PerTransaction)} a transaction."))
 				});
 			};
 			return context.Customer.SecondFactor == SecondFactor.OneTimePassword ? context.HoldForOneTimePassword(context.Customer, apply) : apply();
@@ -149,11 +149,6 @@ namespace GatewayServer.Operations
 				["min"] = GatewayFormat.Money(currency, minimum),
 				["max"] = GatewayFormat.Money(currency, maximum)
 			};
-		}
-
-		private static string Format(decimal amount)
-		{
-			return amount.ToString("#,0.00", CultureInfo.InvariantCulture);
 		}
 	}
 
