@@ -48,6 +48,12 @@ namespace LorvoVio.Device.Tests
 					Assert.DoesNotContain("150,340.50", accounts);
 					device.Tap("show");
 					Assert.Contains("[480,000.00]", device.Screen());
+					device.Tap("Current Account");
+					Assert.Contains("Account number", device.Screen());
+					device.Back();
+					device.Tap("Current Account");
+					Assert.Contains("Account number", device.Screen());
+					device.Back();
 					device.Tap("Airtime");
 					Assert.Contains("(BeneficiaryPage)", device.Screen());
 					device.Back();

@@ -7,7 +7,8 @@ namespace LorvoVio.Device.Tests
 	/// <summary>
 	/// Issue 30: amina's savings goals from the More tab. She creates a goal (a target date in the
 	/// past and a missing name are refused first), tops it up from her current account, sees its
-	/// transaction, and closes another goal, whose savings return to her savings account.
+	/// transaction, and closes another goal, whose savings return to her savings account and which is
+	/// then listed under her closed goals.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]
 	public class PurposeAccountTests
@@ -74,11 +75,12 @@ namespace LorvoVio.Device.Tests
 			Assert.Matches(@"Ksh\s+3,000\.00\s+Save Ksh50,000\.00[\s\S]+History\s+Transaction\s+TX\d+\s+\S+\s+Current Account 2034567890\s+KES\s+3000\.00", device.Screen());
 
 			device.Back();
+			var laptop = amina.Goals.Single(item => item.Name == "New laptop");
 			device.Tap("New Laptop");
 			device.Tap("Close goal");
 			device.Tap("Close this goal");
 			Assert.Contains("Your savings have been paid into your account.", device.Screen());
-			Assert.Equal((480000m + 45000m, 2), (savings.Balance, amina.Goals.Count));
+			Assert.Equal((480000m + 45000m, 0m, "CLOSED"), (savings.Balance, laptop.Balance, laptop.Status));
 			device.Tap("Done");
 			device.Pull();
 			var landing = device.Screen();
@@ -87,6 +89,10 @@ namespace LorvoVio.Device.Tests
 			device.Tap("More");
 			device.Tap("Savings goals");
 			Assert.DoesNotContain("New Laptop", device.Screen());
+			device.Tap("Closed goals");
+			Assert.Matches(@"\[New Laptop\]\s+\[<image: status_closure>\]\s+\[Closed\]", device.Screen());
+			device.Tap("New Laptop");
+			Assert.Contains("This goal is closed.", device.Screen());
 		}
 	}
 }

@@ -181,6 +181,13 @@ namespace LorvoVio.View.Views.Accounts {
             accountCollectionView.Footer = addPurposeAccountCard;
         }
 
+        private void OnAccountListViewSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Clearing the selection lets the same account be opened again; the change this raises
+            // carries no account, so it opens nothing.
+            accountListView.SelectedItem = null;
+        }
+
         /// <summary>
         /// Looks up a resource on the page first, then falls back to the application dictionary,
         /// whose indexer throws KeyNotFoundException when the key exists in neither.

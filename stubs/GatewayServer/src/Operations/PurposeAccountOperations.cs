@@ -4,8 +4,8 @@
 // one of the customer's current and savings accounts: by its standing instruction on its debit
 // days, and by top-ups; each payment is a debit on the account (a transfer between the
 // customer's accounts to the goal, for the payment history) and a transaction of the goal.
-// Closing pays the goal's balance back into its account and removes it, or, paid elsewhere, leaves
-// it pending closure for the bank's agent.
+// Closing pays the goal's balance back into its account and keeps it, closed and empty, or, paid
+// elsewhere, leaves it pending closure for the bank's agent.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +20,7 @@ namespace GatewayServer.Operations
 		public const string Active = "ACTIVE";
 		public const string GoalReached = "GOAL REACHED";
 		public const string PendingClosure = "PENDING CLOSURE";
+		public const string Closed = "CLOSED";
 		public const string Monthly = "MF";
 		public const string Weekly = "W";
 
@@ -122,7 +123,7 @@ namespace GatewayServer.Operations
 			var customer = context.Customer;
 			var account = Accounts(customer).FirstOrDefault(item => item.Number == context["frActNo"]);
 			var goal = customer.Goals.FirstOrDefault(item => item.Number == context["toActNo"]);
-			if (account == null || goal == null || goal.Status == PendingClosure)
+			if (account == null || goal == null || goal.Status == PendingClosure || goal.Status == Closed)
 			{
 				return Reply.Error("PAC00810", "Please choose one of your accounts and an open goal.");
 			}
@@ -187,14 +188,14 @@ namespace GatewayServer.Operations
 
 		/// <summary>
 		/// Closes the goal accNo: with toAcc Y its balance is paid back into its account and the
-		/// goal is removed; otherwise it waits, pending closure, for the bank's agent to pay it
+		/// goal is closed, with nothing left to pay into it; otherwise it waits, pending closure, for the bank's agent to pay it
 		/// elsewhere.
 		/// </summary>
 		private static Reply Close(OperationContext context)
 		{
 			var customer = context.Customer;
 			var goal = customer.Goals.FirstOrDefault(item => item.Number == context["accNo"]);
-			if (goal == null || goal.Status == PendingClosure)
+			if (goal == null || goal.Status == PendingClosure || goal.Status == Closed)
 			{
 				return Reply.Error("PAC00813", "This goal is not open.");
 			}
@@ -208,11 +209,14 @@ namespace GatewayServer.Operations
 
 			var account = customer.Accounts.First(item => item.Number == goal.Account);
 			var reference = OperationContext.NewReference();
-			account.Balance += goal.Balance;
-			account.Transactions.Add(new AccountTransaction { Date = DateTime.Now, Description = $"Savings goal {goal.Name} closed", Amount = goal.Balance, Reference = reference });
-			customer.Goals.Remove(goal);
+			var balance = goal.Balance;
+			account.Balance += balance;
+			account.Transactions.Add(new AccountTransaction { Date = DateTime.Now, Description = $"Savings goal {goal.Name} closed", Amount = balance, Reference = reference });
+			goal.Balance = 0;
+			goal.Status = Closed;
+			goal.ContributionsRemaining = 0;
 			context.RecordActivity("Savings goal closed", "Successful", reference);
-			return Reply.Success(null, new JObject { ["txnMsg"] = $"{goal.Currency} {GatewayFormat.Amount(goal.Balance)} from your goal {goal.Name} was paid into your {account.Description}." });
+			return Reply.Success(null, new JObject { ["txnMsg"] = $"{goal.Currency} {GatewayFormat.Amount(balance)} from your goal {goal.Name} was paid into your {account.Description}." });
 		}
 
 		/// <summary>
@@ -281,8 +285,8 @@ namespace GatewayServer.Operations
 	}
 
 	/// <summary>
-	/// A savings goal: its category (the app's goal image id), status (ACTIVE, GOAL REACHED or
-	/// PENDING CLOSURE), the amount to save by the target date and what is saved, and its standing
+	/// A savings goal: its category (the app's goal image id), status (ACTIVE, GOAL REACHED,
+	/// PENDING CLOSURE or CLOSED), the amount to save by the target date and what is saved, and its standing
 	/// instruction: ContributionsRemaining payments of Installment from Account, the next on
 	/// NextContribution, then every month on DebitDay (Frequency MF) or every week (W).
 	/// </summary>
