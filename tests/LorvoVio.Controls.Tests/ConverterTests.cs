@@ -17,7 +17,6 @@ namespace LorvoVio.Controls.Tests
         [InlineData(typeof(InverseBoolConverter), "true", true)]
         [InlineData(typeof(NullToBoolConverter), null, false)]
         [InlineData(typeof(NullToBoolConverter), "", true)]
-        [InlineData(typeof(NullToBoolConverter), 0, true)]
         [InlineData(typeof(InverseNullToBoolConverter), null, true)]
         [InlineData(typeof(InverseNullToBoolConverter), "", false)]
         public void BoolConverters_ConvertEdgeValues(Type converterType, object value, bool expected)

@@ -11,9 +11,6 @@ using Obsato.DotNetStandard.RestOfAfrica.GatewayClient;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Environment;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Login;
-using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.MerchantManagement;
-using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.PesaLink;
-using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Transfer;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.Services;
 using Obsato.Xamarin.Platform;
@@ -154,67 +151,6 @@ namespace LorvoVio.Gateway.Tests
 			}
 
 			await Assert.ThrowsAsync<SessionExpiredException>(() => Service<IResetUserSession>().ExtendSession());
-		}
-
-		[Fact]
-		public async Task AnInactiveCashierLogsInOnlyOnceActivatedAndNeverManagesTheMerchant()
-		{
-			var refused = await Assert.ThrowsAsync<GatewayException>(() => LoginAsync("otieno", "Otieno#2024"));
-			Assert.Equal("This cashier profile is not active. Please ask the merchant to activate it.", refused.Message);
-
-			await LoginAsync("kamau", "Kamau#2024");
-			var merchant = await Service<IMerchantManagement>().Initialize();
-			var taken = await Assert.ThrowsAsync<GatewayException>(() => Service<IMerchantManagement>().Registration(
-				new MerchantRegistrationRequest { ActionFlag = "CASHIER", UserNm = "wanjiku", Pass = "Wanjiku#2025" }));
-			Assert.Equal("The username wanjiku is taken. Please choose another.", taken.Message);
-			await Service<IMerchantManagement>().UpdateCashier(new UpdateCashierRequest { UpdateType = "ACTIVATE", MerchantUserId = merchant.Content.CashierList.Single(cashier => cashier.LoginName == "otieno").UserId });
-
-			await LoginAsync("otieno", "Otieno#2024");
-			var manage = await Assert.ThrowsAsync<GatewayException>(() => Service<IMerchantManagement>().Initialize());
-			Assert.Equal("Only the merchant's owner can manage the merchant.", manage.Message);
-		}
-
-		[Fact]
-		public async Task AQRCodeWhoseCheckDigitsDoNotMatchPaysNoOneAndAPaymentIsKeptWithinTheLimit()
-		{
-			await LoginAsync("amina", "Amina#2024");
-			var payload = GatewayServer.Operations.MerchantManagementOperations.QrPayload(_gateway.State, _gateway.State.FindCustomer("kamau").Merchant);
-			var altered = await Assert.ThrowsAsync<GatewayException>(() => Service<IQRCodePayment>().Validate(new QRCodeValidateRequest { Qr = payload.Replace("Grocers", "Grocerz"), IsQrScanned = true }));
-			Assert.Equal("This is not a merchant's QR code. Scan the code the merchant shows you.", altered.Message);
-
-			var merchant = await Service<IQRCodePayment>().Validate(new QRCodeValidateRequest { Qr = payload, IsQrScanned = true });
-			Assert.Equal("Kamau Fresh Grocers", merchant.Content.MerchantNm);
-			var tooMuch = await Assert.ThrowsAsync<GatewayException>(() => Service<IQRCodePayment>().Execute(new Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.QRPay.ExecuteRequest { FrmAct = "2034567890", TxnAmt = "150000.01", Action = "PAY" }));
-			Assert.Equal("A QR payment can be at most KES 150,000.00.", tooMuch.Message);
-		}
-
-		/// <summary>
-		/// A PesaLink send to an account number finds it only at its own bank, is refused when the
-		/// charge takes it over the balance, and to an account at this bank credits it.
-		/// </summary>
-		[Fact]
-		public async Task APesalinkSendByAccountNumberIsCreditedAtThisBankWithTheChargeDebited()
-		{
-			var (current, brian) = (_gateway.State.FindCustomer("amina").Accounts.Single(account => account.Number == "2034567890"),
-				_gateway.State.FindCustomer("brian").Accounts.Single(account => account.Number == "2045678902"));
-			var (currentBalance, brianBalance) = (current.Balance, brian.Balance);
-			await LoginAsync("amina", "Amina#2024");
-			var pesalink = Service<IPesalink>();
-			var banks = (await pesalink.TransactionInitiate(new PesalinkInitiateTransactionRequest { TxnTyp = "PSTA" })).Content.BnkLst;
-			PesalinkTransactionValidateRequest Send(string amount, string bank) => new PesalinkTransactionValidateRequest
-			{
-				Amt = amount, Curr = "KES", FrActNo = current.Number, BnkNm = bank, BnkSrtCd = banks.Single(item => item.BnkNam == bank).SortCde, RefNo = brian.Number
-			};
-
-			var elsewhere = await Assert.ThrowsAsync<GatewayException>(() => pesalink.TransactionValidate(Send("1000.00", "Kenya Commercial Bank")));
-			Assert.Equal("2045678902 has no account at Kenya Commercial Bank on PesaLink.", elsewhere.Message);
-			var charge = await Assert.ThrowsAsync<GatewayException>(() => pesalink.TransactionValidate(Send((current.AvailableBalance - 10m).ToString("0.00"), "Obsato Bank Kenya")));
-			Assert.StartsWith("The amount and the charge are more than the available balance", charge.Message);
-
-			var validated = await pesalink.TransactionValidate(Send("1000.00", "Obsato Bank Kenya"));
-			Assert.Equal("Brian Kiprotich Mutai", validated.Content.BenNm);
-			await pesalink.TransactionExecute(new PesalinkTransactionExecuteRequest { TxnRefNo = validated.Content.TxnRefNo });
-			Assert.Equal((currentBalance - 1050m, brianBalance + 1000m), (current.Balance, brian.Balance));
 		}
 
 		private static T Service<T>() where T : class

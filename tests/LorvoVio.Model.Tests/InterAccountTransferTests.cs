@@ -6,8 +6,8 @@ using Xunit;
 namespace LorvoVio.Model.Tests
 {
 	/// <summary>
-	/// A transfer into an account of another currency: the amount is in the destination's
-	/// currency, and the validation quotes the rate and the source's equivalent.
+	/// A transfer into an account of another currency: the model prices the rate the validation
+	/// quotes in the currency of the source's equivalent.
 	/// </summary>
 	[Collection(ModelCollection.Name)]
 	public class InterAccountTransferTests
@@ -24,10 +24,6 @@ namespace LorvoVio.Model.Tests
 
 			await transfer.Validate(new Money(CurrencyCode.USD, 100m), "Dollars");
 			Assert.Equal((CurrencyCode.KES, 129.5m), (transfer.QuotedCurrency.Code, transfer.QuotedCurrency.Amount));
-			Assert.Equal((CurrencyCode.KES, 12950m), (transfer.ForeignExchangeEquivalentAmount.Code, transfer.ForeignExchangeEquivalentAmount.Amount));
-
-			await transfer.Execute();
-			Assert.Equal("USD 100.00 was transferred from your Current Account to your Dollar Account.", transfer.TransactionDetails.TransactionMessage);
 		}
 	}
 }

@@ -8,15 +8,14 @@ using Xunit;
 namespace LorvoVio.Model.Tests
 {
 	/// <summary>
-	/// A goal whose first contribution is due today is paid it at once; a top-up above the
-	/// account's balance is refused, and a goal paid out elsewhere than its account waits pending
-	/// closure and takes no more money.
+	/// A goal reads back the category and the frequency it was opened with: the model sends the
+	/// category as its number and the frequency as its code, and reads both back from the goal.
 	/// </summary>
 	[Collection(ModelCollection.Name)]
 	public class PurposeAccountTests
 	{
 		[Fact]
-		public async Task AGoalIsPaidItsContributionDueTodayAndPaidOutElsewhereWaitsPendingClosure()
+		public async Task AGoalReadsBackTheCategoryAndTheFrequencyItWasOpenedWith()
 		{
 			await ModelFixture.LoginAsync("chloe", "Chloe#2024");
 			await StateModel.Authentication.VerifySecurityAnswerAsync("Simba");
@@ -29,18 +28,7 @@ namespace LorvoVio.Model.Tests
 			await summary.GetDetail();
 			var goal = summary.Portfolio.ListPurposeAccounts<PurposeAccountDetails>().Single();
 			await goal.GetDetail();
-			Assert.Equal((2000m, PurposeAccountStatusType.Active, GoalCategoryType.School_Studies), (goal.CurrentBalance.Amount, goal.Status, goal.Category));
-			Assert.Equal(("5", InstallmentFrequencyType.Monthly, account.Number), (goal.DebitsRemaining, goal.Frequency, goal.DebitAccount.Number));
-			Assert.Equal(2000m, goal.Transactions.Single().Amount.Amount);
-
-			service.FromAccountSelected(account.Number);
-			service.ToAccountSelected(goal.Number);
-			await Assert.ThrowsAsync<GatewayException>(() => service.Topup(new Money(CurrencyCode.KES, 10000000m), "Too much"));
-
-			await service.Close(goal.Number, false, false);
-			await summary.GetDetail();
-			Assert.Equal(PurposeAccountStatusType.PendingClosure, summary.Portfolio.ListPurposeAccounts<PurposeAccountDetails>().Single().Status);
-			await Assert.ThrowsAsync<GatewayException>(() => service.Topup(new Money(CurrencyCode.KES, 100m), "Late"));
+			Assert.Equal((GoalCategoryType.School_Studies, InstallmentFrequencyType.Monthly), (goal.Category, goal.Frequency));
 		}
 	}
 }

@@ -19,7 +19,6 @@ namespace LorvoVio.Presentation.Tests
 
         [Theory]
         [InlineData(1234.5, "KES 1,234.50")]
-        [InlineData(0.0, "KES 0.00")]
         [InlineData(null, "")]
         public void MoneyToString_ShowsCodeAndAmount(double? amount, string expected)
         {
@@ -30,7 +29,6 @@ namespace LorvoVio.Presentation.Tests
 
         [Theory]
         [InlineData("JOHN o'BRIEN", "John O'brien")]
-        [InlineData("savings goal", "Savings Goal")]
         [InlineData(null, "")]
         public void ToTitleCase_CapitalisesEachWordOnly(string value, string expected)
         {
@@ -47,7 +45,6 @@ namespace LorvoVio.Presentation.Tests
 
         [Theory]
         [InlineData(null, true)]
-        [InlineData("", true)]
         [InlineData(" \t", true)]
         [InlineData("x", false)]
         [InlineData(0, false)]

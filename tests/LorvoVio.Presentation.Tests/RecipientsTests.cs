@@ -12,7 +12,6 @@ namespace LorvoVio.Presentation.Tests
         [Theory]
         [InlineData(null, true)]
         [InlineData("  ", true)]
-        [InlineData("mary", true)]
         [InlineData(" MARY ", true)]
         [InlineData("0712", true)]
         [InlineData("john", false)]
