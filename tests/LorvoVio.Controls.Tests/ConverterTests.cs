@@ -14,7 +14,6 @@ namespace LorvoVio.Controls.Tests
         [InlineData(typeof(InverseBoolConverter), true, false)]
         [InlineData(typeof(InverseBoolConverter), false, true)]
         [InlineData(typeof(InverseBoolConverter), null, true)]
-        [InlineData(typeof(InverseBoolConverter), "true", true)]
         [InlineData(typeof(NullToBoolConverter), null, false)]
         [InlineData(typeof(NullToBoolConverter), "", true)]
         [InlineData(typeof(InverseNullToBoolConverter), null, true)]

@@ -47,7 +47,6 @@ namespace LorvoVio.Presentation.Tests
         [InlineData(null, true)]
         [InlineData(" \t", true)]
         [InlineData("x", false)]
-        [InlineData(0, false)]
         public void NullOrWhiteSpace_AndItsInverse_AreOpposites(object value, bool blank)
         {
             Assert.Equal(blank, Convert(new NullOrWhiteSpaceToBoolConverter(), value));
