@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AndroidHost;
@@ -38,6 +39,12 @@ namespace LorvoVio.Device.Tests
 				device.Tap("Merchant services");
 				device.Tap("Show my QR code");
 				Assert.Matches(@"Scan to pay\s+Kamau Fresh Grocers\s+<image: StreamImageSource>", device.Screen());
+				device.Tap("Share");
+				Assert.Matches(@"^Kamau Fresh Grocers_\d{14}\.png$", Path.GetFileName(Assert.Single(Directory.GetFiles(Path.Combine(device.DataFolder, "shared")))));
+				device.Tap("Save");
+				Assert.Contains("Your QR code was saved to your phone.", device.Screen());
+				Assert.Single(Directory.GetFiles(Path.Combine(device.DataFolder, "Pictures"), "Kamau Fresh Grocers_*.png"));
+				device.Tap("OK");
 				device.Tap("OK");
 				device.Tap("Merchant profile");
 				Assert.Matches(@"Payments go into\s+Business Current Account \*+1235", device.Screen());

@@ -78,6 +78,8 @@ namespace AndroidHost
             Environment.SetEnvironmentVariable(DataFolderVariable, DataFolder);
             // Android gives the app its own documents folder (Environment.SpecialFolder.MyDocuments).
             Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(DataFolder, "Documents")).FullName);
+            // And its pictures folder (Environment.SpecialFolder.MyPictures).
+            Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", Path.Combine(DataFolder, "Pictures"));
             _main = new MainThread();
             _activities = new ActivityManager(_main, app.GetName().Name);
             _main.Invoke(() =>

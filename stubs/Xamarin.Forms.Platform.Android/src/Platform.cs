@@ -1,9 +1,10 @@
 // Stand-in for the Android platform of Xamarin.Forms.Platform.Android: what the renderers of the
 // shown pages do for Forms, without drawing. Each time the main looper's queue drains it brings
 // the pages' Appearing/Disappearing up to date with what is in view (the top modal, or the main
-// page, and down through navigation, tabbed and flyout pages), marks them as having a platform
-// (so DisplayAlert and the like go through), shows alerts and action sheets as Android dialogs,
-// and hands back presses to the pages (an open flyout drawer closes on back).
+// page, and down through navigation, tabbed and flyout pages), creates the renderers of their
+// views (so they have a platform: DisplayAlert and the like go through, and the app's renderers
+// run), lays a page out on the screen when it comes into view, shows alerts and action sheets as
+// Android dialogs, and hands back presses to the pages (an open flyout drawer closes on back).
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -16,23 +17,33 @@ namespace Xamarin.Forms.Platform.Android
     public sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
     {
         /// <summary>
-        /// What a renderer made for an element outside the pages' own tree (a list's item) does
-        /// for Forms: the element, its children and those added later have a platform, so they lay
-        /// out.
+        /// Renderers for an element outside the pages' own tree (a list's item): the element, its
+        /// children and those added later get theirs.
         /// </summary>
         public static void CreateRendererWithContext(VisualElement element, global::Android.Content.Context context)
         {
-            foreach (var visual in new[] { element }.Concat(element.Descendants()).OfType<VisualElement>())
-            {
-                visual.IsPlatformEnabled = true;
-            }
+            CreateRenderers(element, context);
             element.DescendantAdded += (sender, e) =>
             {
                 if (e.Element is VisualElement visual)
                 {
-                    visual.IsPlatformEnabled = true;
+                    CreateRenderers(visual, context);
                 }
             };
+        }
+
+        /// <summary>
+        /// Each view without a renderer gets one, once: the one the app exports for its type
+        /// (ExportRenderer), which is told of its element, else the platform's own, which draws
+        /// nothing. Either way the view has a platform, so it lays out.
+        /// </summary>
+        private static void CreateRenderers(VisualElement element, global::Android.Content.Context context)
+        {
+            foreach (var visual in new[] { element }.Concat(element.Descendants()).OfType<VisualElement>().Where(v => !v.IsPlatformEnabled).ToList())
+            {
+                Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(visual, context)?.SetElement(visual);
+                visual.IsPlatformEnabled = true;
+            }
         }
 
         private readonly Activity _activity;
@@ -82,6 +93,10 @@ namespace Xamarin.Forms.Platform.Android
 
         private void Update(List<Page> inView)
         {
+            foreach (var page in inView)
+            {
+                CreateRenderers(page, _activity);
+            }
             foreach (var page in Enumerable.Reverse(_shown).Where(p => !inView.Contains(p)))
             {
                 page.SendDisappearing();
@@ -92,7 +107,8 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     flyoutPage.BackButtonPressed += CloseDrawer;
                 }
-                page.IsPlatformEnabled = true;
+                // The page fills the screen, and its views are laid out within it.
+                page.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
                 page.SendAppearing();
             }
             _shown = inView;

@@ -1,6 +1,7 @@
 // Stand-in for the renderer bases of Xamarin.Forms.Platform.Android: a renderer pairs a Forms
-// element with the native view that shows it. Nothing draws here, so no renderer is created while
-// the app runs; SetElement attaches one to an element as the platform would.
+// element with the native view that shows it. The platform (Platform.cs) creates the app's
+// exported renderers for the views it shows; SetElement attaches one to its element, and the
+// native view then takes the element's size, in pixels. Nothing draws.
 using System;
 using Android.Content;
 using Android.Widget;
@@ -22,7 +23,12 @@ namespace Xamarin.Forms.Platform.Android
         public TElement NewElement { get; }
     }
 
-    public abstract class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup where TElement : VisualElement
+    public interface IVisualElementRenderer : IRegisterable
+    {
+        void SetElement(VisualElement element);
+    }
+
+    public abstract class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup, IVisualElementRenderer where TElement : VisualElement
     {
         protected VisualElementRenderer(Context context) : base(context)
         {
@@ -34,7 +40,16 @@ namespace Xamarin.Forms.Platform.Android
         {
             var oldElement = Element;
             Element = (TElement)element;
+            element.SizeChanged += (sender, e) => UpdateLayout();
+            UpdateLayout();
             OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, Element));
+        }
+
+        /// <summary>As the platform's tracker does: the native view takes the element's size.</summary>
+        private void UpdateLayout()
+        {
+            var density = Device.Info.ScalingFactor;
+            Layout(0, 0, (int)(Math.Max(0, Element.Width) * density), (int)(Math.Max(0, Element.Height) * density));
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)

@@ -1,5 +1,5 @@
 // Stand-in for Android.Views: views, view groups and the activity's window. Nothing draws; a view
-// keeps the values set on it.
+// keeps the values set on it and the size its layout gave it.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -28,6 +28,24 @@ namespace Android.Views
         public Color BackgroundColor { get; private set; }
 
         public bool IsFocused { get; private set; }
+
+        /// <summary>The width in pixels that the view's last layout gave it.</summary>
+        public int Width { get; private set; }
+
+        /// <summary>The height in pixels that the view's last layout gave it.</summary>
+        public int Height { get; private set; }
+
+        /// <summary>Places the view within its parent: left, top, right and bottom, in pixels.</summary>
+        public void Layout(int l, int t, int r, int b)
+        {
+            Width = r - l;
+            Height = b - t;
+        }
+
+        /// <summary>Draws the view on the canvas; nothing draws here, so the canvas is left as it was.</summary>
+        public virtual void Draw(Canvas canvas)
+        {
+        }
 
         public void SetBackgroundColor(Color color)
         {
