@@ -97,6 +97,15 @@ namespace GatewayServer
 		}
 
 		/// <summary>
+		/// Runs complete at once, or, for a customer whose second factor is a one-time password,
+		/// once they give it (HoldForOneTimePassword).
+		/// </summary>
+		public Reply CompleteAfterSecondFactor(Customer customer, Func<Reply> complete)
+		{
+			return customer.SecondFactor == SecondFactor.OneTimePassword ? HoldForOneTimePassword(customer, complete) : complete();
+		}
+
+		/// <summary>
 		/// Sends the challenge a new code by SMS, or by e-mail when the customer chose so (printed on
 		/// the gateway's output), and writes the code's reference and texts into the payload (a
 		/// OneTimePasswordResponse).

@@ -213,12 +213,7 @@ namespace GatewayServer.Operations
 				return Reply.Error("AIR00603", "This purchase is no longer valid. Please start it again.");
 			}
 
-			if (context.Customer.SecondFactor == SecondFactor.OneTimePassword)
-			{
-				return context.HoldForOneTimePassword(context.Customer, () => Buy(context, purchase));
-			}
-
-			return Buy(context, purchase);
+			return context.CompleteAfterSecondFactor(context.Customer, () => Buy(context, purchase));
 		}
 
 		/// <summary>

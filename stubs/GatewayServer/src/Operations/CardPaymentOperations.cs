@@ -203,12 +203,7 @@ namespace GatewayServer.Operations
 				return Reply.Error("CCP00608", "This payment is no longer valid. Please start it again.");
 			}
 
-			if (context.Customer.SecondFactor == SecondFactor.OneTimePassword)
-			{
-				return context.HoldForOneTimePassword(context.Customer, () => Pay(context, payment));
-			}
-
-			return Pay(context, payment);
+			return context.CompleteAfterSecondFactor(context.Customer, () => Pay(context, payment));
 		}
 
 		/// <summary>

@@ -211,12 +211,7 @@ namespace GatewayServer.Operations
 			}
 
 			context.Session.DomesticTransfer = null;
-			if (context.Customer.SecondFactor == SecondFactor.OneTimePassword)
-			{
-				return context.HoldForOneTimePassword(context.Customer, () => Transfer(context, transfer));
-			}
-
-			return Transfer(context, transfer);
+			return context.CompleteAfterSecondFactor(context.Customer, () => Transfer(context, transfer));
 		}
 
 		/// <summary>

@@ -91,12 +91,7 @@ namespace GatewayServer.Operations
 				return Reply.Error("IAT00505", "This transfer is no longer valid. Please start it again.");
 			}
 
-			if (context.Customer.SecondFactor == SecondFactor.OneTimePassword)
-			{
-				return context.HoldForOneTimePassword(context.Customer, () => Transfer(context, transfer));
-			}
-
-			return Transfer(context, transfer);
+			return context.CompleteAfterSecondFactor(context.Customer, () => Transfer(context, transfer));
 		}
 
 		/// <summary>

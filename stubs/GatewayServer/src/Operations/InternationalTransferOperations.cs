@@ -295,12 +295,7 @@ namespace GatewayServer.Operations
 			}
 
 			context.Session.InternationalPayment = null;
-			if (context.Customer.SecondFactor == SecondFactor.OneTimePassword)
-			{
-				return context.HoldForOneTimePassword(context.Customer, () => Pay(context, payment));
-			}
-
-			return Pay(context, payment);
+			return context.CompleteAfterSecondFactor(context.Customer, () => Pay(context, payment));
 		}
 
 		/// <summary>

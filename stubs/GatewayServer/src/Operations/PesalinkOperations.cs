@@ -243,12 +243,7 @@ namespace GatewayServer.Operations
 				return Reply.Error("PSL00505", "This transfer is no longer valid. Please start it again.");
 			}
 
-			if (context.Customer.SecondFactor == SecondFactor.OneTimePassword)
-			{
-				return context.HoldForOneTimePassword(context.Customer, () => Send(context, send));
-			}
-
-			return Send(context, send);
+			return context.CompleteAfterSecondFactor(context.Customer, () => Send(context, send));
 		}
 
 		/// <summary>

@@ -137,7 +137,7 @@ namespace GatewayServer.Operations
 					["txnMsg"] = string.Join(" ", changes.Select(change => $"{change.Limit.Name}: {currency} {GatewayFormat.Amount(change.Daily)} a day, {currency} {GatewayFormat.Amount(change.PerTransaction)} a transaction."))
 				});
 			};
-			return context.Customer.SecondFactor == SecondFactor.OneTimePassword ? context.HoldForOneTimePassword(context.Customer, apply) : apply();
+			return context.CompleteAfterSecondFactor(context.Customer, apply);
 		}
 
 		private static JObject Detail(string id, string currency, decimal current, decimal minimum, decimal maximum)
