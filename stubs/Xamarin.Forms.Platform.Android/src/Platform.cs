@@ -17,8 +17,8 @@ namespace Xamarin.Forms.Platform.Android
     public sealed class Platform : Java.Lang.Object, MessageQueue.IIdleHandler
     {
         /// <summary>
-        /// Renderers for an element outside the pages' own tree (a list's item): the element, its
-        /// children and those added later get theirs.
+        /// Renderers for an element (a page shown, or a list's item outside the pages' own tree):
+        /// the element, its children and those added later get theirs.
         /// </summary>
         public static void CreateRendererWithContext(VisualElement element, global::Android.Content.Context context)
         {
@@ -93,10 +93,6 @@ namespace Xamarin.Forms.Platform.Android
 
         private void Update(List<Page> inView)
         {
-            foreach (var page in inView)
-            {
-                CreateRenderers(page, _activity);
-            }
             foreach (var page in Enumerable.Reverse(_shown).Where(p => !inView.Contains(p)))
             {
                 page.SendDisappearing();
@@ -107,7 +103,13 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     flyoutPage.BackButtonPressed += CloseDrawer;
                 }
-                // The page fills the screen, and its views are laid out within it.
+                // A page shown for the first time gets its views' renderers (those of pages within
+                // it too, and of views added later); it fills the screen, and its views are laid
+                // out within it.
+                if (!page.IsPlatformEnabled)
+                {
+                    CreateRendererWithContext(page, _activity);
+                }
                 page.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
                 page.SendAppearing();
             }
