@@ -141,6 +141,9 @@ namespace GatewayServer
 
 		private void Answer(HttpListenerContext http)
 		{
+			// HttpListener drops a kept-alive connection once it has been idle for about 15 seconds, and a
+			// request the app sends on it at that mark is lost; so each answer closes its connection.
+			http.Response.KeepAlive = false;
 			try
 			{
 				var fields = new Dictionary<string, string>();
