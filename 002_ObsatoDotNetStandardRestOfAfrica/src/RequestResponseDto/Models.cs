@@ -178,6 +178,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto
             {
                 // Step past StartArray to the first element. An empty array ends on EndArray and
                 // gives an empty result.
+                var arrayDepth = reader.Depth;
                 reader.Read();
                 // Stops at the first non-object token. A null or scalar element ends the loop
                 // early, and the elements after it are dropped without error.
@@ -190,6 +191,8 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto
                     // next element or EndArray.
                     reader.Read();
                 }
+
+                while (reader.Depth > arrayDepth && reader.Read()) { }
             }
 
             // Returns an array to match the AccountLongForm[] property type. A non-array token
@@ -252,6 +255,7 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto
 
             if (reader.TokenType == JsonToken.StartArray)
             {
+                var arrayDepth = reader.Depth;
                 reader.Read();
                 while (reader.TokenType == JsonToken.StartObject)
                 {
@@ -275,6 +279,8 @@ namespace Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto
                     // that is not an object stops the loop.
                     reader.Read();
                 }
+
+                while (reader.Depth > arrayDepth && reader.Read()) { }
             }
 
             return accounts.ToArray();
