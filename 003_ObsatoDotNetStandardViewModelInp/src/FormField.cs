@@ -263,6 +263,12 @@ namespace Obsato.DotNetStandard.ViewModel.Input
 						Prompt = _originalPrompt;
 					}
 				}
+				else
+				{
+					_isInErrorState = false;
+					IsValid = true;
+					Prompt = _originalPrompt;
+				}
 			}
 			else
 			{
