@@ -62,7 +62,10 @@ namespace Obsato.Xamarin.Forms.View.Controls.Android.CustomRenderers
                     // GetIdentifier returns 0 when no drawable has that name. Any failure while
                     // setting the icon is swallowed and the default marker is kept.
                     int imageId = Resources.GetIdentifier(CustomMap.PinIcon, "drawable", Context.PackageName);
-                    marker.SetIcon(BitmapDescriptorFactory.FromResource(imageId));
+                    if (imageId != 0)
+                    {
+                        marker.SetIcon(BitmapDescriptorFactory.FromResource(imageId));
+                    }
                 }
                 catch
                 {
