@@ -11,7 +11,7 @@ namespace LorvoVio.Presentation
 		/// </summary>
 		public static int DecimalDigits(this decimal n)
 		{
-			string s = n.ToString(CultureInfo.CurrentCulture);
+			string s = n.ToString(CultureInfo.InvariantCulture);
 			return s.SkipWhile(c => c != '.').Skip(1).Count();
 		}
 
@@ -19,6 +19,6 @@ namespace LorvoVio.Presentation
 		/// Pasting in a shorter text also counts as a deletion.
 		/// </summary>
 		public static bool IsDeletion(this TextChangedEventArgs e) =>
-			!string.IsNullOrEmpty(e.OldTextValue) && e.OldTextValue.Length > e.NewTextValue.Length;
+			!string.IsNullOrEmpty(e.OldTextValue) && e.OldTextValue.Length > (e.NewTextValue?.Length ?? 0);
 	}
 }
