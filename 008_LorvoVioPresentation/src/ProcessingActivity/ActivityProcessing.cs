@@ -44,8 +44,10 @@ namespace LorvoVio.Presentation.ProcessingActivity
         public async Task HideAsync(bool showEndSequence = false)
         {
             bool shouldHide;
+            ProcessingPage page;
             lock (_lock)
             {
+                page = _popupPage;
                 _showCounter--;
                 // Only the call that brings the count back to zero removes the page; after three
                 // Show calls, the third Hide closes it.
@@ -64,7 +66,7 @@ namespace LorvoVio.Presentation.ProcessingActivity
                     }
                     _animationFinished = false;
                 }
-                await PopupNavigation.Instance.RemovePageAsync(_popupPage);
+                await PopupNavigation.Instance.RemovePageAsync(page);
             }
         }
     }
