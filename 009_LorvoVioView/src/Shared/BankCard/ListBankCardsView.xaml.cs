@@ -18,8 +18,8 @@ namespace LorvoVio.View.Shared.BankCard
         /// </summary>
         public static readonly BindableProperty SelectionChangedCommandProperty = BindableProperty.Create(nameof(SelectionChangedCommand), typeof(ICommand), typeof(ListBankCardsView), defaultBindingMode: BindingMode.OneTime);
         public static readonly BindableProperty CollectionHeaderProperty = BindableProperty.Create(nameof(CollectionHeader), typeof(object), typeof(ListBankCardsView), propertyChanged: OnCollectionHeaderPropertyChanged, defaultBindingMode: BindingMode.OneTime);
-        static ContentView InitialEmptyView;
-        static ContentView EmptyView;
+        ContentView InitialEmptyView;
+        ContentView EmptyView;
 
         /// <summary>
         /// Setting a new list swaps the collection's source and empty view. Changes inside the same
@@ -43,8 +43,7 @@ namespace LorvoVio.View.Shared.BankCard
         public ListBankCardsView()
         {
             InitializeComponent();
-            // These fields are static, so every new instance replaces the empty views shared by
-            // all instances.
+            // Each instance creates its own empty views.
             InitialEmptyView = null;
             EmptyView = new EmptyBankCardListView { EmptyText = ViewResources.NoDebitCardsText };
             BankCardCollectionView.EmptyView = InitialEmptyView;
