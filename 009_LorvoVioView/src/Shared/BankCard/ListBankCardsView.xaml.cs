@@ -79,9 +79,8 @@ namespace LorvoVio.View.Shared.BankCard
             if (e.CurrentSelection == null || e.CurrentSelection.Count == 0)
                 return;
 
-            // CanExecute receives the whole selection list, but Execute receives only the first
-            // selected card.
-            if (SelectionChangedCommand != null && SelectionChangedCommand.CanExecute(e.CurrentSelection))
+            // CanExecute and Execute both receive the first selected card.
+            if (SelectionChangedCommand != null && SelectionChangedCommand.CanExecute(e.CurrentSelection[0]))
             {
                 BankCardCollectionView.SelectedItem = null;
                 // Clearing the selection first lets the same card be tapped again, since

@@ -129,9 +129,9 @@ namespace LorvoVio.View.Shared.Selectors
         {
             if (Command != null)
             {
-                // CanExecute is asked with the whole selection list, while Execute gets only its
-                // first item; a cleared selection (count 0) runs nothing.
-                if (Command.CanExecute(e.CurrentSelection) && e.CurrentSelection.Count > 0)
+                // CanExecute and Execute both get the first selected item; a cleared selection
+                // (count 0) runs nothing.
+                if (e.CurrentSelection.Count > 0 && Command.CanExecute(e.CurrentSelection[0]))
                 {
                     Command.Execute(e.CurrentSelection[0]);
                 }
