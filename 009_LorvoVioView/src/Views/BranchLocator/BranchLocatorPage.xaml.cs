@@ -200,7 +200,7 @@ namespace LorvoVio.View.Views.BranchLocator
             var currentY = Math.Max(Math.Min(0, -1000), -Math.Abs(GetProportionCoordinate(0)));
             bottomSheet.TranslateTo(bottomSheet.X, currentY, 450, Xamarin.Forms.Easing.SpringOut);
 
-            _bottomSheetY = bottomSheet.Y;
+            _bottomSheetY = currentY;
         }
 
         private void OpenBottomSheet()
@@ -211,7 +211,7 @@ namespace LorvoVio.View.Views.BranchLocator
             var currentY = Math.Max(Math.Min(0, -1000), -Math.Abs(GetProportionCoordinate(0.4)));
             bottomSheet.TranslateTo(bottomSheet.X, currentY, 200, Xamarin.Forms.Easing.SpringIn);
 
-            _bottomSheetY = bottomSheet.Y;
+            _bottomSheetY = currentY;
         }
 
         private void GenerateCancelationToken()
