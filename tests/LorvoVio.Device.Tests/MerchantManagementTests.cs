@@ -93,6 +93,11 @@ namespace LorvoVio.Device.Tests
 				device.Back();
 				device.Back();
 				device.Back();
+				device.Tap("Home");
+				device.Tap("Show QR code");
+				device.Tap("Download");
+				device.Tap("OK");
+				Assert.DoesNotContain("Your QR code was saved to your phone.", device.Screen());
 				device.Tap("Log out");
 				Assert.Contains("You have logged out. Your session:", device.Screen());
 			}

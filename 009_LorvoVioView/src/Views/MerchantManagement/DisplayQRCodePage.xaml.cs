@@ -23,6 +23,11 @@ namespace LorvoVio.View.Views.MerchantManagement
         public DisplayQRCodePage()
         {
             InitializeComponent();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
             MessagingCenter.Subscribe<object, string>(this, "ShareQR", (sender, arg) =>
             {
 
@@ -35,6 +40,13 @@ namespace LorvoVio.View.Views.MerchantManagement
                 DownloadImage(arg);
 
             });
+        }
+
+        protected override void OnDisappearing()
+        {
+            MessagingCenter.Unsubscribe<object, string>(this, "ShareQR");
+            MessagingCenter.Unsubscribe<object, string>(this, "DownloadQR");
+            base.OnDisappearing();
         }
         public async void GenerateImage(string accountHolderName)
         {

@@ -23,7 +23,11 @@ namespace LorvoVio.View.Views.MerchantQRPayment
         {
             InitializeComponent();
             NavigationPage.SetBackButtonTitle(this, string.Empty);
+        }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
             MessagingCenter.Subscribe<object, string>(this, "ShareQR", (sender, arg) =>
             {
                 GenerateImage(arg);
@@ -33,11 +37,7 @@ namespace LorvoVio.View.Views.MerchantQRPayment
             {
                 DownloadImage(arg);
             });
-        }
 
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
             // The parent TabbedPage is handed to the view model only on the first appearance;
             // later appearances keep that first reference.
             if (_firstTime)
@@ -45,6 +45,13 @@ namespace LorvoVio.View.Views.MerchantQRPayment
                 ViewModel.LandingRootPage = Parent as TabbedPage;
                 _firstTime = false;
             }
+        }
+
+        protected override void OnDisappearing()
+        {
+            MessagingCenter.Unsubscribe<object, string>(this, "ShareQR");
+            MessagingCenter.Unsubscribe<object, string>(this, "DownloadQR");
+            base.OnDisappearing();
         }
 
         public async void GenerateImage(string accountHolderName)
