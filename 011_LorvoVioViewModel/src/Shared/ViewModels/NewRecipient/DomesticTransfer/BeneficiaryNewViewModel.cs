@@ -392,9 +392,11 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.DomesticTransfer
             // Validate runs first so every field shows its error before the extra checks below.
             _viewModel.Form.Validate(out var errors);
 
-            // Tests the OnUs customisation whatever the transfer type, so a NotOnUs transfer with
-            // an empty name also fails here when OnUs uses the holder lookup.
-            if (StateModel.CountryCustomisation.DomesticTransferOnUsBeneficiaryName ==
+            // Tests the name customisation of the transfer's own type.
+            var beneficiaryName = _viewModel.Parameter.TransferType == TransferDomesticOnceOffType.NotOnUs
+                ? StateModel.CountryCustomisation.DomesticTransferNotOnUsBeneficiaryName
+                : StateModel.CountryCustomisation.DomesticTransferOnUsBeneficiaryName;
+            if (beneficiaryName ==
                 CountryCustomisationBeneficiaryName.AccountHolderLookup &&
                 string.IsNullOrEmpty(_viewModel.Name.GetValueAsString()))
             {
@@ -409,6 +411,13 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.DomesticTransfer
             {
                 isValid = false;
                 _viewModel.BankSwiftCode.IsValid = isValid;
+            }
+
+            // A typed SWIFT code is only usable once a branch has been picked for it.
+            if (_viewModel.BeneficiarySWIFTCode != null && _viewModel.ListItemSwiftCode == null)
+            {
+                isValid = false;
+                _viewModel.BeneficiarySWIFTCode.IsValid = false;
             }
 
             return isValid && _viewModel.Form.IsValid;
