@@ -81,10 +81,10 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.GhIPSSInstantPayment
             SetIsAccountNumberVerified(false);
             // The verified code and number are stored only after the lookup returns, so if it
             // throws, both stay null and the account remains unverified.
-            _accountName = await new Model.GhiPSS().VerifyAccount(GetBankCode(), this.AccountNumber.GetValueAsString());
+            _accountName = await new Model.GhiPSS().VerifyAccount(bankCode, accountNumber);
             _verifiedBankCode = bankCode;
             _verifiedAccountNumber = accountNumber;
-            SetIsAccountNumberVerified(true);
+            SetIsAccountNumberVerified(bankCode == GetBankCode() && accountNumber == this.AccountNumber.GetValueAsString());
         }
         
         private void OnFormFieldPropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
