@@ -55,9 +55,14 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.InternationalPayment
 
         private AccountNumberType GetAccountNumberType(string accountNumber)
         {
-            // Only a value of exactly 34 characters is classed as an IBAN; empty, null or any
-            // other length counts as a plain account number.
-            return string.IsNullOrEmpty(accountNumber) ? AccountNumberType.AccountNumber : accountNumber.Length == 34 ? AccountNumberType.IBAN : AccountNumberType.AccountNumber;
+            // A value of at most 34 characters that starts with two letters followed by two check
+            // digits is classed as an IBAN; empty, null or any other value counts as a plain
+            // account number.
+            return string.IsNullOrEmpty(accountNumber) ? AccountNumberType.AccountNumber
+                : accountNumber.Length > 4 && accountNumber.Length <= 34
+                  && char.IsLetter(accountNumber[0]) && char.IsLetter(accountNumber[1])
+                  && char.IsDigit(accountNumber[2]) && char.IsDigit(accountNumber[3])
+                    ? AccountNumberType.IBAN : AccountNumberType.AccountNumber;
         }
 
     }
