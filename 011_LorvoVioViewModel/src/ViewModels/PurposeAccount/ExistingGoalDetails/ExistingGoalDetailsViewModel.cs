@@ -189,15 +189,15 @@ namespace LorvoVio.ViewModel.ViewModels.PurposeAccount.ExistingGoalDetails
                     break;
             }
 
-            // Despite its name, this checks only that the target amount and the formatted balance
-            // are non-null, not that the target is non-zero.
-            bool isTotalAmountNotZero = ((PurposeAccount)Parameter.PurposeAccountDetails).TotalSiAmount != null && CurrentBalance != null;
+            // This checks that the target amount is non-null and non-zero and that the formatted
+            // balance is non-null.
+            bool isTotalAmountNotZero = ((PurposeAccount)Parameter.PurposeAccountDetails).TotalSiAmount != null && ((PurposeAccount)Parameter.PurposeAccountDetails).TotalSiAmount.Amount != 0 && CurrentBalance != null;
             bool isAmountNotEmpty = isTotalAmountNotZero && !string.IsNullOrWhiteSpace(((PurposeAccount)Parameter.PurposeAccountDetails).CurrentBalance.Amount.ToString()) && !string.IsNullOrWhiteSpace(((PurposeAccount)Parameter.PurposeAccountDetails).TotalSiAmount.Amount.ToString());
             bool isStatusActive = AccountStatus != PurposeAccountStatusType.Closing && AccountStatus != PurposeAccountStatusType.Closed;
             if (isTotalAmountNotZero && isAmountNotEmpty && isStatusActive)
             {
                 // Progress is a 0–1 fraction rounded to two places, for example 250 / 1000 = 0.25.
-                // A zero target is not guarded against, and a balance above target gives a value
+                // A zero target never reaches here, and a balance above target gives a value
                 // over 1.
                 AccountProgress = (double)Math.Round(((PurposeAccount)Parameter.PurposeAccountDetails).CurrentBalance.Amount / ((PurposeAccount)Parameter.PurposeAccountDetails).TotalSiAmount.Amount, 2);
             }
