@@ -94,7 +94,7 @@ namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.Landing
                                                                             null,
                                                                             null,
                                                                             null,
-                                                                            null,
+                                                                            param.InternationalPaymentRecipientNewStep1.City,
                                                                             null,
                                                                             null,
                                                                             param.InternationalPaymentRecipientNewStep3.BeneficiarySWIFTCode.Branch.Code,
