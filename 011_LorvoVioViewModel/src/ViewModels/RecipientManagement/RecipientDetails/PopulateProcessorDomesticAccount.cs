@@ -15,9 +15,11 @@ namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.RecipientDetails
 
         protected override void InitializeTransactionDetails()
         {
-            // Reads BeneficiaryInformation before the null check below, so that check guards only
-            // the biller-name row.
-            ViewModel.Account.Account = ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation.AccountNumber;
+            // BeneficiaryInformation may be null, so the account number is read only when it is
+            // present.
+            if (ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation != null) {
+                ViewModel.Account.Account = ViewModel.Parameter.RecipientManagement.FundTransfer.BeneficiaryInformation.AccountNumber;
+            }
 
             // The row is added only when the biller name is non-empty, so blank values leave no
             // empty row.
