@@ -80,10 +80,10 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionHistory
                 return;
             }
 
-            // SelectedRecipient and SelectedTransactionType must both be set here; the type
-            // selection can be null after the first load when no tag matched, and then this line
-            // throws.
-            transactionDetails = await gateway.GetTransactionDetails(_viewModel.SelectedRecipient.Tag.ToString(), _viewModel.SelectedTransactionType.Tag.ToString(), transaction.Number, transaction.Status);
+            // SelectedRecipient must be set here; the type selection can be null after the first
+            // load when no tag matched, and then the transaction's own type is sent instead.
+            var transactionTypeTag = _viewModel.SelectedTransactionType?.Tag?.ToString() ?? transaction.TransactionType;
+            transactionDetails = await gateway.GetTransactionDetails(_viewModel.SelectedRecipient.Tag.ToString(), transactionTypeTag, transaction.Number, transaction.Status);
             await _navigationViewService.Navigate<TransactionHistoryDetailsViewModel, ParameterTransactionDetails>(new ParameterTransactionDetails(transactionDetails));
         }
     }
