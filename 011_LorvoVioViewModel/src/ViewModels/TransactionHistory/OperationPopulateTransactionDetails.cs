@@ -203,7 +203,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionHistory
 
             // Remittance and exchange rate rows follow the separator and belong only to bill
             // payments and recharges; the rate is formatted with 4 decimals.
-            if (transactionDetails.PaymentDetails.PaymentType == PaymentType.BillPayment || transactionDetails.PaymentDetails.PaymentType == PaymentType.Recharge)
+            if (transactionDetails.PaymentDetails != null && (transactionDetails.PaymentDetails.PaymentType == PaymentType.BillPayment || transactionDetails.PaymentDetails.PaymentType == PaymentType.Recharge))
             {
                 AddItemToListItems(_listItems, Resources.TransactionHistoryDetailsRemittanceLabel, transactionDetails.PaymentDetails.Remittance);
                 AddItemToListItems(_listItems, Resources.TransactionHistoryDetailsForeignExchangeRateLabel, CultureAwareFormatter.FormatWithTrailingCurrencyCode(transactionDetails.PaymentDetails.QuotedCurrency, 4));
