@@ -102,8 +102,8 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionHistory
             if (parameter.TransactionDetails.ModeOfInitiation != ModeOfInitiation.None)
             {
                 DetailsLine1 = Resources.TransactionHistoryDetailsModeOfInitiationLabel;
-                // Description1 is set to a fixed text, not to the mode of initiation value.
-                Description1 = "ModeOfInitiation";
+                // Description1 is set to the mode of initiation value.
+                Description1 = parameter.TransactionDetails.ModeOfInitiation.ToString();
             }
 
             // The mobile number row is shown only when a number is present.
