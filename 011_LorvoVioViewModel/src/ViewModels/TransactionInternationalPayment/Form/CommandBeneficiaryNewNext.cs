@@ -133,7 +133,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInternationalPayment.Form
         }
         /// <summary>
         /// Intermediary bank is optional; null means none was chosen. Unlike the beneficiary bank
-        /// it carries no country, and Code takes the branch code.
+        /// it carries no country.
         /// </summary>
         private RecipientNewBank GetIntermediaryBank(ParameterBeneficiaryNew newRecipientBeneficiary)
         {
@@ -143,7 +143,7 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionInternationalPayment.Form
                 {
                     SWIFT = newRecipientBeneficiary.InternationalPaymentRecipientNewStep3.IntermediaryBankSWIFTCode.Branch.SWIFTCode,
                     Name = newRecipientBeneficiary.InternationalPaymentRecipientNewStep3.IntermediaryBankSWIFTCode.Branch.BankName,
-                    Code = newRecipientBeneficiary.InternationalPaymentRecipientNewStep3.IntermediaryBankSWIFTCode.Branch.Code,
+                    Code = newRecipientBeneficiary.InternationalPaymentRecipientNewStep3.IntermediaryBankSWIFTCode.Branch.BankCode,
                     Address1 = newRecipientBeneficiary.InternationalPaymentRecipientNewStep3.IntermediaryBankSWIFTCode.Branch.City,
                     BranchCode = newRecipientBeneficiary.InternationalPaymentRecipientNewStep3.IntermediaryBankSWIFTCode.Branch.Code
                 };
