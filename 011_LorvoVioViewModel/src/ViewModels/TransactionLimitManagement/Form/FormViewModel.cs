@@ -28,6 +28,8 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
         private bool _isNotificationMessageControlActive;
         private string _notificationMessage;
         private string _currentLimitOutsideOfPermittedAmountNotificationMessage;
+        private readonly Dictionary<FormField, FormFieldValidationDoubleMinimum> _minimumValidations = new Dictionary<FormField, FormFieldValidationDoubleMinimum>();
+        private readonly Dictionary<FormField, FormFieldValidationDoubleMaximum> _maximumValidations = new Dictionary<FormField, FormFieldValidationDoubleMaximum>();
 
         public Obsato.DotNetStandard.ViewModel.Input.Form Form { get; }
 
@@ -127,9 +129,8 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                                          .FormatNumberLocalisedNoDecimals(listItemTransaction.TransactionLimit.DailyLimit.Maximum.Amount);
 
                                 //Remove validation if exists and add new one.
-                                if (listItemTransaction.FormFieldValidationDoubleMinimum != null)
-                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMinimum);
+                                if (_minimumValidations.TryGetValue(listItemTransaction.DailyMaximumAmount, out var previousMinimum))
+                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(previousMinimum);
                                 // The old range validations are removed before new ones are added
                                 // so that repeated changes do not stack duplicate min or max
                                 // checks on the field.
@@ -143,27 +144,26 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                 listItemTransaction.AddMinimumAmountValidation(
                                     listItemTransaction,
                                     formFieldValidationDoubleMinimum);
+                                _minimumValidations[listItemTransaction.DailyMaximumAmount] = formFieldValidationDoubleMinimum;
                                 
-                                if (listItemTransaction.FormFieldValidationDoubleMaximum != null)
-                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMaximum);
+                                if (_maximumValidations.TryGetValue(listItemTransaction.DailyMaximumAmount, out var previousMaximum))
+                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(previousMaximum);
                                 var fieldValidationDoubleMaximum = new FormFieldValidationDoubleMaximum(
                                     decimal.ToDouble(listItemTransaction.TransactionLimit.DailyLimit.Maximum.Amount),
                                     invalidMessage ?? "");
                                 listItemTransaction.DailyMaximumAmount.AddValidation(fieldValidationDoubleMaximum);
                                 listItemTransaction.AddMaximumAmountValidation(listItemTransaction,
                                     fieldValidationDoubleMaximum);
+                                _maximumValidations[listItemTransaction.DailyMaximumAmount] = fieldValidationDoubleMaximum;
                             }
                             else
                             {
                                 // The value matches the current limit again, so the range checks
                                 // are dropped.
-                                if (listItemTransaction.FormFieldValidationDoubleMinimum != null)
-                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMinimum);
-                                if (listItemTransaction.FormFieldValidationDoubleMaximum != null)
-                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMaximum);
+                                if (_minimumValidations.TryGetValue(listItemTransaction.DailyMaximumAmount, out var previousMinimum))
+                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(previousMinimum);
+                                if (_maximumValidations.TryGetValue(listItemTransaction.DailyMaximumAmount, out var previousMaximum))
+                                    listItemTransaction.DailyMaximumAmount.RemoveValidation(previousMaximum);
                             }
                         }
                     }
@@ -173,9 +173,8 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
         
         /// <summary>
         /// Same logic as the daily handler, applied to the per-transaction field against
-        /// TransactLimit bounds. Both handlers share one stored min/max reference per item, so a
-        /// validation recorded by one field is then removed from the other field, where it was
-        /// never added.
+        /// TransactLimit bounds. Each field keeps its own stored min/max references, so one
+        /// field's changes never remove the other field's validations.
         /// </summary>
         private void OnMaximumAmountPerTransaction_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -198,9 +197,8 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                                      CultureAwareFormatter.FormatNumberLocalisedNoDecimals(listItemTransaction.TransactionLimit.TransactLimit.Maximum.Amount);
 
                                 //Remove validation if exists and add new one.
-                                if (listItemTransaction.FormFieldValidationDoubleMinimum != null)
-                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMinimum);
+                                if (_minimumValidations.TryGetValue(listItemTransaction.MaximumAmountPerTransaction, out var previousMinimum))
+                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(previousMinimum);
                                 var formFieldValidationDoubleMinimum =  new FormFieldValidationDoubleMinimum(
                                         decimal.ToDouble(listItemTransaction.TransactionLimit.TransactLimit.Minimum.Amount),
                                         invalidMessage ?? "");
@@ -209,24 +207,23 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                 listItemTransaction.AddMinimumAmountValidation(
                                     listItemTransaction,
                                     formFieldValidationDoubleMinimum);
+                                _minimumValidations[listItemTransaction.MaximumAmountPerTransaction] = formFieldValidationDoubleMinimum;
                                 
-                                if (listItemTransaction.FormFieldValidationDoubleMaximum != null)
-                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMaximum);
+                                if (_maximumValidations.TryGetValue(listItemTransaction.MaximumAmountPerTransaction, out var previousMaximum))
+                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(previousMaximum);
                                 var fieldValidationDoubleMaximum =  new FormFieldValidationDoubleMaximum(
                                         decimal.ToDouble(listItemTransaction.TransactionLimit.TransactLimit.Maximum.Amount),
                                         invalidMessage ?? "");
                                 listItemTransaction.MaximumAmountPerTransaction.AddValidation(fieldValidationDoubleMaximum);
                                 listItemTransaction.AddMaximumAmountValidation(listItemTransaction, fieldValidationDoubleMaximum);
+                                _maximumValidations[listItemTransaction.MaximumAmountPerTransaction] = fieldValidationDoubleMaximum;
                             }
                             else
                             {
-                                if (listItemTransaction.FormFieldValidationDoubleMinimum != null)
-                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMinimum);
-                                if (listItemTransaction.FormFieldValidationDoubleMaximum != null)
-                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(listItemTransaction
-                                        .FormFieldValidationDoubleMaximum);
+                                if (_minimumValidations.TryGetValue(listItemTransaction.MaximumAmountPerTransaction, out var previousMinimum))
+                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(previousMinimum);
+                                if (_maximumValidations.TryGetValue(listItemTransaction.MaximumAmountPerTransaction, out var previousMaximum))
+                                    listItemTransaction.MaximumAmountPerTransaction.RemoveValidation(previousMaximum);
                             }
                         }
                     }
