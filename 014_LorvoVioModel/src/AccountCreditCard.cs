@@ -83,9 +83,9 @@ namespace LorvoVio.Model
             base.PopulateFromResponse(response.Content.ActDetls);
 
             this.PaymentDueDate = GatewayDataConversionsToModel.DateTime("result.Content.ActDetls.pmtDueDt", response.Content.ActDetls.PmtDueDt, format: "dd/MM/yyyy");
-            // PriCrdDetls is read here before the null check below, so a response without primary
-            // card details fails at this point.
-            this.Expiry = GatewayDataConversionsToModel.DateTime("result.Content.priCrdDetls.Expiry", response.Content.PriCrdDetls.Expiry, format: "dd/MM/yyyy");
+            // Expiry comes from PriCrdDetls and stays null when the response has no primary card
+            // details.
+            this.Expiry = response.Content.PriCrdDetls != null ? GatewayDataConversionsToModel.DateTime("result.Content.priCrdDetls.Expiry", response.Content.PriCrdDetls.Expiry, format: "dd/MM/yyyy") : (DateTime?)null;
             this.AvailableCreditLimit = GatewayDataConversionsToModel.Money("result.Content.ActDetls.custActs.avlCrLmt", response.Content.ActDetls.AvlCrLmt);
             this.CreditLimit = GatewayDataConversionsToModel.Money("result.Content.ActDetls.custActs.crLmt", response.Content.ActDetls.CrLmt);
             this.CurrentBalance = GatewayDataConversionsToModel.Money("result.Content.ActDetls.custActs.curBal", response.Content.ActDetls.CurBal);
