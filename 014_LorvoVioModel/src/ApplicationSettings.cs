@@ -288,6 +288,7 @@ namespace LorvoVio.Model
             await GetUsernameRequiringBiometricSignIn(); // Just for check
             var preferences = StateModel.DependencyInjectionContainer.Resolve<IPreferences>();
             preferences.Set(FingerprintRegisteredKey, string.Empty);
+            preferences.Set(PromptedUserForSecondaryDeviceKey, string.Empty);
             preferences.Set(ActiveUsernameKey, string.Empty);
             preferences.Set(UsernameKey, string.Empty);
             // Resets balance visibility to shown.
