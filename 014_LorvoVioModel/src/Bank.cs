@@ -94,7 +94,7 @@ namespace LorvoVio.Model
             // it is null or empty. When both are missing, ToListNullSafe gives an empty list, so
             // the sort below still runs.
             var bankLists = _response.Content.InstantPayBnkList.IsNullOrEmpty() ?
-                                                                _response.Content.BnkList?.Select(x => new BankList(x)).ToListNullSafe()
+                                                                (_response.Content.BnkList?.Select(x => new BankList(x))).ToListNullSafe()
                                                                 : _response.Content.InstantPayBnkList.Select(x => new BankList(x)).ToListNullSafe();
 
             // Sorted by bank name with the default comparer. A null name is allowed and sorts
