@@ -86,12 +86,11 @@ namespace LorvoVio.Model
         }
 
         /// <summary>
-        /// If a's Name is null this throws a NullReferenceException, and the exception surfaces out
-        /// of Sort.
+        /// A null Name sorts before any non-null Name.
         /// </summary>
         private static int BankBranchComparer(BankBranch a, BankBranch b)
         {
-            return a.Name.CompareTo(b.Name);
+            return String.Compare(a.Name, b.Name);
         }
     }
 }
