@@ -28,12 +28,12 @@ namespace LorvoVio.Model.Internals
         }
 
         /// <summary>
-        /// Unlike the other methods here, this one formats with the current culture, so the "/" in
-        /// the format becomes that culture's date separator.
+        /// Like the other methods here, this one formats independently of the current culture, so the
+        /// "/" in the format stays "/" and the Gregorian calendar is used.
         /// </summary>
         public static string ToDateTimeWithFormat(DateTime dateTime, string format = "dd/MM/yyyy")
         {
-            return dateTime.ToString(format);
+            return dateTime.ToString(format, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
