@@ -29,7 +29,7 @@ namespace LorvoVio.Model.CreditCardApplication
             DebitDate = response.Debitdt;
             CreditCardDeliveryOption = response.CrdDelv;
             CreditCardShield = response.CrdShld;
-            InterestRate = System.Convert.ToDouble(response.IntRate);
+            InterestRate = System.Convert.ToDouble(response.IntRate, System.Globalization.CultureInfo.InvariantCulture);
             DisplayMessage = response.DispMsg;
         }
 

@@ -51,7 +51,7 @@ namespace LorvoVio.Model.CreditCardApplication
             HomeContentsDetail = response.HmContsCvr;
             CreditCardShield = response.CrdShld;
             // A null rate becomes 0, and the review step copies this value on.
-            InterestRate = System.Convert.ToDouble(response.IntRate);
+            InterestRate = System.Convert.ToDouble(response.IntRate, System.Globalization.CultureInfo.InvariantCulture);
             DisplayMessage = response.DispMsg;
             CreditCardTermsAndCondition = response.CcTnC;
         }

@@ -17,7 +17,7 @@ namespace LorvoVio.Model.CreditCardApplication
             ImageUrl = creditCardProduct.ImgURL;
             Description = creditCardProduct.Desc;
             // Null fees become 0, and text that cannot be parsed throws.
-            Fees = System.Convert.ToDouble(creditCardProduct.Fees);
+            Fees = System.Convert.ToDouble(creditCardProduct.Fees, System.Globalization.CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// The product code of the credit card.

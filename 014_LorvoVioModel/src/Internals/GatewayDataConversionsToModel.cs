@@ -24,14 +24,14 @@ namespace LorvoVio.Model.Internals
         };
 
         /// <summary>
-        /// Parsing is exact with the current culture, so the "/" and ":" in the format resolve to
+        /// Parsing is exact with the invariant culture, so the "/" and ":" in the format resolve to
         /// that culture's separators. On failure the default is returned after logging.
         /// </summary>
         public static DateTime? DateTime(string propertyName, string gatewayPropertyValue, DateTime? defaultValue = null, string format = "dd/MM/yyyy HH:mm:ss")
         {
             System.DateTime parsedDateTime;
 
-            if (System.DateTime.TryParseExact(gatewayPropertyValue, format, null, DateTimeStyles.None, out parsedDateTime))
+            if (System.DateTime.TryParseExact(gatewayPropertyValue, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDateTime))
             {
                 return parsedDateTime;
             }
@@ -223,12 +223,12 @@ namespace LorvoVio.Model.Internals
         }
 
         /// <summary>
-        /// Parses with the current culture. The returned Money carries the rate value in the given
+        /// Parses with the invariant culture. The returned Money carries the rate value in the given
         /// currency.
         /// </summary>
         public static Money ConvertFxRateToMoney(string fxRate, CurrencyCode currencyCode)
         {
-            if (decimal.TryParse(fxRate, out var foreignExchangeRate))
+            if (decimal.TryParse(fxRate, NumberStyles.Number, CultureInfo.InvariantCulture, out var foreignExchangeRate))
             {
                 return new Money(currencyCode, foreignExchangeRate);
             }
@@ -237,12 +237,12 @@ namespace LorvoVio.Model.Internals
         }
 
         /// <summary>
-        /// Despite the name, this returns a double and parses with the current culture. It returns
+        /// Despite the name, this returns a double and parses with the invariant culture. It returns
         /// null when the text does not parse.
         /// </summary>
         public static double? ConvertStringToDecimal(string value)
         {
-            if (double.TryParse(value, out var result))
+            if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var result))
             {
                 return result;
             }

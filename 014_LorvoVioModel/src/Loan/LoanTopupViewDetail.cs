@@ -1,3 +1,4 @@
+using System.Globalization;
 using LorvoVio.Model.Internals;
 using Obsato.DotNetStandard.DataTypes;
 
@@ -27,8 +28,8 @@ namespace LorvoVio.Model.Loan
         public Money ViewAmount { get; private set; }
 
         /// <summary>
-        /// Numeric strings that fail to parse leave these at 0. double.TryParse uses the current
-        /// culture, so "12.5" may fail to parse where the decimal separator is a comma.
+        /// Numeric strings that fail to parse leave these at 0. They are parsed with the invariant
+        /// culture, so "12.5" reads as twelve and a half whatever the device's culture.
         /// </summary>
         public double NumberOfPayments { get; private set; }
 
@@ -48,15 +49,15 @@ namespace LorvoVio.Model.Loan
         {
             if (loanTopupCalculationDetail != null)
             {
-                if (double.TryParse(loanTopupCalculationDetail.NoOfPmts, out var numberOfPayment))
+                if (double.TryParse(loanTopupCalculationDetail.NoOfPmts, NumberStyles.Float, CultureInfo.InvariantCulture, out var numberOfPayment))
                 {
                     NumberOfPayments = numberOfPayment;
                 }
-                if (double.TryParse(loanTopupCalculationDetail.IntRate, out var interestRate))
+                if (double.TryParse(loanTopupCalculationDetail.IntRate, NumberStyles.Float, CultureInfo.InvariantCulture, out var interestRate))
                 {
                     InterestRate = interestRate;
                 }
-                if (double.TryParse(loanTopupCalculationDetail.Apr, out var annualPercentageRate))
+                if (double.TryParse(loanTopupCalculationDetail.Apr, NumberStyles.Float, CultureInfo.InvariantCulture, out var annualPercentageRate))
                 {
                     AnnualPercentageRate = annualPercentageRate;
                 }
