@@ -17,8 +17,7 @@ namespace LorvoVio.Model.PointOfInterest
         private IEnumerable<PointOfInterest> _atms;
 
         /// <summary>
-        /// The filter is built once and cached, so it is not rebuilt after GetPointsOfInterest
-        /// loads new data.
+        /// The filter is built once and cached until GetPointsOfInterest loads new data.
         /// </summary>
         protected IEnumerable<PointOfInterest> Branches
         {
@@ -60,6 +59,8 @@ namespace LorvoVio.Model.PointOfInterest
             if (response.IsSuccessful && response.Content.PoiList.Any())
             {
                 _pointsOfInterest = PointOfInterest.FromResponse(response.Content.PoiList);
+                _branches = null;
+                _atms = null;
                 return true;
             }
 
@@ -90,8 +91,8 @@ namespace LorvoVio.Model.PointOfInterest
 
         private IEnumerable<PointOfInterest> PointsOfInterestFromType(PointOfInterestType poiType)
         {
-            // The query is deferred, so it reads the field as it stands at the moment it is
-            // enumerated.
+            // The query is deferred over the list the field holds now, which is why
+            // GetPointsOfInterest drops the cached filters when it loads new points.
             return _pointsOfInterest.Where(x => x.Type == poiType);
         }
     }
