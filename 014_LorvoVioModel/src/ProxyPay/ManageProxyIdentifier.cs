@@ -20,8 +20,8 @@ namespace LorvoVio.Model.ProxyPay
         public List<string> PossibleProxyIdentifiers { get; private set; }
 
         /// <summary>
-        /// A null content or an empty alias list leaves RegisteredProxyIdentifiers untouched, so it
-        /// keeps any earlier value or stays null.
+        /// A null content leaves RegisteredProxyIdentifiers untouched, so it keeps any earlier value
+        /// or stays null; an empty alias list clears it.
         /// </summary>
         public async Task GetRegisteredProxies()
         {
@@ -31,6 +31,7 @@ namespace LorvoVio.Model.ProxyPay
             {
                 if(response.Content.ProxyIDs.IsNullOrEmpty())
                 {
+                    RegisteredProxyIdentifiers = new List<ManageProxyIdentifierDetail>();
                     return;
                 }
 
