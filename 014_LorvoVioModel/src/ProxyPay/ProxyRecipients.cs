@@ -30,7 +30,8 @@ namespace LorvoVio.Model.ProxyPay
                 return;
             }
 
-            // Each favourite overwrites Recipients, so only the last entry's alias list survives.
+            // Each favourite adds its alias list to Recipients.
+            Recipients = new List<Recipient>();
             foreach (var favouriteMerchant in response.Content.FavMerchantList)
             {
                 PopulateFromResponse(favouriteMerchant);
@@ -39,14 +40,13 @@ namespace LorvoVio.Model.ProxyPay
 
         private void PopulateFromResponse(FavouriteDetails favouriteMerchant)
         {
-            // A favourite without an alias list sets Recipients from a null source through
-            // ToListNullSafe.
-            Recipients = favouriteMerchant.ProxyList?.Select(x =>
+            // A favourite without an alias list adds nothing to Recipients.
+            Recipients.AddRange(favouriteMerchant.ProxyList?.Select(x =>
             {
                 var recipient = new Recipient();
                 recipient.PopulateFromResponse(x);
                 return recipient;
-            }).ToListNullSafe();
+            }).ToListNullSafe() ?? new List<Recipient>());
         }
     }
 }
