@@ -1,3 +1,4 @@
+using System.Globalization;
 using Obsato.DotNetStandard.DataTypes;
 using Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.ProxyPay;
 using LorvoVio.Model.Internals;
@@ -24,9 +25,9 @@ namespace LorvoVio.Model.ProxyPay
         {
             CurrencyCode = GatewayDataConversionsToModel.CurrencyCode("Currency", response.Currency);
             RecipientName = response.MerchantNm;
-            // The amount string is parsed with the current culture and throws on a null or
+            // The amount string is parsed with the invariant culture and throws on a null or
             // malformed value; the currency is converted first so the Money carries it.
-            Amount = new Money(CurrencyCode, decimal.Parse(response?.Amount));
+            Amount = new Money(CurrencyCode, decimal.Parse(response?.Amount, CultureInfo.InvariantCulture));
             Narration = response.Narration;
             RecipientAccountInformation = response.MerchantAcctInfo;
             ProxyIdentifier = response.TerminalId;
