@@ -16,14 +16,14 @@ namespace LorvoVio.Model.TransactionAuthorisation
     {
         #region Public Properties
         /// <summary>
-        /// Stays null until a call returns at least one transaction.
+        /// Stays null until the first call completes.
         /// </summary>
         public List<Transaction> Transactions { get; private set; }
         #endregion
 
         #region Public Methods
         /// <summary>
-        /// Replaces Transactions only when the gateway returns a non-empty list.
+        /// Replaces Transactions with the list the gateway returns, which may be empty.
         /// </summary>
         public async Task GetTransactionAuthorisationList(TransactionAuthorisationStatus status)
         {
@@ -33,8 +33,7 @@ namespace LorvoVio.Model.TransactionAuthorisation
                                                                                                                                        .Resolve<ITransactionAuthorisationService>()
                                                                                                                                        .GetTransactionAuthorisationList(transactionAuthorisationListRequest);
 
-            // An empty list leaves Transactions as it was, so the previous status's list stays
-            // visible; it is never cleared here.
+            // An empty list clears Transactions, so the previous status's list is not shown.
             if (transactionAuthorisationListResponse.Content.TxLst.Any())
             {
                 // Sorted oldest first by TimeStamp; OrderBy is stable, so equal timestamps keep
@@ -42,6 +41,10 @@ namespace LorvoVio.Model.TransactionAuthorisation
                 Transactions = Transaction.FromResponse(transactionAuthorisationListResponse.Content.TxLst)
                                           .OrderBy(x => x.TimeStamp)
                                           .ToList();
+            }
+            else
+            {
+                Transactions = new List<Transaction>();
             }
         }
 
