@@ -99,7 +99,7 @@ namespace LorvoVio.Model.TransactionHistory
             else
             {
                 PaymentType = PaymentType.NotSet;
-                TransactionTypeLabel = response.PayTyp.GetDescription();
+                TransactionTypeLabel = PaymentType.GetDescription();
             }
             // FromAccount is always set by PopulateFromResponse before this runs; the quoted FX
             // rate is expressed in the source account's currency.
