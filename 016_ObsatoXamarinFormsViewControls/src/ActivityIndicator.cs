@@ -55,23 +55,25 @@ namespace Obsato.Xamarin.Forms.View.Controls
         public async Task HideAsync(bool showEndSequence = false)
         {
             bool hide = false;
+            ActivityIndicatorPopupPage page = null;
             lock (_lock)
             {
                 _showCounter--;
                 // Only the 1 to 0 transition removes the page and may play the end sequence.
                 hide = _showCounter == 0;
+                page = _popupPage;
                 IsShowing = _showCounter > 0;
             }
             if (hide)
             {
                 if (_hasEndAnimation & showEndSequence)
                 {
-                    _popupPage.AnimationView.Animation = _animationEndSequenceFilename;
-                    _popupPage.AnimationView.RepeatCount = 0;
-                    _popupPage.AnimationView.OnFinishedAnimation += (sender, e) => { _animationFinished = true; };
+                    page.AnimationView.Animation = _animationEndSequenceFilename;
+                    page.AnimationView.RepeatCount = 0;
+                    page.AnimationView.OnFinishedAnimation += (sender, e) => { _animationFinished = true; };
                     // Waits the animation's full duration first, then polls every 333 ms until the
                     // finished event has set the flag.
-                    await Task.Delay((int)_popupPage.AnimationView.Duration);
+                    await Task.Delay((int)page.AnimationView.Duration);
                     while (!_animationFinished)
                     {
                         await Task.Delay(333);
@@ -79,7 +81,7 @@ namespace Obsato.Xamarin.Forms.View.Controls
                     // Cleared so the next end sequence waits for its own finish event.
                     _animationFinished = false;
                 }
-                await PopupNavigation.Instance.RemovePageAsync(_popupPage);
+                await PopupNavigation.Instance.RemovePageAsync(page);
             }
         }
     }
