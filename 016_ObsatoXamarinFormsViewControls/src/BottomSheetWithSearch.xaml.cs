@@ -436,7 +436,10 @@ namespace Obsato.Xamarin.Forms.View.Controls
 
             dragHandle.IsVisible = true;
             dragHandle.HeightRequest = 45;
-            dragHandleContainer.GestureRecognizers.Add(_dragSheetPanGestureRecognizer);
+            if (!dragHandleContainer.GestureRecognizers.Contains(_dragSheetPanGestureRecognizer))
+            {
+                dragHandleContainer.GestureRecognizers.Add(_dragSheetPanGestureRecognizer);
+            }
         }
     }
 }
