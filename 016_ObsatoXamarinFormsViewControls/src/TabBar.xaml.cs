@@ -159,9 +159,9 @@ namespace Obsato.Xamarin.Forms.View.Controls
 
         void PopupNavigation_Pushed(object sender, PopupNavigationEventArgs e)
         {
-            if (sender is MoreOptionsTabBarPopUp)
+            if (e.Page is MoreOptionsTabBarPopUp)
             {
-                // Runs only when the sender is a MoreOptionsTabBarPopUp. It hides the floating
+                // Runs only when the pushed page is a MoreOptionsTabBarPopUp. It hides the floating
                 // bar, then unsubscribes so each show toggles it once.
                 FloatingTabBar.IsVisible = false;
                 PopupNavigation.Instance.Pushed -= PopupNavigation_Pushed;
@@ -170,7 +170,7 @@ namespace Obsato.Xamarin.Forms.View.Controls
 
         void PopupNavigation_Popping(object sender, PopupNavigationEventArgs e)
         {
-            if (sender is MoreOptionsTabBarPopUp)
+            if (e.Page is MoreOptionsTabBarPopUp)
             {
                 // Shows the floating bar again and unsubscribes, pairing with the Pushed handler.
                 FloatingTabBar.IsVisible = true;

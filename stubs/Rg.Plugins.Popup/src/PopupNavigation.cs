@@ -14,10 +14,10 @@ namespace Rg.Plugins.Popup.Contracts
 {
     public interface IPopupNavigation
     {
-        /// <summary>Raised with the pushed page as sender, once it is on screen.</summary>
+        /// <summary>Raised with the navigation as sender and the pushed page in its arguments, once it is on screen.</summary>
         event EventHandler<PopupNavigationEventArgs> Pushed;
 
-        /// <summary>Raised with the leaving page as sender, before it leaves.</summary>
+        /// <summary>Raised with the navigation as sender and the leaving page in its arguments, before it leaves.</summary>
         event EventHandler<PopupNavigationEventArgs> Popping;
 
         /// <summary>Bottom first; the last page is the one on top.</summary>
@@ -97,7 +97,7 @@ namespace Rg.Plugins.Popup.Services
                 await animation.Appearing(page.Content, page);
             }
 
-            Pushed?.Invoke(page, new PopupNavigationEventArgs(page, animate));
+            Pushed?.Invoke(this, new PopupNavigationEventArgs(page, animate));
         }
 
         public Task PopAsync(bool animate = true)
@@ -112,7 +112,7 @@ namespace Rg.Plugins.Popup.Services
                 return;
             }
 
-            Popping?.Invoke(page, new PopupNavigationEventArgs(page, animate));
+            Popping?.Invoke(this, new PopupNavigationEventArgs(page, animate));
 
             var animation = animate && page.IsAnimationEnabled ? page.Animation : null;
             if (animation != null)
