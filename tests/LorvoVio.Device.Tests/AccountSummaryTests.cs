@@ -4,7 +4,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 17: a current account's summary from the account's card: its details, its
+	/// A current account's summary from the account's card: its details, its
 	/// transactions narrowed by a filter (an amount range the wrong way round is refused) and
 	/// cleared again, a downloaded e-statement and the account's debit cards.
 	/// </summary>

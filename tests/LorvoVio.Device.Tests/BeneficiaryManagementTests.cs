@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 27: from the More tab's "Manage beneficiaries" amina sees her beneficiaries by kind and
+	/// From the More tab's "Manage beneficiaries" amina sees her beneficiaries by kind and
 	/// one's details, adds one at another bank (a nickname she already uses refused first) and one
 	/// reached by GhIPSS instant payment (empty fields refused first, the name verified), each
 	/// after a one-time password, then deletes one.

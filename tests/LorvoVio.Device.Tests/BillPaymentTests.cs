@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 23: amina pays her Kenya Power bill, whose amount the biller presents for her account
+	/// Amina pays her Kenya Power bill, whose amount the biller presents for her account
 	/// number, and saves the biller; buys a data bundle for a contact's number; pays her saved
 	/// DStv. An account number that the biller's rule refuses and an empty amount are refused
 	/// first, and the biller saved in the run is listed next time.

@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 24: amina buys airtime for her own number (an amount below the network's limit
+	/// Amina buys airtime for her own number (an amount below the network's limit
 	/// refused first), for a contact picked from the phone's list (a number too long refused first)
 	/// whom she saves, and then for that saved recipient; her history lists the three purchases.
 	/// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 18: amina's credit card from the landing: its summary and cards, the unbilled
+	/// Amina's credit card from the landing: its summary and cards, the unbilled
 	/// transactions, a billed statement chosen by its date, and the limit-increase offer, declined
 	/// once and, offered again, accepted within the offer after a one-time password. It runs on a
 	/// gateway of its own, as it changes the card's limit.

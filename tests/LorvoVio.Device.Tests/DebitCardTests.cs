@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 31: the debit cards of the post-login menu. Amina freezes a card and unfreezes it,
+	/// The debit cards of the post-login menu. Amina freezes a card and unfreezes it,
 	/// raises a POS limit (not above its maximum), resets a PIN (typed twice alike, with the SMS
 	/// code) and stops a card for a replacement, which the list then shows beside it.
 	/// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 21: from the More tab's "Pay a beneficiary" amina pays a saved beneficiary at this
+	/// From the More tab's "Pay a beneficiary" amina pays a saved beneficiary at this
 	/// bank (an amount above her balance refused first), then a new one at another bank found
 	/// through the branch lookups (an empty account number refused first), saved and listed after.
 	/// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 15: the bank's information pages and the branch/ATM locator, from the pre-login menu.
+	/// The bank's information pages and the branch/ATM locator, from the pre-login menu.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]
 	public class InformationAndBranchLocatorTests

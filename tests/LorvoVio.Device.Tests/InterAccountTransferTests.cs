@@ -6,7 +6,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 16: amina moves money from her current to her savings account from the More tab's
+	/// Amina moves money from her current to her savings account from the More tab's
 	/// "Transfer between my accounts"; a missing, zero or too large amount is refused first. Its
 	/// notice of payment opens from the success page.
 	/// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 22: amina adds a beneficiary abroad in three steps (an empty account number and a
+	/// Amina adds a beneficiary abroad in three steps (an empty account number and a
 	/// SWIFT code of no bank refused on the way), pays him 100 USD with the rate, equivalent and
 	/// charges on the review, and then 250 EUR as a saved beneficiary.
 	/// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 13: the landing after login: the accounts grouped by kind with their balances, hidden
+	/// The landing after login: the accounts grouped by kind with their balances, hidden
 	/// and shown again across a restart, and the transact, messages and explore tabs.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]

@@ -8,7 +8,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 19: brian tops up his loan from its summary, first over the pre-qualified amount
+	/// Brian tops up his loan from its summary, first over the pre-qualified amount
 	/// (refused by the app), then applying for more with his employer and payslip, into his
 	/// current account; amina's term deposit shows its terms.
 	/// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 10: logging in (with the bank's second factor), the landing, logging out with the
+	/// Logging in (with the bank's second factor), the landing, logging out with the
 	/// session's summary, and the session ending at the gateway.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]

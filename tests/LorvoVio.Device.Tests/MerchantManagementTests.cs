@@ -8,7 +8,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 29: the merchant kamau manages his business from the merchant's tabs (QR code,
+	/// The merchant kamau manages his business from the merchant's tabs (QR code,
 	/// profile, cashiers, notification numbers, payments received) and logs out; amina, a retail
 	/// customer, registers as a merchant.
 	/// </summary>

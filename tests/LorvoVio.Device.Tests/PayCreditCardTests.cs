@@ -4,7 +4,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 25: amina pays her own credit card from the More tab's "Pay a credit card" (the
+	/// Amina pays her own credit card from the More tab's "Pay a credit card" (the
 	/// missing fields, then an amount above her balance refused first), then a new card of the
 	/// bank, which she saves after a number that is no card of the bank is refused; the saved card
 	/// is listed next time.

@@ -4,7 +4,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 26, from the More tab: amina registers her current account on PesaLink, sends 2,000
+	/// From the More tab: amina registers her current account on PesaLink, sends 2,000
 	/// to a mobile number verified in the directory (one that is not there refused, an empty
 	/// amount asked for) at the bank she picks, which the history lists, then deregisters.
 	/// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 30: amina's savings goals from the More tab. She creates a goal (a target date in the
+	/// Amina's savings goals from the More tab. She creates a goal (a target date in the
 	/// past and a missing name are refused first), tops it up from her current account, sees its
 	/// transaction, and closes another goal, whose savings return to her savings account and which is
 	/// then listed under her closed goals.

@@ -12,7 +12,7 @@ using ZXing.Common;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 28: amina pays kamau by scanning his QR code (the camera's photo) and opens the
+	/// Amina pays kamau by scanning his QR code (the camera's photo) and opens the
 	/// receipt; she creates her own QR code, keeps it on the phone and finds it again, and kamau's
 	/// home tab scans it to take a payment from her account.
 	/// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 32, from the More tab: amina changes her e-mail address (an invalid one refused, the
+	/// From the More tab: amina changes her e-mail address (an invalid one refused, the
 	/// new one confirmed with a one-time password), has her codes sent by e-mail, which holds after
 	/// logging in again, and lowers her daily limit for transfers between her accounts (a limit
 	/// above the bank's maximum refused), which then refuses a larger transfer.

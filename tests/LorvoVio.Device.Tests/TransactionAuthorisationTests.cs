@@ -6,7 +6,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 33: the approver's messages list the payments other users made; approving one (after
+	/// The approver's messages list the payments other users made; approving one (after
 	/// a refused one-time password) pays it, declining another drops it, and both leave the list.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]

@@ -4,7 +4,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 20: a transfer between amina's accounts joins her history; a transaction type and a
+	/// A transfer between amina's accounts joins her history; a transaction type and a
 	/// recipient narrow the list (to nothing for airtime), closing the selector keeps the filter,
 	/// and the transfer opens its details.
 	/// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace LorvoVio.Device.Tests
 {
 	/// <summary>
-	/// Issue 14: a forgotten password is reset from the login page, through the holder's details,
+	/// A forgotten password is reset from the login page, through the holder's details,
 	/// the account and the one-time password sent by SMS.
 	/// </summary>
 	[Collection(DeviceCollection.Name)]

@@ -99,7 +99,7 @@ namespace LorvoVio.Gateway.Tests
 		[Fact]
 		public async Task AnOperationHeldForAOneTimePasswordCompletesThroughTheEventAndOP0107()
 		{
-			// No operation of this issue asks a payment OTP yet, so the test gives OP0502 one.
+			// The test gives OP0502 a payment OTP of its own.
 			_gateway.Handle("OP0502", context => context.HoldForOneTimePassword(context.Customer,
 				() => Reply.Success("RES0502", new JObject { ["refNo"] = "FT123", ["txnMsg"] = "Transfer done" })));
 			await LoginAsync("amina", "Amina#2024");

@@ -8,7 +8,7 @@ namespace LorvoVio.ViewModel.Tests
 	public class TransactionsFilterTests
 	{
 		/// <summary>
-		/// Issue 17: a range of dates needs both dates, the end not before the start; until then
+		/// A range of dates needs both dates, the end not before the start; until then
 		/// the filter is not applied and the end date says why.
 		/// </summary>
 		[Fact]
