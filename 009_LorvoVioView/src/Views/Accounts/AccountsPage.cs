@@ -5,7 +5,7 @@ using Xamarin.Forms.Internals;
 
 namespace LorvoVio.View.Views.Accounts {
     public partial class AccountsPage : MvvmCross.Forms.Views.MvxContentPage<LorvoVio.ViewModel.ViewModels.Accounts.AccountsViewModel> {
-        private sealed partial class cb {
+        private sealed partial class AccountCardTemplateLoader {
             // The page and its ancestors, nearest first, that resources and names are looked up in.
             internal object[] parentValues;
 

@@ -45,7 +45,7 @@ namespace LorvoVio.View.Views.Accounts {
 
         private object LoadAccountCardGroupHeaderOtherRowTemplate() => CreateHeaderTemplate().CreateContent();
 
-        private object LoadAccountCardOtherRowTemplate() => new cb { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object LoadAccountCardOtherRowTemplate() => new AccountCardTemplateLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
         private object LoadAccountCardSavingGoalRowTemplate() => LoadAccountTemplate();
 
