@@ -22,14 +22,14 @@ namespace LorvoVio.Model.CreditCard
 
         public void PopulateFromResponse(Obsato.DotNetStandard.RestOfAfrica.GatewayClient.RequestResponseDto.Account.RewardPoints rewardPoints)
         {
-            // The gateway sends these as strings; the converted decimal value is stored as a
+            // The gateway sends these as strings; the converted value is stored as a
             // nullable double, so the properties keep a null result instead of forcing zero.
-            PreviousBalance = GatewayDataConversionsToModel.ConvertStringToDecimal(rewardPoints.PrevBal);
-            PointsRedeemed = GatewayDataConversionsToModel.ConvertStringToDecimal(rewardPoints.PtsRede);
-            PointsEarned = GatewayDataConversionsToModel.ConvertStringToDecimal(rewardPoints.PtsEarn);
+            PreviousBalance = GatewayDataConversionsToModel.ConvertStringToDouble(rewardPoints.PrevBal);
+            PointsRedeemed = GatewayDataConversionsToModel.ConvertStringToDouble(rewardPoints.PtsRede);
+            PointsEarned = GatewayDataConversionsToModel.ConvertStringToDouble(rewardPoints.PtsEarn);
             // CurrentBalance comes from the gateway's new balance field and is not computed from
             // the other three values.
-            CurrentBalance = GatewayDataConversionsToModel.ConvertStringToDecimal(rewardPoints.NewBal);
+            CurrentBalance = GatewayDataConversionsToModel.ConvertStringToDouble(rewardPoints.NewBal);
         }
     }
 }

@@ -237,10 +237,9 @@ namespace LorvoVio.Model.Internals
         }
 
         /// <summary>
-        /// Despite the name, this returns a double and parses with the invariant culture. It returns
-        /// null when the text does not parse.
+        /// Parses with the invariant culture. It returns null when the text does not parse.
         /// </summary>
-        public static double? ConvertStringToDecimal(string value)
+        public static double? ConvertStringToDouble(string value)
         {
             if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var result))
             {
