@@ -141,9 +141,6 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                     formFieldValidationDoubleMinimum);
                                 // The stored reference is what lets the next change remove this
                                 // exact instance.
-                                listItemTransaction.AddMinimumAmountValidation(
-                                    listItemTransaction,
-                                    formFieldValidationDoubleMinimum);
                                 _minimumValidations[listItemTransaction.DailyMaximumAmount] = formFieldValidationDoubleMinimum;
                                 
                                 if (_maximumValidations.TryGetValue(listItemTransaction.DailyMaximumAmount, out var previousMaximum))
@@ -152,8 +149,6 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                     decimal.ToDouble(listItemTransaction.TransactionLimit.DailyLimit.Maximum.Amount),
                                     invalidMessage ?? "");
                                 listItemTransaction.DailyMaximumAmount.AddValidation(fieldValidationDoubleMaximum);
-                                listItemTransaction.AddMaximumAmountValidation(listItemTransaction,
-                                    fieldValidationDoubleMaximum);
                                 _maximumValidations[listItemTransaction.DailyMaximumAmount] = fieldValidationDoubleMaximum;
                             }
                             else
@@ -204,9 +199,6 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                         invalidMessage ?? "");
                                 listItemTransaction.MaximumAmountPerTransaction.AddValidation(
                                     formFieldValidationDoubleMinimum);
-                                listItemTransaction.AddMinimumAmountValidation(
-                                    listItemTransaction,
-                                    formFieldValidationDoubleMinimum);
                                 _minimumValidations[listItemTransaction.MaximumAmountPerTransaction] = formFieldValidationDoubleMinimum;
                                 
                                 if (_maximumValidations.TryGetValue(listItemTransaction.MaximumAmountPerTransaction, out var previousMaximum))
@@ -215,7 +207,6 @@ namespace LorvoVio.ViewModel.ViewModels.TransactionLimitManagement.Form
                                         decimal.ToDouble(listItemTransaction.TransactionLimit.TransactLimit.Maximum.Amount),
                                         invalidMessage ?? "");
                                 listItemTransaction.MaximumAmountPerTransaction.AddValidation(fieldValidationDoubleMaximum);
-                                listItemTransaction.AddMaximumAmountValidation(listItemTransaction, fieldValidationDoubleMaximum);
                                 _maximumValidations[listItemTransaction.MaximumAmountPerTransaction] = fieldValidationDoubleMaximum;
                             }
                             else
