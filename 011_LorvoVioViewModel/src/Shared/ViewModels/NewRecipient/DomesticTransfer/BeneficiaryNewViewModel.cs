@@ -101,6 +101,11 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.DomesticTransfer
 
         private CountryCustomisationBeneficiaryName _beneficiaryName;
 
+        /// <summary>
+        /// The name customisation of this transfer's type, set in Prepare.
+        /// </summary>
+        internal CountryCustomisationBeneficiaryName BeneficiaryName => _beneficiaryName;
+
         public ICommand AccountHolderLookupCommand { get; private set; }
         public ICommand ContinueCommand { get; }
 
@@ -393,10 +398,7 @@ namespace LorvoVio.ViewModel.Shared.ViewModels.NewRecipient.DomesticTransfer
             _viewModel.Form.Validate(out var errors);
 
             // Tests the name customisation of the transfer's own type.
-            var beneficiaryName = _viewModel.Parameter.TransferType == TransferDomesticOnceOffType.NotOnUs
-                ? StateModel.CountryCustomisation.DomesticTransferNotOnUsBeneficiaryName
-                : StateModel.CountryCustomisation.DomesticTransferOnUsBeneficiaryName;
-            if (beneficiaryName ==
+            if (_viewModel.BeneficiaryName ==
                 CountryCustomisationBeneficiaryName.AccountHolderLookup &&
                 string.IsNullOrEmpty(_viewModel.Name.GetValueAsString()))
             {
