@@ -41,12 +41,12 @@ namespace LorvoVio.Model.ProxyPay
         private void PopulateFromResponse(FavouriteDetails favouriteMerchant)
         {
             // A favourite without an alias list adds nothing to Recipients.
-            Recipients.AddRange(favouriteMerchant.ProxyList?.Select(x =>
+            Recipients.AddRange((favouriteMerchant.ProxyList?.Select(x =>
             {
                 var recipient = new Recipient();
                 recipient.PopulateFromResponse(x);
                 return recipient;
-            }).ToListNullSafe() ?? new List<Recipient>());
+            })).ToListNullSafe());
         }
     }
 }
