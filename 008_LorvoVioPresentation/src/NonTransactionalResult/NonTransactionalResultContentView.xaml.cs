@@ -277,7 +277,7 @@ namespace LorvoVio.Presentation.NonTransactionalResult
         {
             if (bindable is NonTransactionalResultContentView control)
             {
-                control.done.Command = (ICommand) newValue;
+                control.tryNewLogin.Command = (ICommand) newValue;
             }
         }
         
@@ -371,7 +371,7 @@ namespace LorvoVio.Presentation.NonTransactionalResult
         }
 
         /// <summary>
-        /// The same button also raises Clicked, which runs DoneCommand through Done_Clicked.
+        /// The done button runs the command itself when clicked.
         /// </summary>
         private static void OnDoneCommandChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -383,16 +383,12 @@ namespace LorvoVio.Presentation.NonTransactionalResult
         #endregion
         
         /// <summary>
-        /// Builds the controls declared in the XAML and wires each button's Clicked event to the
-        /// matching command property. InitializeComponent must run first, because the named
-        /// controls are null until it has.
+        /// Builds the controls declared in the XAML. Each button runs the command that its
+        /// property's change handler hands it.
         /// </summary>
         public NonTransactionalResultContentView()
         {
             InitializeComponent();
-            done.Clicked += Done_Clicked;
-            tryNewLogin.Clicked += TryNewLogin_Clicked;
-            viewReceiptLabel.Clicked += ViewTransactionReceiptLabel_Clicked;
         }
         /// <summary>
         /// Runs TryNewLoginCommand with a null parameter, and only when CanExecute(null) returns
