@@ -30,8 +30,8 @@ namespace LorvoVio.View.Views.TransactionAuthorisation
             var styles = new ControlStyles();
 
             // The page Style reads GradientSuccessPageStyle as a DynamicResource, so setting it
-            // here restyles the page; only BillPayment gets the success gradient.
-            Resources["GradientSuccessPageStyle"] = ViewModel.TransactionAuthorisationType == TransactionAuthorisationType.BillPayment
+            // here restyles the page; only a rejection gets the failure gradient.
+            Resources["GradientSuccessPageStyle"] = ViewModel.TransactionAuthorisationType != TransactionAuthorisationType.Rejection
                 ? styles["GradientSuccessPage"]
                 : styles["GradientFailurePage"];
         }
