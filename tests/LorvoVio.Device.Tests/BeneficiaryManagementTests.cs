@@ -31,6 +31,12 @@ namespace LorvoVio.Device.Tests
 			device.Tap("Kamau Hardware");
 			Assert.Matches(@"Kamau Hardware\s+Account number\s+Equity Bank Kenya\s+0117788990\s+Biller name\s+Kamau Hardware Ltd\s+Branch name\s+Upper Hill", device.Screen());
 			device.Tap("Up");
+			// Esther is deleted elsewhere: her details cannot be loaded, so the list stays.
+			amina.Beneficiaries.RemoveAll(beneficiary => beneficiary.Nickname == "Esther Otieno");
+			device.Tap("Esther Otieno");
+			Assert.Contains("This beneficiary is no longer saved.", device.Screen());
+			device.Tap("OK");
+			Assert.Contains("[Add recipient]", device.Screen());
 
 			device.Tap("Add recipient");
 			device.Tap("Account at a bank in the country");

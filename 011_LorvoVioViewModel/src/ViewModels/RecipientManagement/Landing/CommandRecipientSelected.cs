@@ -29,11 +29,16 @@ namespace LorvoVio.ViewModel.ViewModels.RecipientManagement.Landing
                 if (listItemRecipient.Tag is Model.RecipientData clickedRecipient)
                 {
                     // Details are loaded into the shared RecipientManagement before navigating,
-                    // because the details screen reads them from that same object.
-                    await new OperationInitializeRecipientDetails(_recipientManagement, clickedRecipient) { ShowActivityIndicator = true }.ExecuteAsync();
-
-                    var parameterRecipientManagement = new ParameterRecipientManagement(_recipientManagement);
-                    await _navigationService.Navigate<RecipientDetailsViewModel, ParameterRecipientManagement>(parameterRecipientManagement);
+                    // because the details screen reads them from that same object; a failed load
+                    // has reported its error and leaves the earlier recipient's details there, so
+                    // the screen is not opened.
+                    var operation = new OperationInitializeRecipientDetails(_recipientManagement, clickedRecipient) { ShowActivityIndicator = true };
+                    await operation.ExecuteAsync();
+                    if (operation.Exception == null)
+                    {
+                        var parameterRecipientManagement = new ParameterRecipientManagement(_recipientManagement);
+                        await _navigationService.Navigate<RecipientDetailsViewModel, ParameterRecipientManagement>(parameterRecipientManagement);
+                    }
                 }
             }
         }
