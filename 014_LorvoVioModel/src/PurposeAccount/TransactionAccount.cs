@@ -11,12 +11,13 @@ namespace LorvoVio.Model.PurposeAccount
         public string Name { get; private set; }
 
         /// <summary>
-        /// A null account throws here; callers pass gateway fields without checking.
+        /// A null account, such as a goal transaction that names none, leaves both unset; callers
+        /// pass gateway fields without checking.
         /// </summary>
         public void PopulateFromResponse(DebitAccount account)
         {
-            Number = account.ActNo;
-            Name = account.ActNm;
+            Number = account?.ActNo;
+            Name = account?.ActNm;
         }
     }
 }
