@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Input;
 using Obsato.Xamarin.Forms.View.Controls;
 using Xamarin.Forms;
@@ -389,44 +388,6 @@ namespace LorvoVio.Presentation.NonTransactionalResult
         public NonTransactionalResultContentView()
         {
             InitializeComponent();
-        }
-        /// <summary>
-        /// Runs TryNewLoginCommand with a null parameter, and only when CanExecute(null) returns
-        /// true. TryNewLoginCommand must be set before the button can be clicked, since it is
-        /// dereferenced without a null check.
-        /// </summary>
-        private void TryNewLogin_Clicked(object sender, EventArgs e)
-        {
-            if (TryNewLoginCommand.CanExecute(null))
-            {
-                TryNewLoginCommand.Execute(null);
-            }
-        }
-
-        /// <summary>
-        /// Runs DoneCommand with a null parameter, and only when CanExecute(null) returns true.
-        /// DoneCommand must be set before the button can be clicked, since it is dereferenced
-        /// without a null check.
-        /// </summary>
-        private void Done_Clicked(object sender, EventArgs e)
-        {
-            if (DoneCommand.CanExecute(null))
-            {
-                DoneCommand.Execute(null);
-            }
-        }
-        
-        /// <summary>
-        /// Runs ViewTransactionReceiptCommand with a null parameter, and only when CanExecute(null)
-        /// returns true. ViewTransactionReceiptCommand must be set before the control can be
-        /// clicked, since it is dereferenced without a null check.
-        /// </summary>
-        private void ViewTransactionReceiptLabel_Clicked(object sender, EventArgs e)
-        {
-            if (ViewTransactionReceiptCommand.CanExecute(null))
-            {
-                ViewTransactionReceiptCommand.Execute(null);
-            }
         }
     }
 }
